@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Describes one scene element: its id, config id, name, spawn position and resource path.
 /// </summary>
-public class SceneElementVo : EventDispatcher2
+public class SceneElementVo : EventDispatcher
 {
     public int configID = 0;
     // 化身(角色、怪物)ID

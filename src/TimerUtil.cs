@@ -53,6 +53,7 @@ public class TimerUtil
         if (!_initedGtime)
         {
             _lastcheckTime = DateTime.Now;
+            _lastCheckTime = Time.time;
             _gtime = 0;
             _initedGtime = true;
         }

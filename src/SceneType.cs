@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of scene that SceneModel reports.
+/// </summary>
+public enum SceneType
+{
+    None,
+}

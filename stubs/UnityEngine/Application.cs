@@ -1,0 +1,176 @@
+// Stand-in for UnityEngine.Application, Time, Input and Screen: state from the settings (environment) and the frame loop.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable = 0,
+        ReachableViaCarrierDataNetwork = 1,
+        ReachableViaLocalAreaNetwork = 2
+    }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public delegate void AdvertisingIdentifierCallback(string advertisingId, bool trackingEnabled, string errorMsg);
+
+        static LogCallback _logHandler;
+
+        public static RuntimePlatform platform
+        {
+            get { return Setting("UNITY_PLATFORM", RuntimePlatform.WindowsPlayer); }
+        }
+
+        public static bool isMobilePlatform
+        {
+            get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; }
+        }
+
+        public static NetworkReachability internetReachability
+        {
+            get { return Setting("UNITY_NETWORK", NetworkReachability.ReachableViaLocalAreaNetwork); }
+        }
+
+        public static string persistentDataPath
+        {
+            get { return Folder("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "unity-persistent")); }
+        }
+
+        public static string streamingAssetsPath
+        {
+            get { return Folder("UNITY_STREAMING_ASSETS_PATH", Path.Combine(dataPath, "StreamingAssets")); }
+        }
+
+        public static string dataPath
+        {
+            get { return Directory.GetCurrentDirectory().Replace('\\', '/'); }
+        }
+
+        public static string temporaryCachePath
+        {
+            get { return Path.GetTempPath().TrimEnd('/', '\\'); }
+        }
+
+        public static bool isPlaying
+        {
+            get { return true; }
+        }
+
+        public static int targetFrameRate { get; set; } = -1;
+
+        public static bool runInBackground { get; set; }
+
+        public static void Quit()
+        {
+            Debug.Log("Application.Quit");
+            EngineLoop.quitRequested = true;
+        }
+
+        public static void OpenURL(string url)
+        {
+            Debug.Log("Application.OpenURL " + url);
+        }
+
+        public static void RegisterLogCallback(LogCallback handler)
+        {
+            _logHandler = handler;
+        }
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        {
+            LogCallback h = _logHandler;
+            if (h != null)
+            {
+                h(condition, stackTrace, type);
+            }
+        }
+
+        static T Setting<T>(string name, T fallback) where T : struct
+        {
+            T value;
+            string s = Environment.GetEnvironmentVariable(name);
+            return s != null && Enum.TryParse(s, true, out value) ? value : fallback;
+        }
+
+        static string Folder(string name, string fallback)
+        {
+            string s = Environment.GetEnvironmentVariable(name);
+            return (string.IsNullOrEmpty(s) ? fallback : s).Replace('\\', '/').TrimEnd('/');
+        }
+    }
+
+    public static class Time
+    {
+        public static float time { get; internal set; }
+        public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime { get; internal set; }
+        public static float unscaledTime { get; internal set; }
+        public static float realtimeSinceStartup { get; internal set; }
+        public static float timeSinceLevelLoad { get; internal set; }
+        public static int frameCount { get; internal set; }
+        public static float timeScale { get; set; } = 1f;
+    }
+
+    public enum KeyCode
+    {
+        None = 0,
+        Backspace = 8,
+        Return = 13,
+        Escape = 27,
+        Space = 32,
+        Mouse0 = 323
+    }
+
+    /// <summary>Input state: the host or a test sets keys with SetKey, as a player would press them.</summary>
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> _held = new HashSet<KeyCode>();
+
+        public static Vector3 mousePosition { get; set; }
+
+        public static bool GetKey(KeyCode key)
+        {
+            return _held.Contains(key);
+        }
+
+        public static void SetKey(KeyCode key, bool down)
+        {
+            if (down)
+            {
+                _held.Add(key);
+            }
+            else
+            {
+                _held.Remove(key);
+            }
+        }
+    }
+
+    public static class Screen
+    {
+        public static int width { get; private set; } = 540;
+        public static int height { get; private set; } = 960;
+        public static bool fullScreen { get; set; }
+
+        public static void SetResolution(int width, int height, bool fullscreen)
+        {
+            Screen.width = width;
+            Screen.height = height;
+            fullScreen = fullscreen;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+// Stand-in for UnityEngine.Debug: writes to the console and raises Application's log callback.
+using System;
+
+namespace UnityEngine
+{
+    public enum LogType
+    {
+        Error = 0,
+        Assert = 1,
+        Warning = 2,
+        Log = 3,
+        Exception = 4
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message)
+        {
+            Write(LogType.Log, message);
+        }
+
+        public static void Log(object message, Object context)
+        {
+            Write(LogType.Log, message);
+        }
+
+        public static void LogFormat(string format, params object[] args)
+        {
+            Write(LogType.Log, string.Format(format, args));
+        }
+
+        public static void LogWarning(object message)
+        {
+            Write(LogType.Warning, message);
+        }
+
+        public static void LogError(object message)
+        {
+            Write(LogType.Error, message);
+        }
+
+        public static void LogErrorFormat(string format, params object[] args)
+        {
+            Write(LogType.Error, string.Format(format, args));
+        }
+
+        public static void LogException(Exception exception)
+        {
+            Write(LogType.Exception, exception);
+        }
+
+        public static void DrawLine(Vector3 start, Vector3 end, Color color)
+        {
+        }
+
+        static void Write(LogType type, object message)
+        {
+            string text = message == null ? "Null" : message.ToString();
+            string stack = type == LogType.Log ? "" : Environment.StackTrace;
+            Console.WriteLine(type == LogType.Log ? text : type + ": " + text);
+            Application.RaiseLog(text, stack, type);
+        }
+    }
+}
