@@ -1,0 +1,204 @@
+// Stand-in for UnityEngine.AssetBundle and TextAsset: a bundle is a zip archive of named assets (the repository keeps
+// them as plain files in a folder named like the bundle; the build or the server zips the folder).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] _bytes;
+
+        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text))
+        {
+        }
+
+        internal TextAsset(byte[] bytes)
+        {
+            _bytes = bytes;
+        }
+
+        public string text
+        {
+            get { return Encoding.UTF8.GetString(_bytes); }
+        }
+
+        public byte[] bytes
+        {
+            get { return _bytes; }
+        }
+    }
+
+    public class AssetBundle : Object
+    {
+        /// <summary>Asset paths in lower case, as Unity reports them, with their contents.</summary>
+        readonly Dictionary<string, byte[]> _assets = new Dictionary<string, byte[]>();
+
+        AssetBundle(byte[] data)
+        {
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(data), ZipArchiveMode.Read))
+            {
+                foreach (ZipArchiveEntry e in zip.Entries)
+                {
+                    if (e.FullName.EndsWith("/"))
+                    {
+                        continue;
+                    }
+                    using (Stream s = e.Open())
+                    {
+                        MemoryStream m = new MemoryStream();
+                        s.CopyTo(m);
+                        _assets[e.FullName.ToLowerInvariant()] = m.ToArray();
+                    }
+                }
+            }
+        }
+
+        /// <summary>Null when the data is no bundle, as Unity answers.</summary>
+        public static AssetBundle LoadFromMemory(byte[] binary)
+        {
+            try
+            {
+                return new AssetBundle(binary);
+            }
+            catch (InvalidDataException)
+            {
+                Debug.LogError("AssetBundle: data is not a bundle");
+                return null;
+            }
+        }
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            if (!File.Exists(path))
+            {
+                Debug.LogError("AssetBundle: unable to open " + path);
+                return null;
+            }
+            AssetBundle ab = LoadFromMemory(File.ReadAllBytes(path));
+            if (ab != null)
+            {
+                ab.name = Path.GetFileName(path);
+            }
+            return ab;
+        }
+
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path)
+        {
+            return new AssetBundleCreateRequest(LoadFromFile(path));
+        }
+
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
+        {
+            return new AssetBundleCreateRequest(LoadFromMemory(binary));
+        }
+
+        public string[] GetAllAssetNames()
+        {
+            return new List<string>(_assets.Keys).ToArray();
+        }
+
+        public bool Contains(string name)
+        {
+            return Find(name) != null;
+        }
+
+        /// <summary>Finds an asset by its path, its file name, or its file name without extensions.</summary>
+        string Find(string name)
+        {
+            string n = name.ToLowerInvariant();
+            foreach (string path in _assets.Keys)
+            {
+                string file = path.Substring(path.LastIndexOf('/') + 1);
+                int dot = file.IndexOf('.');
+                if (path == n || file == n || (dot > 0 && file.Substring(0, dot) == n))
+                {
+                    return path;
+                }
+            }
+            return null;
+        }
+
+        static string AssetName(string path)
+        {
+            string file = path.Substring(path.LastIndexOf('/') + 1);
+            int dot = file.IndexOf('.');
+            return dot > 0 ? file.Substring(0, dot) : file;
+        }
+
+        public Object LoadAsset(string name)
+        {
+            return LoadAsset(name, typeof(Object));
+        }
+
+        /// <summary>Every asset reads as a TextAsset; an asset of another type is not in the bundle.</summary>
+        public Object LoadAsset(string name, Type type)
+        {
+            string path = Find(name);
+            if (path == null || !type.IsAssignableFrom(typeof(TextAsset)))
+            {
+                return null;
+            }
+            return new TextAsset(_assets[path]) { name = AssetName(path) };
+        }
+
+        public T LoadAsset<T>(string name) where T : Object
+        {
+            return LoadAsset(name, typeof(T)) as T;
+        }
+
+        public AssetBundleRequest LoadAssetAsync(string name, Type type)
+        {
+            return new AssetBundleRequest(LoadAsset(name, type));
+        }
+
+        public T[] LoadAllAssets<T>() where T : Object
+        {
+            List<T> list = new List<T>();
+            foreach (string path in _assets.Keys)
+            {
+                T t = LoadAsset(path, typeof(T)) as T;
+                if (t != null)
+                {
+                    list.Add(t);
+                }
+            }
+            return list.ToArray();
+        }
+
+        public Object mainAsset
+        {
+            get { return null; }
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            _assets.Clear();
+        }
+    }
+
+    public class AssetBundleCreateRequest : AsyncOperation
+    {
+        public AssetBundle assetBundle { get; private set; }
+
+        internal AssetBundleCreateRequest(AssetBundle bundle)
+        {
+            assetBundle = bundle;
+            isDone = true;
+        }
+    }
+
+    public class AssetBundleRequest : AsyncOperation
+    {
+        public Object asset { get; private set; }
+
+        internal AssetBundleRequest(Object asset)
+        {
+            this.asset = asset;
+            isDone = true;
+        }
+    }
+}
