@@ -16,6 +16,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HeaderAttribute : Attribute
     {
+        public int order;
+
         public HeaderAttribute(string header)
         {
         }
