@@ -64,8 +64,9 @@ public static class Server
 
     /// <summary>
     /// In: length (bytes after the length field), uuid, command, each big-endian 16-bit, then the body.
-    /// Out: length, sn, command, state, each big-endian 16-bit, then the same body. The out length
-    /// counts the bytes after the length field too, as createHeaderBytes does: 6 + body.
+    /// Out: length, sn (the request's uuid), command, state 0, each big-endian 16-bit, then the same body.
+    /// The out length counts the bytes after the length field too, as createHeaderBytes does: 6 + body
+    /// (cut to 16 bits, as the sender's casts cut theirs).
     /// </summary>
     static async Task ServeGame(TcpClient client)
     {
