@@ -78,8 +78,8 @@ namespace FairyGUI
 
         protected override void DoHideAnimation()
         {
-            // With a DoHideCallBack the window is only hidden and kept; without one it is disposed
-            // after hiding.
+            // With a DoHideCallBack the script is told and the window is only hidden and kept, with or
+            // without the tween; without one it is disposed after hiding.
             if (_doHideCallBack != null)
             {
                 if (isDuration)
@@ -88,7 +88,7 @@ namespace FairyGUI
                 }
                 else
                 {
-                    HideImmediately();
+                    LuaHide();
                 }
             }
             else
