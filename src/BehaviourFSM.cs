@@ -16,7 +16,7 @@ public class BehaviourFSM : MonoBehaviour {
 		// unregistered here is a null slot and entering it throws.
 		states = new StateBase[(int)State.End];
 		states[(int)State.PlayerIdle] = new StatePlayerIdle(this);
-		states[(int)State.PlayerWait] = new StatePlayerWait(this);
+		states[(int)State.PlayerWaiting] = new StatePlayerWait(this);
 		states[(int)State.PlayerThrow] = new StatePlayerThrow(this);
 		states[(int)State.PlayerFighting] = new StatePlayerFight(this);
 		states[(int)State.PlayerGetup] = new StatePlayerGetUp(this);

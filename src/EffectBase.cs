@@ -1,3 +1,4 @@
+using LuaInterface;
 using UnityEngine;
 
 public class EffectBase
@@ -272,15 +273,14 @@ public class EffectBase
         {
             obj.transform.position = selfPoint.transform.position;
             effectObj.transform.up = Vector3.up;
-            // Both branches face the effect along the caster's forward, so self must be non-null
-            // even when the effect sits on the target's point.
+            // Each branch faces the effect along the forward of the actor whose point it sits on.
             effectObj.transform.forward = self.transform.forward;
         }
         else
         {
             obj.transform.position = targetPoint.transform.position;
             effectObj.transform.up = Vector3.up;
-            effectObj.transform.forward = self.transform.forward;
+            effectObj.transform.forward = target.transform.forward;
         }
 
         return true;

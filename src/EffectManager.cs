@@ -68,13 +68,12 @@ public class EffectManager : Singleton<EffectManager>
                 EffectBase effect = removeLst[i];
                 if (effect != null)
                 {
-                    // EffectID is read after Destroy, while Reset has set it to 0, so Remove uses
-                    // key 0 and the original map entry is not removed by this call.
-                    effect.Destroy();
+                    // EffectID is read before Destroy, whose Reset sets it to 0.
                     if (effectMap != null)
                     {
                         effectMap.Remove(effect.EffectID);
                     }
+                    effect.Destroy();
                     if (effectLst != null)
                     {
                         effectLst.Remove(effect);

@@ -93,6 +93,9 @@ public class LevelManager : SingletonBehaviour<LevelManager>
         tween = mainCamera.GetComponent<TweenTransform>();
         cameraComponent = mainCamera.GetComponent<Camera>();
         shootingScript = GameObject.Find("ShootingScript");
+        // The level starts the pools and the effects, and drives the effects in Update.
+        SingletonBehaviour<ResMgr>.GetInstance().Initialize();
+        Singleton<EffectManager>.Instance.Initialize();
 
         // Start status is entered here, which resets actors, zooms out and creates the local
         // player.
@@ -165,6 +168,7 @@ public class LevelManager : SingletonBehaviour<LevelManager>
         float deltaTime = Time.deltaTime;
 
         GameObjSys.instance.Update(deltaTime);
+        Singleton<EffectManager>.Instance.Update(deltaTime);
     }
     /// <summary>
     /// 镜头拉近
@@ -248,6 +252,7 @@ public class LevelManager : SingletonBehaviour<LevelManager>
         // Start.
         if (levelStatus == status)
             return;
+        levelStatus = status;
         if (status == LevelStatus.Start)
         {
             SingletonBehaviour<FightUI>.GetInstance().SetUIStatus(FightUI.UIStatus.Start);

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using LuaInterface;
 using PathologicalGames;
 using UnityEngine;
 
@@ -13,7 +14,7 @@ public class ResMgr : SingletonBehaviour<ResMgr>
     /// <summary>
     /// 特效加载方式
     /// </summary>
-    public LoadType effectLoadType;
+    public ResLoadType effectLoadType;
     /// <summary>
     /// 特效对象池
     /// </summary>

@@ -24,7 +24,7 @@ public class StateFishMove : StateBase
         // in this state.
         if (!OnMove(args))
         {
-            owner.fsm.ChangeToIdleState();
+            owner.fsm.ChangeToState(State.FishIdle);
         }
     }
 

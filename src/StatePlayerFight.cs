@@ -9,13 +9,13 @@ public class StatePlayerFight : StateBase
     {
         base.Enter(args);
         m_stateTime = 0;
-        // A missing or null first argument sends the player straight to getting up, although the
-        // checks below still run on the old type.
+        // A missing or null first argument sends the player straight to getting up.
         if (args.Length > 0 && args[0] != null)
             type = (FishType)args[0];
         else
         {
             owner.fsm.ChangeToState(State.PlayerGetup, null);
+            return;
         }
         // Small fish skip the fight animation; middle and big fish play theirs for 1.799 or 2.833
         // seconds.
@@ -44,6 +44,7 @@ public class StatePlayerFight : StateBase
     public override void Update(float deltaTime)
     {
         base.Update(deltaTime);
+        UpdateFrame(deltaTime);
     }
 
     public override void Exit()

@@ -16,9 +16,8 @@ public class StatePlayerGetUp : StateBase
             owner.animator.SetInteger("State", (int)AniStateType.FightGetUpSmall);
             return;
         }
-        // The type is only read when more than one argument is passed, so a single-element array
-        // keeps the previous type.
-        if (args.Length>1&& args[0] != null)
+        // The first argument is the fish type.
+        if (args.Length>0&& args[0] != null)
             type = (FishType)args[0];
         if (type == FishType.Small)
             owner.animator.SetInteger("State", (int)AniStateType.FightGetUpSmall);

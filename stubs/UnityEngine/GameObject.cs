@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.GameObject: components, activity, layer and lookup by name.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -71,6 +72,21 @@ namespace UnityEngine
             {
                 EngineLoop.ActivityChanged(this, !was);
             }
+        }
+
+        public bool active
+        {
+            get { return activeSelf; }
+            set { SetActive(value); }
+        }
+
+        public void SetActiveRecursively(bool state)
+        {
+            for (int i = 0; i < _transform.childCount; i++)
+            {
+                _transform.GetChild(i).gameObject.SetActiveRecursively(state);
+            }
+            SetActive(state);
         }
 
         public bool CompareTag(string tag)
@@ -209,12 +225,47 @@ namespace UnityEngine
 
         protected override Object Clone()
         {
-            return CloneUnder(null);
+            Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+            GameObject copy = CloneUnder(null, copies);
+            foreach (Object c in copies.Values)
+            {
+                if (c is Component && !(c is Transform))
+                {
+                    Remap((Component)c, copies);
+                }
+            }
+            foreach (Component c in copy.GetComponentsInChildren<Component>(true))
+            {
+                if (!(c is Transform))
+                {
+                    EngineLoop.Added(c);
+                }
+            }
+            return copy;
         }
 
-        GameObject CloneUnder(Transform parent)
+        /// <summary>Points a copy's fields at the copies of the objects copied with it, as Unity's Instantiate does.</summary>
+        static void Remap(Component c, Dictionary<Object, Object> copies)
+        {
+            for (Type t = c.GetType(); t != typeof(Object); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Object value = f.GetValue(c) as Object;
+                    Object mapped;
+                    if (!ReferenceEquals(value, null) && copies.TryGetValue(value, out mapped))
+                    {
+                        f.SetValue(c, mapped);
+                    }
+                }
+            }
+        }
+
+        GameObject CloneUnder(Transform parent, Dictionary<Object, Object> copies)
         {
             GameObject copy = new GameObject(name);
+            copies[this] = copy;
+            copies[_transform] = copy._transform;
             copy.layer = layer;
             copy.tag = tag;
             copy._activeSelf = _activeSelf;
@@ -229,21 +280,12 @@ namespace UnityEngine
                     continue;
                 }
                 Component cc = c.CopyFor(copy);
+                copies[c] = cc;
                 copy.components.Add(cc);
             }
             for (int i = 0; i < _transform.childCount; i++)
             {
-                _transform.GetChild(i).gameObject.CloneUnder(copy._transform);
-            }
-            if (parent == null)
-            {
-                foreach (Component c in copy.GetComponentsInChildren<Component>(true))
-                {
-                    if (!(c is Transform))
-                    {
-                        EngineLoop.Added(c);
-                    }
-                }
+                _transform.GetChild(i).gameObject.CloneUnder(copy._transform, copies);
             }
             return copy;
         }

@@ -203,6 +203,11 @@ namespace UnityEngine
             return found;
         }
 
+        public static void print(object message)
+        {
+            Debug.Log(message);
+        }
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Begin(new Coroutine(routine, null));

@@ -28,6 +28,17 @@ namespace UnityEngine
             return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
         }
 
+        /// <summary>The shortest rotation that turns one direction into the other.</summary>
+        public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
+        {
+            Vector3 axis = Vector3.Cross(fromDirection, toDirection);
+            if (axis.sqrMagnitude < 1e-12f)
+            {
+                axis = Vector3.Cross(fromDirection, Mathf.Abs(fromDirection.x) < 0.9f ? Vector3.right : Vector3.up);
+            }
+            return AngleAxis(Vector3.Angle(fromDirection, toDirection), axis);
+        }
+
         public static Quaternion Euler(float x, float y, float z)
         {
             return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);

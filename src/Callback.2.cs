@@ -1,0 +1,4 @@
+/// <summary>
+/// A callback with two arguments, e.g. a loaded asset and its path.
+/// </summary>
+public delegate void Callback<T1, T2>(T1 arg1, T2 arg2);
