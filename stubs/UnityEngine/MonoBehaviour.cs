@@ -149,9 +149,16 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         static readonly Dictionary<string, MethodInfo> _messages = new Dictionary<string, MethodInfo>();
-        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+        internal List<Coroutine> coroutines = new List<Coroutine>();
         internal bool awoken;
         internal bool started;
+
+        internal override void OnCopied()
+        {
+            coroutines = new List<Coroutine>();
+            awoken = false;
+            started = false;
+        }
 
         /// <summary>Calls the named Unity message if this behaviour's class (or a base) declares it.</summary>
         internal object SendUnityMessage(string message, params object[] args)
@@ -201,6 +208,11 @@ namespace UnityEngine
                 _messages[key] = found;
             }
             return found;
+        }
+
+        public static void print(object message)
+        {
+            Debug.Log(message);
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
