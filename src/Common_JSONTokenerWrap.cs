@@ -46,7 +46,7 @@ public class Common_JSONTokenerWrap
 	{
 		try
 		{
-			// nextValue returns null here, so Lua receives nil.
+			// A JSON null reaches Lua as nil; objects and arrays as Hashtable and ArrayList userdata.
 			ToLua.CheckArgsCount(L, 1);
 			Common.JSONTokener tokener = (Common.JSONTokener)ToLua.CheckObject(L, 1, typeof(Common.JSONTokener));
 			object value = tokener.nextValue();

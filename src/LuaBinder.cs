@@ -1,0 +1,22 @@
+using System;
+using LuaInterface;
+
+public static class LuaBinder
+{
+	public static void Bind(LuaState L)
+	{
+		L.BeginModule(null);
+		L.BeginModule("Common");
+		Common_Base64Wrap.Register(L);
+		Common_JSONTokenerWrap.Register(L);
+		Common_UTF8CodeWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("FairyGUI");
+		L.EndModule();
+		L.BeginModule("Nortavik");
+		L.BeginModule("IAP");
+		L.EndModule();
+		L.EndModule();
+		L.EndModule();
+	}
+}

@@ -1,0 +1,41 @@
+// Stand-in for LuaFramework's LuaManager: owns the game's LuaState, bound by LuaBinder, that loads from the unpacked Lua folders.
+using LuaInterface;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public class LuaManager
+    {
+        public LuaState lua;
+
+        public LuaManager()
+        {
+            lua = new LuaState();
+            LuaBinder.Bind(lua);
+            // LoginMain unpacks mylua.unity3d (the game's mlua scripts and data tables) under myLua/lua and
+            // lua.unity3d under lua, in the platform folder of the persistent data path.
+            string root = Application.persistentDataPath + "/" + PlatformFolder() + "/";
+            lua.AddSearchPath(root + "lua");
+            lua.AddSearchPath(root + "myLua/lua");
+        }
+
+        // The folder names of BELMEZA.ResManager.GetPlatformFolder.
+        static string PlatformFolder()
+        {
+            switch (Application.platform)
+            {
+                case RuntimePlatform.Android:
+                    return "Android";
+                case RuntimePlatform.IPhonePlayer:
+                    return "IOS";
+                case RuntimePlatform.WindowsEditor:
+                    return "Windows";
+                case RuntimePlatform.OSXEditor:
+                    return "OSX";
+                case RuntimePlatform.WindowsPlayer:
+                    return "WindowsPlayer";
+            }
+            return null;
+        }
+    }
+}
