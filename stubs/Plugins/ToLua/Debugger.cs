@@ -1,4 +1,4 @@
-// Stand-in for ToLua's LuaInterface.Debugger: log lines through the engine's Debug.
+// Stand-in for ToLua's LuaInterface.Debugger: log lines through UnityEngine.Debug.
 namespace LuaInterface
 {
     public static class Debugger
