@@ -6,12 +6,17 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		AudioCtrlWrap.Register(L);
+		AudioTypeWrap.Register(L);
 		L.BeginModule("Common");
 		Common_Base64Wrap.Register(L);
 		Common_JSONTokenerWrap.Register(L);
 		Common_UTF8CodeWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("FairyGUI");
+		FairyGUI_AlignTypeWrap.Register(L);
+		FairyGUI_BaseWindowWrap.Register(L);
+		FairyGUI_PlayStateWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("Nortavik");
 		L.BeginModule("IAP");

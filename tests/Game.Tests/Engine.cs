@@ -1,3 +1,5 @@
+using LuaFramework;
+using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -11,6 +13,15 @@ namespace Game.Tests
         protected EngineTest()
         {
             EngineLoop.Reset();
+        }
+
+        /// <summary>Starts the program's managers and runs a chunk in its LuaState.</summary>
+        protected static LuaState Lua(string chunk)
+        {
+            AppFacade.Instance.StartUp();
+            LuaState lua = AppFacade.Instance.GetManager<LuaManager>("LuaManager").lua;
+            lua.DoString(chunk);
+            return lua;
         }
 
         /// <summary>Runs frames of the given length, ticking the timer as the game's frame driver does.</summary>

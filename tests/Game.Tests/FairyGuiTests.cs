@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using FairyGUI;
+using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -41,16 +42,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AudioCtrlPlaysPackageSoundsWithSwitchesAndVolume()
+        public void AudioCtrlPlaysPackageSoundsWithSwitchesAndVolumeFromLua()
         {
             AddPackage("{\"name\": \"Sound\", \"sounds\": [\"bgm\", \"click\"]}", "bgm", "click");
             GameObject go = new GameObject("audio");
-            AudioCtrl ctrl = AudioCtrl.Instance;
-            ctrl.volumeScale = 1f;
-            ctrl.SetAttachTo(go);
-
-            ctrl.Play(AudioType.Music, "ui://Sound/bgm", true, 0.8f);
-            ctrl.PlayOneShotSound("ui://Sound/click", 0.5f);
+            AudioCtrl.Instance.SetAttachTo(go);
+            LuaState lua = Lua("ctrl = AudioCtrl.Instance ctrl.volumeScale = 1");
+            lua.DoString(@"
+                ctrl:Play(AudioType.Music, 'ui://Sound/bgm', true, 0.8)
+                ctrl:PlayOneShotSound('ui://Sound/click', 0.5)");
             AudioSource music = go.GetComponents<AudioSource>()[1];
             List<KeyValuePair<AudioClip, float>> shots = go.GetComponent<AudioSource>().oneShots;
             Assert.Equal("bgm", music.clip.name);
@@ -58,19 +58,15 @@ namespace Game.Tests
             Assert.Equal("click", Assert.Single(shots).Key.name);
             Assert.Equal(0.5f, shots[0].Value);
 
-            ctrl.musicFlag = false;
-            ctrl.soundFlag = false;
-            ctrl.PlayOneShotSound("ui://Sound/click");
+            lua.DoString("ctrl.musicFlag = false ctrl.soundFlag = false ctrl:PlayOneShotSound('ui://Sound/click')");
             Assert.False(music.isPlaying);
             Assert.Single(shots);
-            ctrl.musicFlag = true;
-            ctrl.soundFlag = true;
+            lua.DoString("ctrl.musicFlag = true ctrl.soundFlag = true");
             Assert.True(music.isPlaying);
 
-            ctrl.volumeScale = 0.5f;
+            lua.DoString("ctrl.volumeScale = 0.5");
             Assert.Equal(0.4f, music.volume, 4);
-            ctrl.Stop("ui://Sound/bgm");
-            ctrl.volumeScale = 1f;
+            lua.DoString("ctrl:Stop('ui://Sound/bgm') ctrl.volumeScale = 1");
             Assert.False(music.isPlaying);
         }
 
@@ -89,6 +85,48 @@ namespace Game.Tests
             Frames(4, 0.125f);
             Assert.Equal(100f, obj.x);
             Assert.True(done);
+        }
+
+        [Fact]
+        public void BaseWindowRunsTheLuaTablesHandlersInTheNamedLayer()
+        {
+            GComponent layer = new GComponent();
+            layer.name = "window";
+            GRoot.inst.AddChild(layer);
+            LuaState lua = Lua(@"
+                calls = ''
+                t = {}
+                function t.OnInit(self) calls = calls .. 'init,' end
+                function t.OnShown(self) calls = calls .. 'shown,' end
+                function t.OnHide(self) calls = calls .. 'hide,' end
+                function t.DoHideCallBack(self) calls = calls .. 'callback,' end
+                FairyGUI.BaseWindow.isDuration = false
+                win = FairyGUI.BaseWindow.New()
+                win:SetLuaObject(t)");
+            BaseWindow win = (BaseWindow)lua["win"];
+            win.contentPane = new GComponent();
+            win.Show("window");
+            Frames(10);
+            Assert.Same(layer, win.parent);
+            win.Hide();
+            Assert.Equal("init,shown,callback,hide,", lua["calls"]);
+            Assert.False(win.isShowing);
+            BaseWindow.isDuration = true;
+        }
+
+        [Fact]
+        public void BaseWindowWithoutLuaTableTweensItsScaleInAndOut()
+        {
+            BaseWindow win = new BaseWindow();
+            win.contentPane = new GComponent();
+            win.Show();
+            Assert.Equal(0.1f, win.scale.x, 3);
+            Frames(10);
+            Assert.Equal(1f, win.scale.x, 3);
+            win.Hide();
+            Assert.True(win.isShowing);
+            Frames(10);
+            Assert.False(win.isShowing);
         }
     }
 }

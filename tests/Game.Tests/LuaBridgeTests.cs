@@ -10,14 +10,6 @@ namespace Game.Tests
 {
     public class LuaBridgeTests : EngineTest
     {
-        static LuaState Lua(string chunk)
-        {
-            AppFacade.Instance.StartUp();
-            LuaState lua = AppFacade.Instance.GetManager<LuaManager>("LuaManager").lua;
-            lua.DoString(chunk);
-            return lua;
-        }
-
         [Fact]
         public void Base64AndUTF8CodeFromLua()
         {
