@@ -39,8 +39,8 @@ public class RainDropEffect : PostEffectsBase
 		int rtW = source.width / 4;
 		int rtH = source.height / 4;
         RenderTextureFormat format = RenderTextureFormat.ARGBHalf;
-		// The temporary texture is released straight away and nothing is drawn to destination.
 		RenderTexture flashi = RenderTexture.GetTemporary(rtW, rtH, 0, format);
+		Graphics.Blit (source, destination, distortMaterial);
 		RenderTexture.ReleaseTemporary (flashi);
 	}	
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using SimpleDelegate;
+using static SimpleDelegate;
 using LitJson;
 
 public class ResManager {
@@ -251,6 +251,11 @@ public class ResManager {
 	void editorResLoadedHndler2(object res,object info){
 		logcheckTime("local info inited ");
 		_resConfig2 = createResConfigList(res.ToString(),_bundleInfo);
+		_resConfigDic = new Dictionary<string, ResConfig>();
+		for (int i = _resConfig2.Count - 1; i >= 0; i--) { // backwards: the first entry of a name wins, as in the list lookup
+			_resConfigDic[_resConfig2[i].rInfo.name] = _resConfig2[i];
+		}
+		_initedConfig = true;
 		BundleInfo dp1Bundle = getBundleByName("dp1",_bundleInfo);
 
 		loadBundle(dp1Bundle,editorResLoadedHandler3,null,null,editorResLoadedHandler3_1);
@@ -514,7 +519,7 @@ public class ResManager {
 					}
 					// Sprites found under each interface prefab get their atlas material texture
 					// from the cached resource named after the atlas plus "_tt".
-					List<UISprite> sps = obj.transform.getComponentInChildrenRevert<UISprite> ();
+					List<UISprite> sps = TransformUtil.getComponentInChildrenRevert<UISprite> (obj.transform);
 					for (int j = 0; j < sps.Count; j++) {
 						if (sps [j] != null && sps [j].atlas != null && sps [j].atlas.spriteMaterial != null) {
 							string attName = sps [j].atlas.name + "_tt";
@@ -630,7 +635,7 @@ public class ResManager {
 				ResABRequest abr = _abrList[i];
 				BundleInfo bInfo = abr.rConfig != null ? abr.rConfig.bInfo : abr.bdInfo;
 				addResToCache(bInfo.name,abr.request.assetBundle,bInfo.level,_bundles);
-				object o = getRes(bInfo.name);
+				object o = getRes(abr.rConfig != null ? abr.rConfig.rInfo.name : bInfo.name);
 				_abrList.RemoveAt(i);
 				if(abr.rFinish != null) {
 					abr.rFinish(o,abr.rParam);
@@ -733,15 +738,9 @@ public class ResManager {
 			AssetBundleCreateRequest rq = AssetBundle.LoadFromMemoryAsync(bundleDataFileByte);
 			if(rq == null){
 				MyLog.LogError("create AssetBundleCreateRequest fail:"+_dataURL+(bundpath));
-				AssetBundle ab = AssetBundle.LoadFromMemory(bundleDataFileByte);
-				if(ab == null){
-					MyLog.LogError("CreateFromMemoryImmediate fail");
-				}else{
-					// Both the synchronous result and the request-based path deliver through
-					// bCallBack, so callers that pass only finish get nothing from this branch.
-					bCallBack(null,new object[]{ab,param});
-				}
-			}else{
+				rq = AssetBundle.LoadFromFileAsync(_dataURL+(bundpath));
+			}
+			if(rq != null){
 				// A bundle may have no resource with its own name, so the first resource that
 				// belongs to it is used to carry its bundle info.
 				ResConfig resConfig = getResConfig(bundle.name);

@@ -248,9 +248,9 @@ public class SceneLoader
 				{
 					if (!containAssetsBundle(n))
 					{
-						// Carries the name, start time and owning scene, so the callback still
+						// Carries the name, start time and owning scene bundle, so the callback still
 						// finds the right cache entry after another scene starts.
-						object info = new object[3]{n, Time.time, _sname};
+						object info = new object[3]{n, Time.time, _bdName};
 						ResManager.instance.loadBundle(bundle, loadedSubBD, info,null,loadedSubBD2);
 					}
 					else
@@ -306,7 +306,7 @@ public class SceneLoader
 			_cache [forSceneName][name] = bd;
 		}
 		// The sub-scene loads only if its owner is still the current scene.
-		if (_cache.ContainsKey (forSceneName) && _cache [forSceneName] != null && forSceneName == _sname)
+		if (_cache.ContainsKey (forSceneName) && _cache [forSceneName] != null && forSceneName == _bdName)
 		{
 			MyLog.Log("begin scene subbd "+name);
 			Application.LoadLevelAdditiveAsync (name);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SimpleDelegate;
+using static SimpleDelegate;
 
 public class TransformUtil {
     private static Transform _tmpTF;
@@ -320,8 +320,8 @@ public class TransformUtil {
             if (ht == null || uts[i].delay + uts[i].duration > ht.delay + ht.duration) {
                 ht = uts [i];
             }
-            // This overload resets the tweens but does not play them.
             uts[i].ResetToBeginning();
+            uts[i].Play();
         }
         if (ht && fun != null) {
             ht.AddOnFinished (fun);

@@ -271,7 +271,7 @@ public class UIManager
             loadedHandler(win, loadedInfo);
         }
 
-        MvcEventDispatcher.instance.dispatch(new EventSimpleParam(MvcEvent.ui_open, new string[] {"win"},
+        MvcEventDispatcher.instance.dispatch(new EventSimpleParam(MvcEventType.UIOpen, new string[] {"win"},
             new object[] {resName}));
     }
 
@@ -298,6 +298,7 @@ public class UIManager
         if (tP != null)
         {
             tP.ResetToBeginning();
+            tP.Play();
         }
 
         //透明动画
@@ -317,6 +318,7 @@ public class UIManager
         if (tA != null)
         {
             tA.ResetToBeginning();
+            tA.Play();
         }
 
         //缩放比例动画
@@ -351,6 +353,7 @@ public class UIManager
         if (tS != null)
         {
             tS.ResetToBeginning();
+            tS.Play();
         }
 
 
@@ -421,7 +424,7 @@ public class UIManager
             NGUITools.SetActive(winBase.gameObject, false);
             sortWindow();
 
-            MvcEventDispatcher.instance.dispatch(new EventSimpleParam(MvcEvent.ui_close, winBase));
+            MvcEventDispatcher.instance.dispatch(new EventSimpleParam(MvcEventType.UIClose, winBase));
         }
     }
 
@@ -530,9 +533,8 @@ public class UIManager
         }
 
         if (topCnt > 0){
-            // With active top panels the shield sits under the top panel at index topCnt - 1 in
-            // the full list, counting only active ones.
-            int[] idxs = UISortManager.instance.getPanelLayerAndIdx(_topPanels[topCnt - 1]);
+            // With active top panels the shield sits under the last active top panel.
+            int[] idxs = UISortManager.instance.getPanelLayerAndIdx(_topPanels.FindLast(p => p.gameObject.activeSelf));
             NGUITools.SetActive(_shield, true);
             UISortManager.instance.addPanelToLayer(_shield.GetComponent<UIPanel>(), idxs[0], idxs[1]);
         }

@@ -85,6 +85,29 @@ namespace UnityEngine
             Debug.Log("Application.OpenURL " + url);
         }
 
+        public static AsyncOperation LoadLevelAsync(string levelName)
+        {
+            return LoadLevel("LoadLevelAsync", levelName);
+        }
+
+        public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
+        {
+            return LoadLevel("LoadLevelAdditiveAsync", levelName);
+        }
+
+        /// <summary>Scenes are engine assets: one that a loaded asset bundle holds loads at once (logged) and shows
+        /// nothing; any other cannot be loaded, as Unity answers.</summary>
+        static AsyncOperation LoadLevel(string call, string levelName)
+        {
+            if (!AssetBundle.HoldsScene(levelName))
+            {
+                Debug.LogError("Scene '" + levelName + "' couldn't be loaded: no loaded AssetBundle holds it");
+                return null;
+            }
+            Debug.Log("Application." + call + " " + levelName);
+            return new AsyncOperation { isDone = true };
+        }
+
         public static void RegisterLogCallback(LogCallback handler)
         {
             _logHandler = handler;

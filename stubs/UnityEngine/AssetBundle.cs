@@ -1,5 +1,7 @@
 // Stand-in for UnityEngine.AssetBundle and TextAsset: a bundle is a zip archive of named assets (the repository keeps
-// them as plain files in a folder named like the bundle; the build or the server zips the folder).
+// them as plain files in a folder named like the bundle; the build or the server zips the folder). A *.prefab asset
+// loads as a GameObject (Prefab.cs), a *.unity asset is a scene that Application.LoadLevel*Async can load, any other
+// asset loads as a TextAsset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,8 +36,12 @@ namespace UnityEngine
 
     public class AssetBundle : Object
     {
+        static readonly List<AssetBundle> _loaded = new List<AssetBundle>();
+
         /// <summary>Asset paths in lower case, as Unity reports them, with their contents.</summary>
         readonly Dictionary<string, byte[]> _assets = new Dictionary<string, byte[]>();
+        /// <summary>The assets loaded so far: a second load hands out the same object.</summary>
+        readonly Dictionary<string, Object> _objects = new Dictionary<string, Object>();
 
         AssetBundle(byte[] data)
         {
@@ -55,6 +61,20 @@ namespace UnityEngine
                     }
                 }
             }
+            _loaded.Add(this);
+        }
+
+        /// <summary>Whether a loaded bundle holds the scene (an asset named "<scene>.unity").</summary>
+        internal static bool HoldsScene(string scene)
+        {
+            foreach (AssetBundle ab in _loaded)
+            {
+                if (ab.Contains(scene + ".unity"))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>Null when the data is no bundle, as Unity answers.</summary>
@@ -134,15 +154,22 @@ namespace UnityEngine
             return LoadAsset(name, typeof(Object));
         }
 
-        /// <summary>Every asset reads as a TextAsset; an asset of another type is not in the bundle.</summary>
+        /// <summary>A prefab reads as a GameObject, any other asset as a TextAsset; an asset of another type is not in the bundle.</summary>
         public Object LoadAsset(string name, Type type)
         {
             string path = Find(name);
-            if (path == null || !type.IsAssignableFrom(typeof(TextAsset)))
+            bool prefab = path != null && path.EndsWith(".prefab");
+            if (path == null || !type.IsAssignableFrom(prefab ? typeof(GameObject) : typeof(TextAsset)))
             {
                 return null;
             }
-            return new TextAsset(_assets[path]) { name = AssetName(path) };
+            Object asset;
+            if (!_objects.TryGetValue(path, out asset) || asset == null)
+            {
+                asset = prefab ? Prefab.Build(AssetName(path), Encoding.UTF8.GetString(_assets[path])) : new TextAsset(_assets[path]) { name = AssetName(path) };
+                _objects[path] = asset;
+            }
+            return asset;
         }
 
         public T LoadAsset<T>(string name) where T : Object
@@ -174,9 +201,19 @@ namespace UnityEngine
             get { return null; }
         }
 
+        /// <summary>With unloadAllLoadedObjects the assets loaded from the bundle are destroyed too.</summary>
         public void Unload(bool unloadAllLoadedObjects)
         {
             _assets.Clear();
+            _loaded.Remove(this);
+            if (unloadAllLoadedObjects)
+            {
+                foreach (Object asset in _objects.Values)
+                {
+                    DestroyImmediate(asset is GameObject ? ((GameObject)asset).transform.root.gameObject : asset);
+                }
+            }
+            _objects.Clear();
         }
     }
 

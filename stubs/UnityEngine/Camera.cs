@@ -21,6 +21,16 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 1000f;
         public RenderTexture targetTexture { get; set; }
 
+        /// <summary>World to the camera's view: the camera's placement undone, looking down -z.</summary>
+        public Matrix4x4 worldToCameraMatrix
+        {
+            get
+            {
+                Quaternion inv = Quaternion.Inverse(transform.rotation);
+                return Matrix4x4.Scale(new Vector3(1, 1, -1)) * Matrix4x4.TRS(inv * -transform.position, inv, Vector3.one);
+            }
+        }
+
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>
         public static Camera main
         {

@@ -17,6 +17,8 @@ namespace UnityEngine
             set { _name = value; }
         }
 
+        public HideFlags hideFlags { get; set; }
+
         public int GetInstanceID()
         {
             return _id;

@@ -20,6 +20,8 @@ namespace UnityEngine
 
     public class Collider : Component
     {
+        public bool isTrigger { get; set; }
+        public PhysicMaterial material { get; set; }
     }
 
     public class Rigidbody : Component

@@ -5,7 +5,8 @@ namespace UnityEngine
 {
     public enum RenderTextureFormat
     {
-        ARGB32 = 0
+        ARGB32 = 0,
+        ARGBHalf = 2
     }
 
     public enum RenderTextureReadWrite
@@ -28,6 +29,10 @@ namespace UnityEngine
         public int depth { get; private set; }
         public RenderTextureFormat format { get; private set; }
 
+        /// <summary>The stand-in's own (not a Unity API): what the last Graphics.Blit drew into this texture, and through which material (null: copied as it was).</summary>
+        public Texture blitSource { get; internal set; }
+        public Material blitMaterial { get; internal set; }
+
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
         {
             this.width = width;
@@ -37,7 +42,7 @@ namespace UnityEngine
         }
 
         /// <summary>A released texture of the same kind is handed out again, else a new one.</summary>
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format, RenderTextureReadWrite readWrite)
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format, RenderTextureReadWrite readWrite = RenderTextureReadWrite.Default)
         {
             foreach (RenderTexture t in _released)
             {
@@ -61,5 +66,10 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
     }
 }

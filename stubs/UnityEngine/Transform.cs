@@ -143,6 +143,15 @@ namespace UnityEngine
             get { return rotation * Vector3.right; }
         }
 
+        public Matrix4x4 localToWorldMatrix
+        {
+            get
+            {
+                Matrix4x4 local = Matrix4x4.TRS(localPosition, localRotation, localScale);
+                return _parent == null ? local : _parent.localToWorldMatrix * local;
+            }
+        }
+
         public Vector3 TransformPoint(Vector3 p)
         {
             return position + rotation * Vector3.Scale(lossyScale, p);

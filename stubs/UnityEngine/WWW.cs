@@ -29,6 +29,7 @@ namespace UnityEngine
         readonly Task _task;
         byte[] _bytes = new byte[0];
         string _error;
+        AssetBundle _bundle;
 
         public WWW(string url) : this(url, (WWWForm)null)
         {
@@ -72,9 +73,29 @@ namespace UnityEngine
             get { return System.Text.Encoding.UTF8.GetString(bytes); }
         }
 
+        /// <summary>The bundle is made once from the downloaded data, as Unity does.</summary>
         public AssetBundle assetBundle
         {
-            get { return isDone && _error == null ? AssetBundle.LoadFromMemory(_bytes) : null; }
+            get
+            {
+                if (_bundle == null && isDone && _error == null)
+                {
+                    _bundle = AssetBundle.LoadFromMemory(_bytes);
+                }
+                return _bundle;
+            }
+        }
+
+        /// <summary>Images are not decoded: a blank placeholder texture.</summary>
+        public Texture2D texture
+        {
+            get { return isDone && _error == null ? new Texture2D(0, 0) : null; }
+        }
+
+        /// <summary>Sounds are not decoded: a blank placeholder clip.</summary>
+        public AudioClip audioClip
+        {
+            get { return isDone && _error == null ? new AudioClip() : null; }
         }
 
         public void Dispose()

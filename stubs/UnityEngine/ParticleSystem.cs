@@ -1,0 +1,16 @@
+// Stand-in for UnityEngine.ParticleSystem: keeps its timings and whether it plays; no particles are drawn.
+namespace UnityEngine
+{
+    public class ParticleSystem : Component
+    {
+        public float duration { get; set; } = 5f;
+        public float startDelay { get; set; }
+        public float startLifetime { get; set; } = 5f;
+        public bool isPlaying { get; private set; }
+
+        public void Play()
+        {
+            isPlaying = true;
+        }
+    }
+}
