@@ -77,7 +77,6 @@ public static class DelegateFactory
         dict.Add(typeof(DG.Tweening.TweenCallback<float>), DG_Tweening_TweenCallback_float);
         dict.Add(typeof(DG.Tweening.EaseFunction), DG_Tweening_EaseFunction);
         dict.Add(typeof(DG.Tweening.TweenCallback<int>), DG_Tweening_TweenCallback_int);
-        dict.Add(typeof(NetClient.OnRevMsg), NetClient_OnRevMsg);
         dict.Add(typeof(NetClient2.OnRevMsg), NetClient2_OnRevMsg);
         dict.Add(typeof(FairyGUI.ListItemProvider), FairyGUI_ListItemProvider);
         dict.Add(typeof(FairyGUI.UIPackage.LoadResource), FairyGUI_UIPackage_LoadResource);
@@ -678,11 +677,12 @@ public static class DelegateFactory
         /// </summary>
         public float Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             // The Lua number is narrowed to float by this cast, so precision beyond float is
             // dropped.
             float ret = (float)func.CheckNumber();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -740,11 +740,12 @@ public static class DelegateFactory
 
         public int Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             // The cast truncates toward zero. A script returning 2.9 yields 2, and one returning
             // -2.9 yields -2.
             int ret = (int)func.CheckNumber();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -798,9 +799,10 @@ public static class DelegateFactory
 
         public uint Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             uint ret = (uint)func.CheckNumber();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -854,11 +856,12 @@ public static class DelegateFactory
 
         public long Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             // Lua numbers are doubles, so integers above 2^53 cannot pass through exactly. For
             // example, 2^53 + 1 comes back as 2^53.
             long ret = (long)func.CheckNumber();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -912,11 +915,12 @@ public static class DelegateFactory
 
         public ulong Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             // As with the long getter, results above 2^53 lose their lowest digits on the way
             // through a Lua number.
             ulong ret = (ulong)func.CheckNumber();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -971,9 +975,10 @@ public static class DelegateFactory
 
         public string Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             string ret = func.CheckString();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -1027,9 +1032,10 @@ public static class DelegateFactory
 
         public UnityEngine.Vector2 Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             UnityEngine.Vector2 ret = func.CheckVector2();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -1083,9 +1089,10 @@ public static class DelegateFactory
 
         public UnityEngine.Vector3 Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             UnityEngine.Vector3 ret = func.CheckVector3();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -1139,9 +1146,10 @@ public static class DelegateFactory
 
         public UnityEngine.Vector4 Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             UnityEngine.Vector4 ret = func.CheckVector4();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -1197,9 +1205,10 @@ public static class DelegateFactory
 
         public UnityEngine.Quaternion Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             UnityEngine.Quaternion ret = func.CheckQuaternion();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -1254,9 +1263,10 @@ public static class DelegateFactory
 
         public UnityEngine.Color Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             UnityEngine.Color ret = func.CheckColor();
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -1311,11 +1321,12 @@ public static class DelegateFactory
 
         public UnityEngine.Rect Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             // There is no dedicated check helper for Rect here. The value is fetched as an object
             // of type Rect and then unboxed by the cast.
             UnityEngine.Rect ret = (UnityEngine.Rect)func.CheckObject(typeof(UnityEngine.Rect));
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -1372,9 +1383,10 @@ public static class DelegateFactory
 
         public UnityEngine.RectOffset Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             UnityEngine.RectOffset ret = (UnityEngine.RectOffset)func.CheckObject(typeof(UnityEngine.RectOffset));
-
+            func.EndPCall();
             return ret;
         }
     }
@@ -1498,35 +1510,6 @@ public static class DelegateFactory
         }
 
         public void Call(int param0)
-        {
-            func.BeginPCall();
-            func.Push(param0);
-            func.PCall();
-            func.EndPCall();
-        }
-    }
-
-    public static Delegate NetClient_OnRevMsg(LuaInterface.LuaFunction func)
-    {
-        if (func == null)
-        {
-            // Without a function, every received message is ignored.
-            NetClient.OnRevMsg a = (byte[] param0) => {  };
-            return a;
-        }
-
-        NetClient_OnRevMsg_Event ad = new NetClient_OnRevMsg_Event(func);
-        NetClient.OnRevMsg fn = new NetClient.OnRevMsg(ad.Call);
-        return fn;
-    }
-
-    private class NetClient_OnRevMsg_Event : LuaInterface.LuaDelegate
-    {
-        public NetClient_OnRevMsg_Event(LuaInterface.LuaFunction func) : base(func)
-        {
-        }
-
-        public void Call(byte[] param0)
         {
             func.BeginPCall();
             func.Push(param0);

@@ -8,6 +8,7 @@ public static class LuaBinder
 		L.BeginModule(null);
 		AudioCtrlWrap.Register(L);
 		AudioTypeWrap.Register(L);
+		NetClient2Wrap.Register(L);
 		L.BeginModule("Common");
 		Common_Base64Wrap.Register(L);
 		Common_JSONTokenerWrap.Register(L);
@@ -20,6 +21,16 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("Nortavik");
 		L.BeginModule("IAP");
+		Nortavik_IAP_IAPManagerWrap.Register(L);
+		Nortavik_IAP_IAPProductSettingWrap.Register(L);
+		Nortavik_IAP_IAPProductTypeWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+		L.BeginModule("System");
+		L.BeginModule("Collections");
+		L.BeginModule("Generic");
+		System_Collections_Generic_List_Nortavik_IAP_IAPProductSettingWrap.Register(L);
+		L.EndModule();
 		L.EndModule();
 		L.EndModule();
 		L.EndModule();

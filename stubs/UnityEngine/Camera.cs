@@ -11,6 +11,8 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
+        public delegate void CameraCallback(Camera cam);
+
         public int cullingMask { get; set; } = -1;
         public Color backgroundColor { get; set; }
         public float fieldOfView { get; set; } = 60f;

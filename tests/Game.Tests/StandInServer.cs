@@ -1,0 +1,55 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The stand-in server (stubs/Server, built beside the tests) on free loopback ports for the tests
+    /// of one collection; the game's named hosts reach it through UNITY_HOSTS.
+    /// </summary>
+    public sealed class StandInServer : IDisposable
+    {
+        /// <summary>One persistent folder per test run: BELMEZA.ResManager keeps its paths from the first use.</summary>
+        [ModuleInitializer]
+        internal static void Settings()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId));
+        }
+
+        readonly Process _process;
+
+        public int HttpPort { get; private set; }
+        public int TcpPort { get; private set; }
+
+        public StandInServer()
+        {
+            string bin = AppContext.BaseDirectory;
+            string config = new DirectoryInfo(bin).Parent.Name;
+            string dll = Path.GetFullPath(Path.Combine(bin, "../../../../../stubs/Server/bin", config, "net10.0/Server.dll"));
+            _process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" 0 0") { RedirectStandardOutput = true });
+            Match m = Regex.Match(_process.StandardOutput.ReadLine() ?? "", @"http [\d.]+:(\d+), tcp [\d.]+:(\d+)");
+            Assert.True(m.Success, "the stand-in server did not start: " + dll);
+            HttpPort = int.Parse(m.Groups[1].Value);
+            TcpPort = int.Parse(m.Groups[2].Value);
+            _process.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+            string to = "=127.0.0.1:" + HttpPort;
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", string.Join(",",
+                "fish.gamesite.example" + to, "m.gamesite.example" + to, "api.weixin.qq.com" + to, "graph.qq.com" + to));
+        }
+
+        public void Dispose()
+        {
+            _process.Kill();
+            _process.Dispose();
+        }
+    }
+
+    [CollectionDefinition("server")]
+    public class ServerCollection : ICollectionFixture<StandInServer>
+    {
+    }
+}
