@@ -120,6 +120,11 @@ public class AndroidCall
 
     public static void GetChannelId()
     {
+        init();
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            channelID = myClass.CallStatic<string>("getChannelId");
+        }
     }
 
     public static void InitWX()

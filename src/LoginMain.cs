@@ -152,10 +152,10 @@ public class LoginMain : MonoBehaviour
 
 		DontDestroyOnLoad(gameObject);
 		bll = initRes;
-		gameObject.AddComponent<ResManager>();
-		uiPath = ResManager.getResPath() + "/ui/";
+		gameObject.AddComponent<BELMEZA.ResManager>();
+		uiPath = BELMEZA.ResManager.getResPath() + "/ui/";
 		Debug.Log(Application.persistentDataPath);
-		if (ResManager.GetPlatformFolder() == "Android")
+		if (BELMEZA.ResManager.GetPlatformFolder() == "Android")
 		{
 			AndroidCall.init();
 			AndroidCall.GetChannelId();
@@ -214,7 +214,7 @@ public class LoginMain : MonoBehaviour
                 {
                     Debug.Log("大包更新");
                     downLoadUrl = jd["url"].ToString();
-                    string platform = ResManager.GetPlatformFolder();
+                    string platform = BELMEZA.ResManager.GetPlatformFolder();
                     if (platform == "Android" || platform == "IOS")
                     {
                         StopCoroutine("Post");
@@ -242,15 +242,15 @@ public class LoginMain : MonoBehaviour
 				s = s + InitData.version + "/";
 				Debug.Log("8888888888888888888888");
 				Debug.Log(s);
-				ResManager.SERVER_RES_URL = s; // 重置以支持双线更新;
+				BELMEZA.ResManager.SERVER_RES_URL = s; // 重置以支持双线更新;
 				Debug.Log("SERVER_RES_URL---" + s);
 				if ((bool)jd["result"])
 				{
-					ResManager.debugModle = false;
+					BELMEZA.ResManager.debugModle = false;
 				}
 				else
 				{
-					ResManager.debugModle = true;
+					BELMEZA.ResManager.debugModle = true;
 				}
 				//本地热更开关
 				Debug.Log("xxxxxxxxxxxxxxxxxxxxxxxx");
@@ -258,21 +258,21 @@ public class LoginMain : MonoBehaviour
 				switch (hot)
 				{
 					case InitData.HotUpdateControl.True:
-						ResManager.debugModle = false;
+						BELMEZA.ResManager.debugModle = false;
 						break;
 					case InitData.HotUpdateControl.False:
-						ResManager.debugModle = true;
+						BELMEZA.ResManager.debugModle = true;
 						break;
 				}
 
 				Debug.Log((bool)jd["result"]);
-				Debug.Log(ResManager.debugModle);
-				Debug.Log(ResManager.SERVER_RES_URL);
+				Debug.Log(BELMEZA.ResManager.debugModle);
+				Debug.Log(BELMEZA.ResManager.SERVER_RES_URL);
 				Debug.Log(jd["content"].ToString());
 				noticeMsg = jd["content"].ToString();
 				Debug.Log(jd["content"].ToString());
 				Debug.Log(noticeMsg);
-				ResManager.getIns.initRes(beginLoadLua, (GTextField)_mainView.GetChild("txt"), p);
+				BELMEZA.ResManager.getIns.initRes(beginLoadLua, (GTextField)_mainView.GetChild("txt"), p);
 			}
 			catch (Exception ex)
 			{
@@ -283,8 +283,8 @@ public class LoginMain : MonoBehaviour
 
 	void InitLoginUI()
 	{
-		ResManager.setIns(gameObject.GetComponent<ResManager>());
-		ResManager.getIns.initLoginUI(bll);
+		BELMEZA.ResManager.setIns(gameObject.GetComponent<BELMEZA.ResManager>());
+		BELMEZA.ResManager.getIns.initLoginUI(bll);
 	}
 
 	void initRes(string path1, string path2, string path3 = "")
@@ -542,7 +542,7 @@ public class LoginMain : MonoBehaviour
         string serverUrl = InitData.GetHostAddress();
         Dictionary<string, string> map = new Dictionary<string, string>();
 
-        string plat = ResManager.GetPlatformFolder();
+        string plat = BELMEZA.ResManager.GetPlatformFolder();
         if (plat == "IOS")
         {
             map.Add("clientPF", "appstore");
@@ -576,7 +576,7 @@ public class LoginMain : MonoBehaviour
 
     private void GetNoticeTime()
     {
-        string filepath = Application.persistentDataPath + "/" + ResManager.GetPlatformFolder() +
+        string filepath = Application.persistentDataPath + "/" + BELMEZA.ResManager.GetPlatformFolder() +
                      "/versionNo/noticeTime.txt";
         if (File.Exists(filepath))
         {
@@ -621,14 +621,14 @@ public class LoginMain : MonoBehaviour
 			p.value = 0;
 			_mainView.GetChild("txt").text = "正在解压配置文件0/3";
             Debug.Log("正在解压配置文件0/3");
-			FileStream fs = new FileStream(ResManager.LOCAL_RES_URL + ResManager.LUA_FILE_LIST, FileMode.Open);
+			FileStream fs = new FileStream(BELMEZA.ResManager.LOCAL_RES_URL + BELMEZA.ResManager.LUA_FILE_LIST, FileMode.Open);
 			BinaryReader br = new BinaryReader(fs);
 			byte[] bt = br.ReadBytes((int) fs.Length);
 			fs.Close();
 			string str = Encoding.Default.GetString(bt);
 			string[] info = str.Split('\n');
 
-			string path = ResManager.getResPath() + "/lua/";
+			string path = BELMEZA.ResManager.getResPath() + "/lua/";
 			AssetBundle a = AssetBundle.LoadFromFile(path + "/lua.unity3d");
 			string[] ss = a.GetAllAssetNames();
 
@@ -648,8 +648,8 @@ public class LoginMain : MonoBehaviour
 				}
 				ss[i] = info[id];
 				aa = ss[i].Split('/');
-				ResManager.CreateAssetbundleFile(
-					Application.persistentDataPath + "/" + ResManager.GetPlatformFolder() + "/lua/" +
+				BELMEZA.ResManager.CreateAssetbundleFile(
+					Application.persistentDataPath + "/" + BELMEZA.ResManager.GetPlatformFolder() + "/lua/" +
 					ss[i].Replace(aa[aa.Length - 1], string.Empty) + "/", aa[aa.Length - 1], byteArray,
 					byteArray.Length);
 				StartCoroutine(SetScrollValue(i, ss.Length));
@@ -684,7 +684,7 @@ public class LoginMain : MonoBehaviour
 
         if (UpdateExcel == "true")
         {
-            string path = ResManager.getResPath() + "/myLua";
+            string path = BELMEZA.ResManager.getResPath() + "/myLua";
 
             a = AssetBundle.LoadFromFile(path + "/data.unity3d");
 
@@ -703,8 +703,8 @@ public class LoginMain : MonoBehaviour
                     byteArray =  Encoding.UTF8.GetBytes(s[i].text);
                 }
  
-                ResManager.CreateAssetbundleFile(
-                    Application.persistentDataPath + "/" + ResManager.GetPlatformFolder() + "/myLua/lua/data/tables/",
+                BELMEZA.ResManager.CreateAssetbundleFile(
+                    Application.persistentDataPath + "/" + BELMEZA.ResManager.GetPlatformFolder() + "/myLua/lua/data/tables/",
                     s[i].name + ".lua", byteArray,
                     byteArray.Length);
                 StartCoroutine(SetScrollValue(i, s.Length));
@@ -727,9 +727,9 @@ public class LoginMain : MonoBehaviour
         if (UpdateMylua == "true")
         {
            
-            string path = ResManager.getResPath() + "/myLua";
+            string path = BELMEZA.ResManager.getResPath() + "/myLua";
             AssetBundle a = AssetBundle.LoadFromFile(path + "/mylua.unity3d");
-            FileStream fs = new FileStream(ResManager.LOCAL_RES_URL + ResManager.MYLUA_FILE_LIST, FileMode.Open);
+            FileStream fs = new FileStream(BELMEZA.ResManager.LOCAL_RES_URL + BELMEZA.ResManager.MYLUA_FILE_LIST, FileMode.Open);
             BinaryReader br = new BinaryReader(fs);
             byte[] bt = br.ReadBytes((int)fs.Length);
             fs.Close();
@@ -749,8 +749,8 @@ public class LoginMain : MonoBehaviour
                         byteArray = t.bytes;
                         if (t.name.IndexOf("Cmd") != -1)
                         {
-                            ResManager.CreateAssetbundleFile(
-                          Application.persistentDataPath + "/" + ResManager.GetPlatformFolder()+"/myLua/lua/mlua/protocol/request/",
+                            BELMEZA.ResManager.CreateAssetbundleFile(
+                          Application.persistentDataPath + "/" + BELMEZA.ResManager.GetPlatformFolder()+"/myLua/lua/mlua/protocol/request/",
                           t.name.Replace("_pb", ".pb"), byteArray,
                           byteArray.Length);
 
@@ -758,8 +758,8 @@ public class LoginMain : MonoBehaviour
                         else if (t.name.IndexOf("Result") != -1)
                         {
 
-                            ResManager.CreateAssetbundleFile(
-                         Application.persistentDataPath + "/" + ResManager.GetPlatformFolder() + "/myLua/lua/mlua/protocol/response/",
+                            BELMEZA.ResManager.CreateAssetbundleFile(
+                         Application.persistentDataPath + "/" + BELMEZA.ResManager.GetPlatformFolder() + "/myLua/lua/mlua/protocol/response/",
                          t.name.Replace("_pb", ".pb"), byteArray,
                          byteArray.Length);
                         }
@@ -775,8 +775,8 @@ public class LoginMain : MonoBehaviour
                         }
                         ss[i] = info[id];
                         aa = ss[i].Split('/');
-                        ResManager.CreateAssetbundleFile(
-                            Application.persistentDataPath + "/" + ResManager.GetPlatformFolder() + "/myLua/lua/" +
+                        BELMEZA.ResManager.CreateAssetbundleFile(
+                            Application.persistentDataPath + "/" + BELMEZA.ResManager.GetPlatformFolder() + "/myLua/lua/" +
                             ss[i].Replace(aa[aa.Length - 1], string.Empty) + "/", aa[aa.Length - 1], byteArray,
                             byteArray.Length);
                     }
@@ -800,7 +800,7 @@ public class LoginMain : MonoBehaviour
     private IEnumerator SetTweenScrollValue()
     {
         _mainView.GetChild("txt").text = "正在解压配置文件" + cur + "/" + total;
-        p.TweenValue((int)((cur + 1) / total * 100), 0.25f);
+        p.TweenValue((int)(cur / total * 100), 0.25f);
         yield return new WaitForSeconds(0.25f);
         nestLoad();
     }
@@ -845,7 +845,7 @@ public class LoginMain : MonoBehaviour
         lm.lua.DoFile("mlua/view/LoginMain.lua");
         LuaFunction l2 = lm.lua.GetFunction("LoginMain.InitUIUrl", true);      //调用Lua方法
         IAPBootstrap iapclient = gameObject.GetComponent<IAPBootstrap>();
-        l2.Call(ResManager.GetPlatformFolder(), iapclient);
+        l2.Call(BELMEZA.ResManager.GetPlatformFolder(), iapclient);
 
         LuaFunction l = lm.lua.GetFunction("LoginMain.InitUI", true);
 
@@ -1218,7 +1218,7 @@ public class LoginMain : MonoBehaviour
         string newServerIp = string.Empty;
         string[] newIpType = new string[2];
         AddressFamily newAddressFamily = AddressFamily.InterNetwork;
-        NetClient.instance.getIPType(host, "6061", out newServerIp, out newAddressFamily);
+        NetClient2.instance.getIPType(host, "6061", out newServerIp, out newAddressFamily);
         if (newAddressFamily == AddressFamily.InterNetworkV6)
         {
             newIpType[0] = "[" + newServerIp + "]";
@@ -1236,7 +1236,7 @@ public class LoginMain : MonoBehaviour
         string newServerIp = string.Empty;
         string[] newIpType = new string[2];
         AddressFamily newAddressFamily = AddressFamily.InterNetwork;
-        NetClient.instance.getIPType(host, "6061", out newServerIp, out newAddressFamily);
+        NetClient2.instance.getIPType(host, "6061", out newServerIp, out newAddressFamily);
         newIpType[0] = newServerIp;
         if (newAddressFamily == AddressFamily.InterNetworkV6)
         {
@@ -1251,8 +1251,8 @@ public class LoginMain : MonoBehaviour
 
     private IEnumerator GetLocalVersion()
     {
-        string plat = ResManager.GetPlatformFolder();
-        string path = Application.streamingAssetsPath + "/" + ResManager.GetPlatformFolder() +
+        string plat = BELMEZA.ResManager.GetPlatformFolder();
+        string path = Application.streamingAssetsPath + "/" + BELMEZA.ResManager.GetPlatformFolder() +
                      "/versionNo/gameVersion.txt";
         if (plat == "Android" || plat == "IOS")
         {

@@ -6,8 +6,10 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		AndroidCallWrap.Register(L);
 		AudioCtrlWrap.Register(L);
 		AudioTypeWrap.Register(L);
+		ExchangeWrap.Register(L);
 		NetClient2Wrap.Register(L);
 		L.BeginModule("Common");
 		Common_Base64Wrap.Register(L);

@@ -496,7 +496,7 @@ public class VFishRod : LSingleton<VFishRod>
 		_Animator.SetTrigger(Observe_Trigger);
 		_Animator.SetInteger(LookId_Paremt,1);
 		Debug.Log("第 "+Id+" 个漂············");
-		AssetBundleCreateRequest bundle =  AssetBundle.LoadFromFileAsync(ResManager.getResPath()+ "/source" + "/look" + Id + ".unity3d");
+		AssetBundleCreateRequest bundle =  AssetBundle.LoadFromFileAsync(BELMEZA.ResManager.getResPath()+ "/source" + "/look" + Id + ".unity3d");
         yield return bundle;
 
 
@@ -553,7 +553,7 @@ public class VFishRod : LSingleton<VFishRod>
     private IEnumerator SetEnterWater()
 	{
 		Debug.Log("sssssssssssssssssssssssss");
-		AssetBundleCreateRequest bundle =  AssetBundle.LoadFromFileAsync(ResManager.getResPath()+ "/source" + "/enterwater" + ".unity3d");
+		AssetBundleCreateRequest bundle =  AssetBundle.LoadFromFileAsync(BELMEZA.ResManager.getResPath()+ "/source" + "/enterwater" + ".unity3d");
 		yield return bundle;
 		GameObject obj = bundle.assetBundle.LoadAsset("enterWater") as GameObject;
 		InWater = UnityEngine.Object.Instantiate(obj) as GameObject;

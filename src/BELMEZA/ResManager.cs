@@ -365,8 +365,8 @@ namespace BELMEZA
 				ReplaceLocalRes(file, w.bytes);
 				UpdateResVerList(file);
 
-				txt.text = "正在下载"+(downLoadCount-NeedDownFiles.Count+1)+"/"+downLoadCount;
-				scroll.TweenValue((int)((float)(downLoadCount-NeedDownFiles.Count+1)/(float)downLoadCount * 100), 0.2f);
+				txt.text = "正在下载"+(downLoadCount-NeedDownFiles.Count)+"/"+downLoadCount;
+				scroll.TweenValue((int)((float)(downLoadCount-NeedDownFiles.Count)/(float)downLoadCount * 100), 0.2f);
 
 				DownLoadRes(finishFun,txt);
 			}));

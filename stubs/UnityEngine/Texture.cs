@@ -59,7 +59,7 @@ namespace UnityEngine
         }
     }
 
-    public class Texture2D : Texture
+    public partial class Texture2D : Texture
     {
     }
 }

@@ -72,6 +72,12 @@ namespace UnityEngine
             get { return System.Text.Encoding.UTF8.GetString(bytes); }
         }
 
+        /// <summary>The stand-in decodes no pictures: a downloaded picture is a blank texture.</summary>
+        public Texture2D texture
+        {
+            get { return isDone && _error == null ? new Texture2D(8, 8, TextureFormat.RGB24, false) : null; }
+        }
+
         public AssetBundle assetBundle
         {
             get { return isDone && _error == null ? AssetBundle.LoadFromMemory(_bytes) : null; }

@@ -1,0 +1,4 @@
+/// The game's own ASoul namespace, which LUACallCS imports without using a type of it.
+namespace ASoul
+{
+}
