@@ -18,7 +18,7 @@ using Debugger = LuaInterface.Debugger;
 public class BattleMsgForLua
 {
     /// <summary>
-    /// Returns false at the first equipment item that is not equipped. Returns true when every item
+    /// Returns true at the first equipment item that is not equipped. Returns false when every item
     /// is equipped or the list is empty.
     /// </summary>
     public static bool NotAllEquip()
@@ -27,10 +27,10 @@ public class BattleMsgForLua
         {
             if (!template.IsEquiped)
             {
-                return false;
+                return true;
             }
         }
-        return true;
+        return false;
     }
 
     public static void throwRod(bool isForce)
@@ -371,8 +371,8 @@ public class BattleMsgForLua
     {
         if (isSuccess)
         {
-            // The caller's msg is replaced only when at least one equipment item is not equipped.
-            // Fish type 2 then gets a single space.
+            // The caller's msg is replaced only when every equipment item is equipped. Fish type 2
+            // then gets a single space.
             if (!NotAllEquip())
             {
                 if (fishType == 2)
@@ -417,10 +417,10 @@ public class BattleMsgForLua
         }
         else
         {
-            // Any failure message other than text 0x7d4 is passed to Victory, not Failed.
+            // Any failure message other than text 0x7d4 is shown as it is through Failed.
             if (msg != LanguageTemplateMgr.GetText(0x7d4))
             {
-                UIBattleMgr.Instance.Victory(msg);
+                UIBattleMgr.Instance.Failed(msg);
             }
             else
             {
@@ -445,7 +445,7 @@ public class BattleMsgForLua
                         switch (fishingResult)
                         {
                             case 0:
-                                msg = msg + "(" + getFishingTips(fishType, energy, baitrob, false);
+                                msg = msg + "(" + getFishingTips(fishType, energy, baitrob, false) + ")";
                                 break;
 
                             case 1:
@@ -463,7 +463,7 @@ public class BattleMsgForLua
                     }
                     else
                     {
-                        msg = msg + "(" + getFishingTips(fishType, energy, baitrob, false);
+                        msg = msg + "(" + getFishingTips(fishType, energy, baitrob, false) + ")";
                     }
                 }
                 UIBattleMgr.Instance.Failed(msg);

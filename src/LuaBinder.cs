@@ -9,6 +9,7 @@ public static class LuaBinder
 		AndroidCallWrap.Register(L);
 		AudioCtrlWrap.Register(L);
 		AudioTypeWrap.Register(L);
+		BattleMsgForLuaWrap.Register(L);
 		ExchangeWrap.Register(L);
 		NetClient2Wrap.Register(L);
 		L.BeginModule("Common");

@@ -24,6 +24,24 @@ public class UIBattle : LSingleton<UIBattle>
     #endregion
     #endregion
 
+    public static UIBattle instance
+    {
+        get { return Instance; }
+    }
+
+    /// <summary>
+    /// A button of the Lua fight UI: Lua calls its onClick with this UIBattle.
+    /// </summary>
+    public class LuaButton
+    {
+        public LuaCSFunction onClick;
+    }
+
+    public LuaButton BTN_Main = new LuaButton();
+    public LuaButton BTN_Throw = new LuaButton();
+    public LuaButton BTN_Hook = new LuaButton();
+    private float throwForce;
+
     //------------------- Main ------------------//
 
     private static bool initLua = false;
@@ -55,8 +73,14 @@ public class UIBattle : LSingleton<UIBattle>
     private void bindEvent()
     {
         UnityEngine.Debug.Log("UIBattle bindEvent");
+        LuaUtil.LuaCall("BattleUtils.fightFun", "initBtn", BTN_Main.onClick, BTN_Throw.onClick, BTN_Hook.onClick);
 
         InitUIClass();
+    }
+
+    public void DoShowLuaUI()
+    {
+        Main.Indance.StartCoroutine(DoDelayShowLuaUI());
     }
 
     /// <summary>
@@ -146,6 +170,75 @@ public class UIBattle : LSingleton<UIBattle>
         LUACallCS.audioCtrl.PlayOneShotSound(BattleMsgForLua.getSoundRes(9));//play throw rod sound
 
         BattleMsgForLua.throwRod(true);
+    }
+
+    /// <summary>
+    /// Asks the server (through Lua) for the throw; the answer comes back through
+    /// BattleMsgForLua.throwRodCallback. A forced cast goes out at full force.
+    /// </summary>
+    public void throwRod(bool isForce)
+    {
+        throwForce = isForce ? 1f : 0f;
+        LuaUtil.LuaCall("BattleUtils.fightFun", "throwRod", isForce);
+    }
+
+    public float GetThrowForce()
+    {
+        return throwForce;
+    }
+
+    // The throw was refused: the rod and camera go back and the round starts again.
+    public void stopFishThrow()
+    {
+        ReturnToStart();
+    }
+
+    /// <summary>
+    /// The throw was answered with the fish that will bite (its type also picks the float and the
+    /// rod's clips) and the frame at which it robs the bait (0: it waits for the float).
+    /// </summary>
+    public void startFishThrow(FishType fishType, int fishbaitrob)
+    {
+        LSingleton<EBattle>.Instance.FishType = fishType;
+        LSingleton<EBattle>.Instance.FirstFishId = (int)fishType;
+        LSingleton<EBattle>.Instance.FishRod = (int)fishType;
+        LSingleton<EBattle>.Instance.FishScale = (int)fishType;
+        VFishRod.robNum = fishbaitrob;
+    }
+
+    // Asks the server (through Lua) to hook the fish; the answer comes back through
+    // BattleMsgForLua.hookFishCallback.
+    public void hookFish(bool isForce)
+    {
+        LuaUtil.LuaCall("BattleUtils.fightFun", "hookFish", isForce);
+    }
+
+    // The hook was refused: the round is lost whatever the pull showed.
+    public void stopFishCatch()
+    {
+        LSingleton<EBattle>.Instance._BattleResult = EBattle.BattleResult.Lost;
+        LSingleton<EBattle>.Instance._FishingState = EBattle.FishingState.Fail;
+    }
+
+    // The hook was granted: the catch that the pull showed stands.
+    public void startFishCatch(int fishbaitrob)
+    {
+        Debug.Log("startFishCatch " + fishbaitrob);
+    }
+
+    /// <summary>
+    /// A bite that was not caught in its window gets text 0x7d4; a fish that was hooked and got
+    /// away gets the text on how its type takes the bait.
+    /// </summary>
+    public string getFishingTips(FishType fishType, int energy, int baitrob, bool isCatch)
+    {
+        return isCatch ? BattleMsgForLua.getFishRodRob((int)fishType) : LanguageTemplateMgr.GetText(0x7d4);
+    }
+
+    // The float effect has played: Lua shows the float's tip.
+    public void ShowFloat(int floatId)
+    {
+        LuaUtil.LuaCall("BattleUtils.fightFun", "ShowFloat", floatId);
     }
 
     public void ShowPullUpButton()

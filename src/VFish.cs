@@ -20,7 +20,10 @@ public class VFish : LSingleton<VFish>
 
     private bool isChange;
 
-    public float FishScale = 1f;
+    public float FishScale
+    {
+        get { return LSingleton<EBattle>.Instance.FishScale; }
+    }
 
     public void InitData()
     {
@@ -42,9 +45,6 @@ public class VFish : LSingleton<VFish>
         }
 
         isChange = false;
-        // FishScale is reset to 0 each round; it needs to be set before LoadFish runs, or the fish
-        // ends up with zero size.
-        FishScale = 0f;
     }
 
     public IEnumerator LoadFish(string modelName)

@@ -34,6 +34,9 @@ namespace UnityEngine
     public sealed class AnimationEvent
     {
         public string stringParameter { get; set; } = "";
+        public string functionName { get; set; } = "";
+        public float time { get; set; }
+        public int intParameter { get; set; }
     }
 
     public class Animator : Behaviour
@@ -101,6 +104,19 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             return new AnimatorStateInfo { fullPathHash = StringToHash(_state), normalizedTime = NormalizedTime() };
+        }
+
+        /// <summary>Moves the current state on by deltaTime at once (0 just applies what Play set).</summary>
+        public void Update(float deltaTime)
+        {
+            _startNormalized = NormalizedTime() + deltaTime * _speed;
+            _startTime = Time.time;
+        }
+
+        /// <summary>Without controller data states switch at once: never in a transition.</summary>
+        public bool IsInTransition(int layerIndex)
+        {
+            return false;
         }
 
         float NormalizedTime()

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.AssetBundle and TextAsset: a bundle is a zip archive of named assets (the repository keeps
-// them as plain files in a folder named like the bundle; the build or the server zips the folder).
+// them as plain files in a folder named like the bundle; the build or the server zips the folder). A *.prefab asset
+// loads as a GameObject (Prefab.cs), any other asset as a TextAsset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -134,15 +135,16 @@ namespace UnityEngine
             return LoadAsset(name, typeof(Object));
         }
 
-        /// <summary>Every asset reads as a TextAsset; an asset of another type is not in the bundle.</summary>
+        /// <summary>A prefab reads as a GameObject, any other asset as a TextAsset; an asset of another type is not in the bundle.</summary>
         public Object LoadAsset(string name, Type type)
         {
             string path = Find(name);
-            if (path == null || !type.IsAssignableFrom(typeof(TextAsset)))
+            bool prefab = path != null && path.EndsWith(".prefab");
+            if (path == null || !type.IsAssignableFrom(prefab ? typeof(GameObject) : typeof(TextAsset)))
             {
                 return null;
             }
-            return new TextAsset(_assets[path]) { name = AssetName(path) };
+            return prefab ? Prefab.Build(AssetName(path), Encoding.UTF8.GetString(_assets[path])) : new TextAsset(_assets[path]) { name = AssetName(path) };
         }
 
         public T LoadAsset<T>(string name) where T : Object

@@ -126,7 +126,8 @@ namespace UnityEngine
                 }
                 if (!more)
                 {
-                    stack.Pop();
+                    // A routine that stopped itself (its object deactivated) has an empty stack.
+                    stack.TryPop(out top);
                     continue;
                 }
                 object cur = top.Current;

@@ -204,23 +204,30 @@ namespace LuaInterface
         /// <summary>t[key], metamethods included.</summary>
         public object this[string key]
         {
-            get
+            get { return Get(key); }
+        }
+
+        public object this[int key]
+        {
+            get { return Get(key); }
+        }
+
+        object Get(object key)
+        {
+            Lua l = state.lua;
+            int top = l.GetTop();
+            l.RawGetInteger(LuaRegistry.Index, state.indexRef);
+            PushRef(l);
+            ToLua.Push(l.Handle, key);
+            if (l.PCall(2, 1, 0) != LuaStatus.OK)
             {
-                Lua l = state.lua;
-                int top = l.GetTop();
-                l.RawGetInteger(LuaRegistry.Index, state.indexRef);
-                PushRef(l);
-                LuaState.PushString(l, key);
-                if (l.PCall(2, 1, 0) != LuaStatus.OK)
-                {
-                    string error = LuaState.ToString(l, -1);
-                    l.SetTop(top);
-                    throw new LuaException(error);
-                }
-                object o = ToLua.ToVarObject(l.Handle, -1);
+                string error = LuaState.ToString(l, -1);
                 l.SetTop(top);
-                return o;
+                throw new LuaException(error);
             }
+            object o = ToLua.ToVarObject(l.Handle, -1);
+            l.SetTop(top);
+            return o;
         }
     }
 

@@ -46,6 +46,11 @@ namespace LuaInterface
             {
                 ((LuaBaseRef)o).PushRef(l);
             }
+            else if (o is LuaCSFunction)
+            {
+                // A C# function for Lua goes as a function that Lua calls.
+                LuaState.Get(L).PushFunction((LuaCSFunction)o);
+            }
             else
             {
                 PushObject(L, o);

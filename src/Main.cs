@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// The battle scene's object: runs the coroutines of the battle's plain classes (Indance) and
+/// ticks each frame what no behaviour of its own ticks.
+/// </summary>
+public class Main : MonoBehaviour
+{
+    public static Main Indance;
+
+    void Awake()
+    {
+        Indance = this;
+    }
+
+    // The scene's objects exist by now: the round starts once.
+    void Start()
+    {
+        LSingleton<VBattle>.Instance.InitData();
+    }
+
+    void Update()
+    {
+        LSingleton<VBattle>.Instance.Update();
+        TimerUtil.instance.update(Time.deltaTime);
+        // UISortManager.update is ticked here too once UISortManager joins the build (area 9).
+    }
+}

@@ -1,0 +1,193 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using LuaInterface;
+using Protocol.Message;
+using UnityEngine;
+using UnityStandardAssets.ImageEffects;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Area 7: the Lua-driven round on a scene built from the names the code looks up; the test plays the rod's animator states as its controller would.</summary>
+    public class BattleRoundTests : EngineTest
+    {
+        // A made-up text table and the Lua layer's fight UI: it answers the throw and hook requests and records what it is told.
+        const string FightUI = @"
+            package.loaded['data.tables.LanguageTemplate'] = { [0xf8a] = 'fish4', [0xf8d] = '30,60', [0x7d2] = 'bait', [0x7d4] = 'missed',
+                [4001] = 'worm', [0xfa5] = 'starfish rob', [0xfad] = 'lizard', [0xf9a] = 'deep', [0xf89] = 'unknown' }
+            DeviceManager = { shake = function() end }
+            BattleUtils = {}
+            function BattleUtils.setUIClass(u) ui = u BattleMsgForLua.DoShowLuaUI() end
+            function BattleUtils.fightFun(name, a, ...)
+                if name == 'initBtn' then btn = { a, ... }
+                elseif name == 'throwRod' then thrown = true BattleMsgForLua.throwRodCallback(1, 4, 0, 1, 5, 4001)
+                elseif name == 'hookFish' then BattleMsgForLua.hookFishCallback(1, 0, 5)
+                elseif name == 'updateBattleUI' then status = a
+                elseif name == 'ShowFloat' then floatId = a
+                elseif name == 'Victory' or name == 'Failed' then result = name .. ':' .. a end
+            end";
+
+        LuaState lua;
+        Animator rod;
+
+        /// <summary>The float model's take (an engine asset): a 3-second clip.</summary>
+        class FloatTake : MonoBehaviour
+        {
+            void Awake()
+            {
+                GetComponent<Animation>().clip = new AnimationClip { name = "Take 001", length = 3f };
+            }
+        }
+
+        static void Bundle(string file, string asset, string prefab)
+        {
+            string dir = BELMEZA.ResManager.getResPath() + "/source/";
+            Directory.CreateDirectory(dir);
+            using (ZipArchive zip = new ZipArchive(File.Create(dir + file + ".unity3d"), ZipArchiveMode.Create))
+            using (Stream s = zip.CreateEntry(asset + ".prefab").Open())
+            {
+                s.Write(Encoding.UTF8.GetBytes(prefab));
+            }
+        }
+
+        static GameObject Node(string path, params Type[] components)
+        {
+            Transform t = null;
+            foreach (string name in path.Split('/'))
+            {
+                Transform child = t == null ? GameObject.Find(name)?.transform : t.Find(name);
+                if (child == null)
+                {
+                    child = new GameObject(name).transform;
+                    child.SetParent(t, false);
+                }
+                t = child;
+            }
+            foreach (Type c in components)
+            {
+                t.gameObject.AddComponent(c);
+            }
+            return t.gameObject;
+        }
+
+        static bool Until(Func<bool> done, int maxFrames = 100)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++)
+            {
+                Frames(1);
+            }
+            return done();
+        }
+
+        /// <summary>The battle scene with every item equipped or one not; Main starts the round and Lua shows the start button.</summary>
+        void StartScene(bool allEquipped = true)
+        {
+            LocalModelMgr.Item.Vip.EquipmentItems.Clear();
+            LocalModelMgr.Item.Vip.EquipmentItems.Add(new ItemTemplate { IsEquiped = true });
+            LocalModelMgr.Item.Vip.EquipmentItems.Add(new ItemTemplate { IsEquiped = allEquipped });
+            Bundle("enterwater", "enterWater", "Model: Animation");
+            Bundle("look4", "look4", "Model: Animation Game.Tests.BattleRoundTests+FloatTake\nModel/Bone001:");
+            Bundle("fish4", "fish4", "Model: Animator");
+            lua = Lua(FightUI);
+            rod = Node("FishRod/Model", typeof(Animator)).GetComponent<Animator>();
+            Node("FishRod/shuibo/ripple", typeof(ParticleSystem));
+            Node("FishRod/rushui/shuibo", typeof(ParticleSystem));
+            Node("Main Camera", typeof(Camera), typeof(Animator), typeof(Blur));
+            Node("FishCamera", typeof(Camera), typeof(DistortWaterEffect));
+            Node("UI Root/Camera/Panel");
+            Node("effect", typeof(DisplayObjectContainer));
+            Node("fish");
+            Node("yupiao001");
+            Node("Main", typeof(Main));
+            Frames(4);
+            Assert.Equal(1.0, lua["status"]);
+        }
+
+        /// <summary>Start cast, the rod throws and waits; the float flies in and its bite window opens on its clip's events.</summary>
+        void CastAndWaitForBite()
+        {
+            lua.DoString("btn[1](ui)");
+            Assert.True((bool)lua["thrown"]);
+            rod.Play("Throw");
+            Frames(12);
+            Assert.True(LSingleton<VFishRod>.Instance.InWater != null);
+            rod.Play("Waiting");
+            Assert.True(Until(() => LSingleton<VFishRod>.Instance.FishFloatObj != null, 50));
+            Assert.True(Until(() => LSingleton<VFishRod>.Instance.m_iFishRodPeramt == 1));
+            Assert.Equal(23.0, lua["floatId"]);
+        }
+
+        [Fact]
+        public void BiteInsideWindowWinsShowsFishAndReturnStartsNextRound()
+        {
+            StartScene();
+            CastAndWaitForBite();
+            lua.DoString("btn[2](ui)");
+            rod.Play("Base Layer.Fishing.Pull");
+            Frames(9);
+            Assert.True(LSingleton<VFishRod>.Instance.FishFloatObj == null);
+            rod.Play("Base Layer.Fishing.Show");
+            Frames(1);
+            Assert.Equal("Victory:fish4 bait：worm", lua["result"]);
+            GameObject fish = LSingleton<VFish>.Instance.FishObj;
+            Assert.Equal(7.5f * Mathf.Pow(4, 1 / 3f), fish.transform.localScale.x, 4);
+
+            lua.DoString("status = nil btn[3](ui)");
+            Frames(5);
+            Assert.Equal(1.0, lua["status"]);
+            Assert.True(fish == null);
+            Assert.Equal(EBattle.BattleResult.None, LSingleton<EBattle>.Instance._BattleResult);
+            Assert.Equal(Animator.StringToHash("Base Layer.Idle"), rod.GetCurrentAnimatorStateInfo(0).fullPathHash);
+        }
+
+        [Fact]
+        public void PullAfterWindowLosesWithItsTips()
+        {
+            StartScene();
+            CastAndWaitForBite();
+            Assert.True(Until(() => LSingleton<VFishRod>.Instance.m_iFishRodPeramt == 2));
+            lua.DoString("btn[2](ui)");
+            Assert.Equal(EBattle.BattleResult.Lost, LSingleton<EBattle>.Instance._BattleResult);
+            rod.Play("Base Layer.Fishing.Lost");
+            Frames(8);
+            Assert.Equal("Failed:fish4 bait：worm(missed)", lua["result"]);
+        }
+
+        [Fact]
+        public void CastIsRefusedWhileAnItemIsUnequipped()
+        {
+            StartScene(false);
+            lua.DoString("btn[1](ui)");
+            Assert.Null(lua["thrown"]);
+            Assert.Equal(1.0, lua["status"]);
+        }
+
+        [Fact]
+        public void BattleMsgForLuaLooksUpTextsAndShowsResultsFromLua()
+        {
+            lua = Lua(FightUI);
+            LocalModelMgr.Item.Vip.EquipmentItems.Clear();
+            LocalModelMgr.Item.Vip.EquipmentItems.Add(new ItemTemplate { IsEquiped = false });
+            LSingleton<VBattle>.Instance.EffectPanel = Node("effect", typeof(DisplayObjectContainer));
+            lua.DoString(@"
+                local B = BattleMsgForLua
+                assert(B.NotAllEquip())
+                assert(B.getFishName(5) == 'lizard' and B.getFishArea1(4) == '30,60' and B.getFishArea2(6) == 'deep')
+                assert(B.getFishRodRob(7) == 'starfish rob' and B.getFishModel(9) == 'fish4' and B.getFishType(99) == 'unknown')
+                assert(B.getFloatShowId(7) == 0x10 and B.getSoundRes(11) == 'ui://Sound/level_bait10')
+                assert(B.getFishingTips(7, 0, 0, true) == 'starfish rob' and B.getFishingTips(7, 0, 0, false) == 'missed')
+                B.SetBtnState(20)
+                assert(status == 1)
+                B.showBattleResult(false, 'line broke', 0)
+                assert(result == 'Failed:line broke')
+                B.throwRodCallback(1, 0, 0, 1, 5, 4001)
+                B.showBattleResult(false, 'missed', 0)
+                assert(result == 'Failed:fish4 bait：worm(missed)', result)
+                B.playSplash()");
+            Frames(3);
+            Assert.NotNull(LSingleton<VBattle>.Instance.EffectPanel.transform.Find("Flash0"));
+        }
+    }
+}
