@@ -8,9 +8,19 @@ namespace UnityEngine
         public float startLifetime { get; set; } = 5f;
         public bool isPlaying { get; private set; }
 
+        public bool isStopped
+        {
+            get { return !isPlaying; }
+        }
+
         public void Play()
         {
             isPlaying = true;
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
         }
     }
 }

@@ -64,7 +64,7 @@ namespace UnityEngine
         }
     }
 
-    public class Texture2D : Texture
+    public partial class Texture2D : Texture
     {
         public Texture2D(int width, int height)
         {
