@@ -22,7 +22,10 @@ public class Main : MonoBehaviour
     void Update()
     {
         LSingleton<VBattle>.Instance.Update();
+        // Loads advance and panels are sorted before the timers, whose render-queue calls read
+        // the sorted depths.
+        ResManager.instance.update();
+        UISortManager.instance.update();
         TimerUtil.instance.update(Time.deltaTime);
-        // UISortManager.update is ticked here too once UISortManager joins the build (area 9).
     }
 }
