@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -13,11 +14,16 @@ namespace Game.Tests
     /// </summary>
     public sealed class StandInServer : IDisposable
     {
-        /// <summary>One persistent folder per test run: BELMEZA.ResManager keeps its paths from the first use.</summary>
+        /// <summary>
+        /// One persistent folder per test run, the packaged data beside the tests, as the host sets them; BELMEZA.ResManager
+        /// keeps its paths from its first use, which is here, on the default platform.
+        /// </summary>
         [ModuleInitializer]
         internal static void Settings()
         {
             Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId));
+            Host.ApplySettings();
+            RuntimeHelpers.RunClassConstructor(typeof(BELMEZA.ResManager).TypeHandle);
         }
 
         readonly Process _process;
@@ -45,6 +51,10 @@ namespace Game.Tests
         {
             _process.Kill();
             _process.Dispose();
+            if (Directory.Exists(Application.persistentDataPath))
+            {
+                Directory.Delete(Application.persistentDataPath, true);
+            }
         }
     }
 

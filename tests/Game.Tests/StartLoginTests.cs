@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using FairyGUI;
+using LuaFramework;
+using LuaInterface;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Area 4 and the shop (5.2): the program's start through LoginMain on the stand-ins.</summary>
+    [Collection("server")]
+    public class StartLoginTests : EngineTest, IDisposable
+    {
+        static readonly string Platform = Application.persistentDataPath + "/WindowsPlayer/";
+        readonly StandInServer _server;
+        readonly string _hosts = Environment.GetEnvironmentVariable("UNITY_HOSTS");
+        readonly List<string> _log = new List<string>();
+
+        public StartLoginTests(StandInServer server)
+        {
+            _server = server;
+            Application.RegisterLogCallback((line, stack, type) => _log.Add(line));
+        }
+
+        public void Dispose()
+        {
+            Application.RegisterLogCallback(null);
+            foreach (string setting in new[] { "UNITY_PLATFORM", "UNITY_NETWORK", "UNITY_CHANNEL_ID" })
+            {
+                Environment.SetEnvironmentVariable(setting, null);
+            }
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", _hosts);
+            AndroidCall.channelID = "{4ff036a1-3254eafe}";
+            InitData.version = "1.13";
+        }
+
+        static LuaState LuaNow
+        {
+            get { return AppFacade.Instance.GetManager<LuaManager>("LuaManager").lua; }
+        }
+
+        /// <summary>The arguments of the latest call from C# of the packaged Lua function, or null.</summary>
+        static object[] Called(string name)
+        {
+            LuaState lua = LuaNow;
+            lua.DoString("_c = Util.calls['" + name + "'] _n = _c and _c.n");
+            if (lua["_n"] == null)
+            {
+                return null;
+            }
+            object[] args = new object[(int)(double)lua["_n"]];
+            for (int i = 0; i < args.Length; i++)
+            {
+                lua.DoString("_a = _c[" + (i + 1) + "]");
+                args[i] = lua["_a"];
+            }
+            return args;
+        }
+
+        /// <summary>Frames of 10 ms until done (HTTP answers come in real time).</summary>
+        static void RunUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 3000 && !done(); i++)
+            {
+                Frames(1, 0.01f);
+                Thread.Sleep(1);
+            }
+            Assert.True(done(), "not reached");
+        }
+
+        /// <summary>The host's login scene, started until Lua's LoginMain.InitUI has run in a new Lua state.</summary>
+        static LoginMain StartToLua()
+        {
+            LuaManager before = AppFacade.Instance.GetManager<LuaManager>("LuaManager");
+            Host.CreateLoginScene();
+            RunUntil(() => AppFacade.Instance.GetManager<LuaManager>("LuaManager") != before && Called("LoginMain.InitUI") != null);
+            return LoginMain.instance;
+        }
+
+        /// <summary>LoginMain on the scene's object without its start, for the services it lends (coroutines).</summary>
+        static LoginMain LoginObject()
+        {
+            LoginMain login = Host.CreateLoginScene().GetComponent<LoginMain>();
+            login.enabled = false;
+            return login;
+        }
+
+        static GProgressBar Bar(LoginMain login)
+        {
+            GComponent view = (GComponent)Called("LoginMain.InitUI")[0];
+            return (GProgressBar)view.GetChild("scroll");
+        }
+
+        [Fact]
+        public void FirstStartUnpacksUpdatesToTheServersVersionAndStartsLuaThenARestartFindsNothingNew()
+        {
+            if (Directory.Exists(Application.persistentDataPath))
+            {
+                Directory.Delete(Application.persistentDataPath, true);
+            }
+            LoginMain login = StartToLua();
+            Assert.Equal("WindowsPlayer", Called("LoginMain.InitUIUrl")[0]);
+            Assert.IsType<IAPBootstrap>(Called("LoginMain.InitUIUrl")[1]);
+            Assert.Contains("gameconfig", (string)Called("LoginMain.InitUI")[1]);
+            Assert.NotNull(GRoot.inst.GetChild("top"));
+            Assert.True(File.Exists(Platform + "lua/Util.lua") && File.Exists(Platform + "myLua/lua/mlua/utils/RechargeUtil.lua"));
+            Assert.Contains("resVersion = 2", File.ReadAllText(Platform + "myLua/lua/data/tables/gameconfig.lua"));
+            Assert.StartsWith("1.13|2", File.ReadAllText(Platform + "versionNo/version.txt"));
+            Assert.Contains("/WindowsPlayer/myLua/data.unity3d|2", File.ReadAllText(Platform + "versionNo/resVerList.txt"));
+            Assert.NotNull(Called("DeviceManager.initMusic"));
+            Frames(30, 0.01f);
+            Assert.Equal(100, Bar(login).value);
+
+            File.WriteAllText(Platform + "setting.txt", "True|False|True|80");
+            EngineLoop.Reset();
+            login = StartToLua();
+            Assert.Equal(new object[] { true, false, true, 80.0 }, Called("DeviceManager.SetInfo"));
+            Frames(30, 0.01f);
+            Assert.Equal(100, Bar(login).value);
+        }
+
+        [Fact]
+        public void AfterTheStartEscapeAsksToQuitFocusRunsTheChecksAndAPaidPurchaseReachesRechargeUtil()
+        {
+            LoginMain login = StartToLua();
+            Input.SetKey(KeyCode.Escape, true);
+            Frames(1);
+            Input.SetKey(KeyCode.Escape, false);
+            Assert.True(login._checkQuitGame.isShowing);
+            login._checkQuitGame.contentPane.GetChild("quitBtn").onClick.Call();
+            Frames(30);
+            Assert.False(login._checkQuitGame.isShowing);
+
+            EngineLoop.SendApplicationFocus(true);
+            Assert.NotNull(Called("LoadCircle.Close"));
+            Assert.NotNull(Called("UpdateDataHandle.UpdateSvrTime"));
+            Environment.SetEnvironmentVariable("UNITY_NETWORK", "NotReachable");
+            EngineLoop.SendApplicationFocus(true);
+            Assert.True(login._netVoidWindow.isShowing);
+
+            BillingStandIn.PayNextPurchase();
+            LuaNow.DoString(@"
+                local IAP = Nortavik.IAP
+                local list = System.Collections.Generic.List_Nortavik_IAP_IAPProductSetting.New()
+                local gold = IAP.IAPProductSetting.New('gold_60', IAP.IAPProductType.Consumable)
+                gold.appleProductId = 'com.example.gold60'
+                list:Add(gold)
+                IAP.IAPManager.Create(list)
+                IAP.IAPManager.PurchaseProduct('gold_60')");
+            object[] recharge = Called("RechargeUtil.RequestIOS");
+            Assert.Equal("com.example.gold60", recharge[1]);
+            Assert.Contains((string)recharge[0], (string)recharge[2]);
+        }
+
+        [Fact]
+        public void WithoutNetworkTheNetVoidHintShowsAndItsButtonQuits()
+        {
+            Environment.SetEnvironmentVariable("UNITY_NETWORK", "NotReachable");
+            LoginMain login = Host.CreateLoginScene().GetComponent<LoginMain>();
+            RunUntil(() => login._netVoidWindow != null);
+            Assert.Equal("top", login._netVoidWindow.parent.name);
+            login._netVoidWindow.contentPane.GetChild("btn").onClick.Call();
+            Assert.True(EngineLoop.quitRequested);
+        }
+
+        [Fact]
+        public void AnUnreachableGatewayShowsHostFailHintWhoseReconnectAsksAgain()
+        {
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", "");
+            LoginMain login = Host.CreateLoginScene().GetComponent<LoginMain>();
+            RunUntil(() => login._hostFailWindow != null);
+            Assert.True(login._hostFailWindow.isShowing);
+            Assert.Null(login.noticeMsg);
+
+            GObject quit = login._hostFailWindow.contentPane.GetChild("quitBtn");
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", _hosts);
+            login._hostFailWindow.contentPane.GetChild("reconBtn").onClick.Call();
+            RunUntil(() => login.noticeMsg != null);
+            Frames(30);
+            Assert.False(login._hostFailWindow.isShowing);
+            quit.onClick.Call();
+            Assert.True(EngineLoop.quitRequested);
+        }
+
+        [Fact]
+        public void ANewAppOnAnAndroidChannelShowsCheckDownLoadWhoseDownloadOpensTheChannelsUrlAndQuits()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+            Environment.SetEnvironmentVariable("UNITY_CHANNEL_ID", "weixin");
+            InitData.version = "1.0";
+            LoginMain login = Host.CreateLoginScene().GetComponent<LoginMain>();
+            RunUntil(() => login._checkDownLoad != null);
+            login._checkDownLoad.contentPane.GetChild("reconBtn").onClick.Call();
+            Assert.Contains("Application.OpenURL http://127.0.0.1:" + _server.HttpPort + "/download/app/fish_weixin.apk", _log);
+            Assert.True(EngineLoop.quitRequested);
+        }
+
+        [Fact]
+        public void DebugLogsOverlayShowsTheEnginesLogLines()
+        {
+            FieldInfo overlay = typeof(DebugLog).GetField("m_logs", BindingFlags.Static | BindingFlags.NonPublic);
+            overlay.SetValue(null, null);
+            new GameObject("debug").AddComponent<DebugLog>();
+            Debug.LogWarning("rod broke");
+            DebugLog.Print("line two");
+            Assert.Equal("rod broke\nline two\n", overlay.GetValue(null));
+        }
+
+        [Fact]
+        public void CaptureScreenshotWritesThePictureAndA200WideThumbnail()
+        {
+            Host.CreateLoginScene();
+            string file = LUACallCS.CaptureScreenshot(0, 0, 540, 960);
+            Frames(1);
+            Assert.StartsWith("P6\n540 960\n", File.ReadAllText(file + ".jpg").Substring(0, 11));
+            Assert.StartsWith("P6\n200 355\n", File.ReadAllText(file + "_thumb.jpg").Substring(0, 11));
+        }
+
+        [Fact]
+        public void HttpGetHandsTheFirstServerToALuaCallbackAndHttpAllGetTheWholeAnswer()
+        {
+            LoginObject();
+            LuaState lua = Lua("function onServer(host, port) server = host .. ':' .. port end function onAll(text) all = text end");
+            LUACallCS.HttpGet("127.0.0.1", "http://fish.gamesite.example/serverlist", lua.GetFunction("onServer"));
+            LUACallCS.HttpAllGet("127.0.0.1", "http://fish.gamesite.example/GameVersion?clientPF=inner&version=1.13", lua.GetFunction("onAll"));
+            RunUntil(() => lua["server"] != null && lua["all"] != null);
+            Assert.Equal("127.0.0.1:" + _server.TcpPort, lua["server"]);
+            Assert.Contains("\"code\":200", (string)lua["all"]);
+        }
+
+        [Fact]
+        public void AWeChatCodeReachesLuaAsTheUsersInfo()
+        {
+            LoginMain login = LoginObject();
+            AndroidCall.channelID = "weixin";
+            LuaState lua = Lua("LoginMain = { InitIOSSDKData = function(...) wx = table.pack(...) end }");
+            typeof(LoginMain).GetMethod("AndroidWXcall", BindingFlags.Instance | BindingFlags.NonPublic, new[] { typeof(string) })
+                .Invoke(login, new object[] { "code-1" });
+            RunUntil(() => lua["wx"] != null);
+            lua.DoString("token, openid, info, refid = wx[1], wx[2], wx[3], wx[4]");
+            Assert.Matches("^[0-9a-f]{32}$", (string)lua["token"]);
+            Assert.Contains("\"openid\":\"" + lua["openid"] + "\"", (string)lua["info"]);
+            Assert.Contains("\"nickname\":\"user", (string)lua["info"]);
+            Assert.Matches("^[0-9a-f]{32}$", (string)lua["refid"]);
+        }
+
+        [Fact]
+        public void AndroidCallFromLuaReachesTheDeviceAndReadsItsChannel()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+            Environment.SetEnvironmentVariable("UNITY_CHANNEL_ID", "qq");
+            AndroidJavaObject.calls.Clear();
+            LuaState lua = Lua(@"
+                AndroidCall.GetChannelId()
+                channel = AndroidCall.channelID
+                AndroidCall.CallAndroid('gold', 'buy 60 gold', '6', 'addr')
+                AndroidCall.Shake(2)
+                AndroidCall.GeTuiBindAlias('player1')");
+            Assert.Equal("qq", lua["channel"]);
+            Assert.Contains("com.alipay.sdk.pay.demo.CallMethod.pay(gold, buy 60 gold, 6, addr)", AndroidJavaObject.calls);
+            Assert.Contains("com.selvonex.fishGame.Vibration.Vibrate(2, currentActivity)", AndroidJavaObject.calls);
+            Assert.Contains("currentActivity.geTuiBindAlias(player1)", AndroidJavaObject.calls);
+        }
+
+        [Fact]
+        public void ExchangesFourCallsReachTheLuaCallbackAndItsFields()
+        {
+            LoginObject();
+            LuaState lua = Lua(@"
+                results = {}
+                function done(key, code, info) results[key] = code .. ':' .. info end
+                Exchange.instance:GoodsListRequest('1', done)
+                Exchange.instance:CheckMobileRequest('13800000000', done)
+                Exchange.instance:SendCaptcha('bind', '13800000000', done)");
+            RunUntil(() => { lua.DoString("n = results.goods_list and results.check_mobile and results.send_captcha"); return lua["n"] != null; });
+            lua.DoString(@"
+                Exchange.instance:BindRegRequest('42', Exchange.GetTimeStamp(), '13800000000', Exchange.GetMD5('secret'), Exchange.GetMD5('sign'), done)
+                goods, check, captcha = results.goods_list, results.check_mobile, results.send_captcha
+                first, last = Exchange.instance:GetInfo(0, 'title'), Exchange.instance:GetInfo(2, 'title')");
+            RunUntil(() => { lua.DoString("bound = results.bind_reg token = Exchange.instance.mallToken"); return lua["bound"] != null; });
+            Assert.Equal("1:", lua["goods"]);
+            Assert.Equal("Phone credit 10", lua["first"]);
+            Assert.Equal("Phone credit 50", lua["last"]);
+            Assert.Equal("1:0", lua["check"]);
+            Assert.Matches("^1:[0-9]{6}$", (string)lua["captcha"]);
+            Assert.Equal("1:" + lua["token"], lua["bound"]);
+            Assert.Matches("^[0-9a-f]{32}$", (string)lua["token"]);
+        }
+    }
+}
