@@ -250,6 +250,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void A1SdkLoginMessageReachesLuaAsThePlayersChannelData()
+        {
+            LoginMain login = LoginObject();
+            LuaState lua = Lua("LoginMain = { InitPlayerSDKData = function(...) player = table.concat({...}, ',') end }");
+            typeof(LoginMain).GetMethod("LoginResult", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] {
+                "{\"result\":\"1\",\"customParams\":\"\",\"userinfo\":{\"id\":\"7\",\"channelid\":\"c1\",\"channeluserid\":\"u1\",\"username\":\"angler\",\"token\":\"t1\",\"productcode\":\"p1\"}}" });
+            Assert.Equal("c1,u1,angler,t1", lua["player"]);
+            Assert.Equal(7, login.user.id);
+        }
+
+        [Fact]
         public void AndroidCallFromLuaReachesTheDeviceAndReadsItsChannel()
         {
             Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
