@@ -14,28 +14,9 @@ namespace LuaFramework
             LuaBinder.Bind(lua);
             // LoginMain unpacks mylua.unity3d (the game's mlua scripts and data tables) under myLua/lua and
             // lua.unity3d under lua, in the platform folder of the persistent data path.
-            string root = Application.persistentDataPath + "/" + PlatformFolder() + "/";
+            string root = Application.persistentDataPath + "/" + BELMEZA.ResManager.GetPlatformFolder() + "/";
             lua.AddSearchPath(root + "lua");
             lua.AddSearchPath(root + "myLua/lua");
-        }
-
-        // The folder names of BELMEZA.ResManager.GetPlatformFolder.
-        static string PlatformFolder()
-        {
-            switch (Application.platform)
-            {
-                case RuntimePlatform.Android:
-                    return "Android";
-                case RuntimePlatform.IPhonePlayer:
-                    return "IOS";
-                case RuntimePlatform.WindowsEditor:
-                    return "Windows";
-                case RuntimePlatform.OSXEditor:
-                    return "OSX";
-                case RuntimePlatform.WindowsPlayer:
-                    return "WindowsPlayer";
-            }
-            return null;
         }
     }
 }
