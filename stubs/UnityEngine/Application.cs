@@ -72,8 +72,6 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
-        public static bool runInBackground { get; set; }
-
         public static void Quit()
         {
             Debug.Log("Application.Quit");
@@ -162,8 +160,6 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> _held = new HashSet<KeyCode>();
-
-        public static Vector3 mousePosition { get; set; }
 
         public static bool GetKey(KeyCode key)
         {

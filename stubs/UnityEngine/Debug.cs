@@ -24,11 +24,6 @@ namespace UnityEngine
             Write(LogType.Log, message);
         }
 
-        public static void LogFormat(string format, params object[] args)
-        {
-            Write(LogType.Log, string.Format(format, args));
-        }
-
         public static void LogWarning(object message)
         {
             Write(LogType.Warning, message);
@@ -47,10 +42,6 @@ namespace UnityEngine
         public static void LogException(Exception exception)
         {
             Write(LogType.Exception, exception);
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color)
-        {
         }
 
         static void Write(LogType type, object message)

@@ -19,11 +19,6 @@ namespace UnityEngine
 
         public HideFlags hideFlags { get; set; }
 
-        public int GetInstanceID()
-        {
-            return _id;
-        }
-
         public override string ToString()
         {
             return name + " (" + GetType().FullName + ")";

@@ -33,20 +33,6 @@ namespace UnityEngine
             return _children[index];
         }
 
-        public int GetSiblingIndex()
-        {
-            return _parent == null ? 0 : _parent._children.IndexOf(this);
-        }
-
-        public void SetAsLastSibling()
-        {
-            if (_parent != null)
-            {
-                _parent._children.Remove(this);
-                _parent._children.Add(this);
-            }
-        }
-
         public void SetParent(Transform p)
         {
             SetParent(p, true);
@@ -87,14 +73,6 @@ namespace UnityEngine
         static float Div(float a, float b)
         {
             return b == 0 ? a : a / b;
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in _children.ToArray())
-            {
-                c.SetParent(null);
-            }
         }
 
         public Vector3 lossyScale
@@ -164,11 +142,6 @@ namespace UnityEngine
             return new Vector3(Div(local.x, s.x), Div(local.y, s.y), Div(local.z, s.z));
         }
 
-        public Vector3 TransformDirection(Vector3 d)
-        {
-            return rotation * d;
-        }
-
         public void Translate(Vector3 translation)
         {
             Translate(translation, Space.Self);
@@ -230,18 +203,6 @@ namespace UnityEngine
         public Transform FindChild(string path)
         {
             return Find(path);
-        }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t._parent)
-            {
-                if (t == p)
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         /// <summary>Components of this object and its descendants, depth first.</summary>

@@ -52,11 +52,6 @@ namespace UnityEngine
             }
         }
 
-        public void Normalize()
-        {
-            this = normalized;
-        }
-
         public void Set(float x, float y, float z)
         {
             this.x = x;

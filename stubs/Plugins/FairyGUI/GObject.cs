@@ -124,11 +124,6 @@ namespace FairyGUI
 
         public bool fairyBatching;
 
-        public int numChildren
-        {
-            get { return children.Count; }
-        }
-
         /// <summary>Adds on top; a child of another component moves here.</summary>
         public GObject AddChild(GObject child)
         {
