@@ -9,7 +9,7 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
         static readonly List<KeyValuePair<Object, float>> _toDestroy = new List<KeyValuePair<Object, float>>();
 
-        /// <summary>Set by Application.Quit; Run stops at the end of that frame.</summary>
+        /// <summary>Set by Application.Quit; the host stops at the end of that frame.</summary>
         public static bool quitRequested;
 
         public const float DefaultStep = 1f / 30f;
@@ -59,18 +59,6 @@ namespace UnityEngine
                     Object.DestroyImmediate(d.Key);
                 }
             }
-        }
-
-        /// <summary>Runs frames until Application.Quit() or the frame limit; returns the frames run.</summary>
-        public static int Run(int maxFrames, float deltaTime = DefaultStep)
-        {
-            int n = 0;
-            while (n < maxFrames && !quitRequested)
-            {
-                Step(deltaTime);
-                n++;
-            }
-            return n;
         }
 
         /// <summary>Tells every live behaviour that the application gained or lost focus.</summary>
