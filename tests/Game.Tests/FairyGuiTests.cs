@@ -88,7 +88,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BaseWindowRunsTheLuaTablesHandlersInTheNamedLayer()
+        public void BaseWindowRunsTheLuaTablesHandlersInTheNamedLayerAndAlignTypeAndPlayStateReachLua()
         {
             GComponent layer = new GComponent();
             layer.name = "window";
@@ -112,6 +112,17 @@ namespace Game.Tests
             Assert.Equal("init,shown,callback,hide,", lua["calls"]);
             Assert.False(win.isShowing);
             BaseWindow.isDuration = true;
+
+            lua.DoString(@"
+                align, right = FairyGUI.AlignType.Center, FairyGUI.AlignType.IntToEnum(2)
+                state = FairyGUI.PlayState.New()
+                state.currrentFrame = 3
+                copy = FairyGUI.PlayState.New()
+                copy:Copy(state)
+                frame = copy.currrentFrame
+                state:Rewind()
+                rewound = state.currrentFrame");
+            Assert.Equal(new object[] { AlignType.Center, AlignType.Right, 3.0, 0.0 }, new[] { lua["align"], lua["right"], lua["frame"], lua["rewound"] });
         }
 
         [Fact]

@@ -166,6 +166,16 @@ namespace Game.Tests
             ui.showLoading();
             Tick(3);
             Assert.Equal(0.03f, loadingBar.GetComponentInChildren<UIProgressBar>().value, 3);
+            ui.setLoadingValue(0.5f);
+            Tick(3);
+            Assert.Equal(0.5f, loadingBar.GetComponentInChildren<UIProgressBar>().value);
+            ui.hideLoading();
+            Assert.False(loadingBar.gameObject.activeSelf);
+            GameObject spinner = ui.uiParent.transform.Find("mesLoading(Clone)").gameObject;
+            ui.showConnectLoading(true);
+            Assert.True(spinner.activeSelf && loadingBar.depth < spinner.GetComponent<UIPanel>().depth);
+            ui.showConnectLoading(false);
+            Assert.False(spinner.activeSelf);
 
             // Top panels (tips over everything): the shield goes under the last active one.
             UIPanel hidden = new GameObject("hidden", typeof(UIPanel)).GetComponent<UIPanel>(), tip = new GameObject("tip", typeof(UIPanel)).GetComponent<UIPanel>();

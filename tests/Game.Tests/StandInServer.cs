@@ -31,12 +31,21 @@ namespace Game.Tests
         public int HttpPort { get; private set; }
         public int TcpPort { get; private set; }
 
-        public StandInServer()
+        /// <summary>The server's own data folder, beside its program.</summary>
+        public static readonly string Data = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/Server/bin",
+            new DirectoryInfo(AppContext.BaseDirectory).Parent.Name, "net10.0/data"));
+
+        public StandInServer() : this(Data)
         {
-            string bin = AppContext.BaseDirectory;
-            string config = new DirectoryInfo(bin).Parent.Name;
-            string dll = Path.GetFullPath(Path.Combine(bin, "../../../../../stubs/Server/bin", config, "net10.0/Server.dll"));
-            _process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" 0 0") { RedirectStandardOutput = true });
+        }
+
+        /// <summary>A server on the given data folder (SERVER_DATA); it takes over UNITY_HOSTS.</summary>
+        internal StandInServer(string data)
+        {
+            string dll = Path.GetFullPath(Path.Combine(Data, "../Server.dll"));
+            ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + dll + "\" 0 0") { RedirectStandardOutput = true };
+            start.Environment["SERVER_DATA"] = data;
+            _process = Process.Start(start);
             Match m = Regex.Match(_process.StandardOutput.ReadLine() ?? "", @"http [\d.]+:(\d+), tcp [\d.]+:(\d+)");
             Assert.True(m.Success, "the stand-in server did not start: " + dll);
             HttpPort = int.Parse(m.Groups[1].Value);

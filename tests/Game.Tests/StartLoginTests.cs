@@ -90,6 +90,13 @@ namespace Game.Tests
             return login;
         }
 
+        /// <summary>A device message to the login scene's object, as the SDKs send it (UnitySendMessage).</summary>
+        static void Send(LoginMain login, string method, string message)
+        {
+            typeof(LoginMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, new[] { typeof(string) })
+                .Invoke(login, new object[] { message });
+        }
+
         static GProgressBar Bar(LoginMain login)
         {
             GComponent view = (GComponent)Called("LoginMain.InitUI")[0];
@@ -116,7 +123,7 @@ namespace Game.Tests
             Frames(30, 0.01f);
             Assert.Equal(100, Bar(login).value);
 
-            File.WriteAllText(Platform + "setting.txt", "True|False|True|80");
+            IOSCall.SaveSetInfo(true, false, true, 80);
             EngineLoop.Reset();
             login = StartToLua();
             Assert.Equal(new object[] { true, false, true, 80.0 }, Called("DeviceManager.SetInfo"));
@@ -155,6 +162,47 @@ namespace Game.Tests
             object[] recharge = Called("RechargeUtil.RequestIOS");
             Assert.Equal("com.example.gold60", recharge[1]);
             Assert.Contains((string)recharge[0], (string)recharge[2]);
+        }
+
+        [Fact]
+        public void AnUpdateOf10MbAsksFirstWhoseQuitQuitsAndWhoseGoOnDownloadsIt()
+        {
+            // A second server on a copy of the data whose next version adds a 10 MB file, written here.
+            string data = Path.Combine(Path.GetTempPath(), "server-data-" + Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(StandInServer.Data, "*", SearchOption.AllDirectories))
+            {
+                string to = data + file.Substring(StandInServer.Data.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+            string res = data + "/www/download/FishSvrRes/1.13/WindowsPlayer/";
+            File.WriteAllText(res + "versionNo/version.txt", "1.13|3");
+            File.AppendAllText(res + "versionNo/resVerList.txt", "/WindowsPlayer/big.bin|3\n");
+            File.WriteAllBytes(res + "big.bin", new byte[10 << 20]);
+            try
+            {
+                using (new StandInServer(data))
+                {
+                    LuaManager before = AppFacade.Instance.GetManager<LuaManager>("LuaManager");
+                    Host.CreateLoginScene();
+                    RunUntil(() => BELMEZA.ResManager.getIns != null && BELMEZA.ResManager.getIns._checkHotUpdate != null);
+                    BaseWindow ask = BELMEZA.ResManager.getIns._checkHotUpdate;
+                    Assert.Equal("top", ask.parent.name);
+                    Assert.Contains(" 10M ", ask.contentPane.GetChild("msgtf").text);
+                    Assert.False(File.Exists(Platform + "big.bin"));
+                    ask.contentPane.GetChild("quitBtn").onClick.Call();
+                    Assert.True(EngineLoop.quitRequested);
+
+                    ask.contentPane.GetChild("reconBtn").onClick.Call();
+                    RunUntil(() => AppFacade.Instance.GetManager<LuaManager>("LuaManager") != before && Called("LoginMain.InitUI") != null);
+                    Assert.Equal(10 << 20, new FileInfo(Platform + "big.bin").Length);
+                    Assert.StartsWith("1.13|3", File.ReadAllText(Platform + "versionNo/version.txt"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
         }
 
         [Fact]
@@ -239,8 +287,7 @@ namespace Game.Tests
             LoginMain login = LoginObject();
             AndroidCall.channelID = "weixin";
             LuaState lua = Lua("LoginMain = { InitIOSSDKData = function(...) wx = table.pack(...) end }");
-            typeof(LoginMain).GetMethod("AndroidWXcall", BindingFlags.Instance | BindingFlags.NonPublic, new[] { typeof(string) })
-                .Invoke(login, new object[] { "code-1" });
+            Send(login, "AndroidWXcall", "code-1");
             RunUntil(() => lua["wx"] != null);
             lua.DoString("token, openid, info, refid = wx[1], wx[2], wx[3], wx[4]");
             Assert.Matches("^[0-9a-f]{32}$", (string)lua["token"]);
@@ -250,12 +297,44 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void IosQqAndWeChatDataReachLuaWithTheNickNameAndSdkPayExitShareVoiceAndTraceMessagesAreHandled()
+        {
+            LoginMain login = LoginObject();
+            LuaState lua = Lua(@"
+                LoginMain = { InitIOSSDKData = function(...) sdk = table.pack(...) end, ShareResult = function(code) share = code end }
+                Util = { GetSoundWords = function(w) words = w end, CSTrace = function(t) trace = t end }");
+            IOSCall.channelId = "weixin";
+            Send(login, "IOSQQWXcall", "wxtoken|wxopenid|wxrefid");
+            RunUntil(() => lua["sdk"] != null);
+            lua.DoString("n, token, info, refid, sdk = sdk.n, sdk[1], sdk[3], sdk[4], nil");
+            Assert.Equal(new object[] { 4.0, "wxtoken", "wxrefid" }, new[] { lua["n"], lua["token"], lua["refid"] });
+            Assert.Contains("\"openid\":\"wxopenid\"", (string)lua["info"]);
+            IOSCall.channelId = "qq";
+            Send(login, "IOSQQWXcall", "qqtoken|qqopenid");
+            RunUntil(() => lua["sdk"] != null);
+            lua.DoString("n, info = sdk.n, sdk[3]");
+            Assert.Equal(3.0, lua["n"]);
+            Assert.Contains("\"ret\":0", (string)lua["info"]);
+
+            Send(login, "PayResult", "{\"result\":\"0\",\"data\":\"order-9\"}");
+            Assert.Equal("pay result = pay success order-9", typeof(LoginMain).GetField("str", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login));
+            Send(login, "ShareResult", "0");
+            Send(login, "SendVoiceWords", "big fish");
+            DebugLog.Trace("cast");
+            Assert.Equal(new object[] { "0", "big fish", "cast" }, new[] { lua["share"], lua["words"], lua["trace"] });
+            Send(login, "ExitResult", "{\"result\":\"0\",\"data\":\"false\"}");
+            Assert.False(EngineLoop.quitRequested);
+            Send(login, "ExitResult", "{\"result\":\"0\",\"data\":\"true\"}");
+            Assert.True(EngineLoop.quitRequested);
+        }
+
+        [Fact]
         public void A1SdkLoginMessageReachesLuaAsThePlayersChannelData()
         {
             LoginMain login = LoginObject();
             LuaState lua = Lua("LoginMain = { InitPlayerSDKData = function(...) player = table.concat({...}, ',') end }");
-            typeof(LoginMain).GetMethod("LoginResult", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] {
-                "{\"result\":\"1\",\"customParams\":\"\",\"userinfo\":{\"id\":\"7\",\"channelid\":\"c1\",\"channeluserid\":\"u1\",\"username\":\"angler\",\"token\":\"t1\",\"productcode\":\"p1\"}}" });
+            Send(login, "LoginResult",
+                "{\"result\":\"1\",\"customParams\":\"\",\"userinfo\":{\"id\":\"7\",\"channelid\":\"c1\",\"channeluserid\":\"u1\",\"username\":\"angler\",\"token\":\"t1\",\"productcode\":\"p1\"}}");
             Assert.Equal("c1,u1,angler,t1", lua["player"]);
             Assert.Equal(7, login.user.id);
         }
@@ -271,11 +350,48 @@ namespace Game.Tests
                 channel = AndroidCall.channelID
                 AndroidCall.CallAndroid('gold', 'buy 60 gold', '6', 'addr')
                 AndroidCall.Shake(2)
-                AndroidCall.GeTuiBindAlias('player1')");
+                AndroidCall.GeTuiBindAlias('player1')
+                AndroidCall.callWechatpay('prepay-1')
+                AndroidCall.callWechatLogin()
+                AndroidCall.BeginVoice()
+                AndroidCall.ShareImg('http://img.example/catch.jpg', 1)
+                AndroidCall.copyAndroidFile('a/lua.unity3d', '/data/lua.unity3d')
+                AndroidCall.InitWX()
+                AndroidCall.WXLogin()");
             Assert.Equal("qq", lua["channel"]);
             Assert.Contains("com.alipay.sdk.pay.demo.CallMethod.pay(gold, buy 60 gold, 6, addr)", AndroidJavaObject.calls);
             Assert.Contains("com.selvonex.fishGame.Vibration.Vibrate(2, currentActivity)", AndroidJavaObject.calls);
             Assert.Contains("currentActivity.geTuiBindAlias(player1)", AndroidJavaObject.calls);
+            string call = "com.alipay.sdk.pay.demo.CallMethod.";
+            Assert.Superset(new HashSet<string> { call + "wechatPay(prepay-1)", call + "initWXLogin()", call + "beginVoice()",
+                call + "shareImg(http://img.example/catch.jpg, 1)", call + "copyFile(a/lua.unity3d, /data/lua.unity3d)", "currentActivity.loginWithWeixin()" },
+                new HashSet<string>(AndroidJavaObject.calls));
+        }
+
+        [Fact]
+        public void IosCallsOrderCacheRechargesUntilDeletedGetuiCallbacksReadTheirMessagesAndLuaCallCsFindsTheEffect()
+        {
+            LuaState lua = Lua("RechargeUtil = { RequestIOS = function(...) order = table.concat({...}, ',') end }");
+            IOSCall.WriteOrder("tx-1|com.example.gold60|receipt-1", "o1");
+            IOSCall.CheckOrder();
+            Assert.Equal("tx-1,com.example.gold60,receipt-1", lua["order"]);
+            IOSCall.DeleteOrder("o1");
+            lua.DoString("order = nil");
+            IOSCall.CheckOrder();
+            Assert.Null(lua["order"]);
+
+            GetuiPushScript push = new GameObject("push").AddComponent<GetuiPushScript>();
+            Frames(1);
+            push.GeTuiSdkDidRegisterClient("client-1");
+            push.GeTuiSdkDidReceivePayloadData("{\"payload\":\"gift\"}");
+            push.GeTuiSdkDidAliasAction("{\"action\":\"bindAlias\",\"result\":\"false\",\"sequenceNum\":\"1\",\"error\":\"30001\"}");
+            Assert.Superset(new HashSet<string> { "getui StartSDK YOUR_GETUI_APP_ID", "getui setListenerGameObject push", "getui bindAlias demouser 1",
+                " payload is === gift", "绑定结果 sn: 1 reslut: False", "失败原因: 30001" }, new HashSet<string>(_log));
+
+            GameObject fx = new GameObject("Particle System");
+            fx.transform.SetParent(new GameObject("UIeffect 1").transform);
+            fx.transform.parent.SetParent((LSingleton<VBattle>.Instance.EffectPanel = new GameObject("effect")).transform);
+            Assert.Same(fx, LUACallCS.GetGameObject("UIeffect"));
         }
 
         [Fact]
