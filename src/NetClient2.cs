@@ -156,7 +156,7 @@ public class NetClient2
             byte[] header = new byte[NetDataUtil.HEADER_LENGTH];
             while (ReadFull(s, header, 0, header.Length))
             {
-                ProtoHeader h = NetDataUtil.decodeHeader((byte[])header.Clone());
+                ProtoHeader h = NetDataUtil.decodeHeader(header);
                 int bodyLen = Math.Max(0, h.packet_len + 2 - NetDataUtil.HEADER_LENGTH);
                 byte[] message = new byte[NetDataUtil.HEADER_LENGTH + bodyLen];
                 Array.Copy(header, message, header.Length);

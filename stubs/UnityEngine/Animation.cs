@@ -48,7 +48,6 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         static readonly List<Animation> _all = new List<Animation>();
-        static GameObject _ticker;
 
         Dictionary<string, AnimationState> _states = new Dictionary<string, AnimationState>();
         AnimationClip _clip;
@@ -146,12 +145,6 @@ namespace UnityEngine
 
         static void Track(Animation a)
         {
-            if (_ticker == null)
-            {
-                _ticker = new GameObject("[Animation]");
-                Object.DontDestroyOnLoad(_ticker);
-                _ticker.AddComponent<AnimationTicker>();
-            }
             _all.Add(a);
         }
 
@@ -219,15 +212,6 @@ namespace UnityEngine
                     Debug.LogException(ex.InnerException);
                 }
             }
-        }
-    }
-
-    /// <summary>The hidden object whose Update runs every Animation, once per frame.</summary>
-    class AnimationTicker : MonoBehaviour
-    {
-        void Update()
-        {
-            Animation.Tick(Time.deltaTime);
         }
     }
 }

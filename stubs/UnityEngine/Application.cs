@@ -111,12 +111,13 @@ namespace UnityEngine
             _logHandler = handler;
         }
 
-        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        /// <summary>The handler hears the lines logged on the main thread only, as in Unity.</summary>
+        internal static void RaiseLog(string condition, LogType type)
         {
             LogCallback h = _logHandler;
-            if (h != null)
+            if (h != null && EngineLoop.IsMainThread)
             {
-                h(condition, stackTrace, type);
+                h(condition, type == LogType.Log ? "" : Environment.StackTrace, type);
             }
         }
 

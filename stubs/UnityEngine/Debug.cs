@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Debug: writes to the console and raises Application's log callback.
+// Stand-in for UnityEngine.Debug: writes to the console and raises Application's log callback (on the main thread, as Unity does).
 using System;
 
 namespace UnityEngine
@@ -47,9 +47,8 @@ namespace UnityEngine
         static void Write(LogType type, object message)
         {
             string text = message == null ? "Null" : message.ToString();
-            string stack = type == LogType.Log ? "" : Environment.StackTrace;
             Console.WriteLine(type == LogType.Log ? text : type + ": " + text);
-            Application.RaiseLog(text, stack, type);
+            Application.RaiseLog(text, type);
         }
     }
 }

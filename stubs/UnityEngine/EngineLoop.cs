@@ -1,4 +1,5 @@
 // The stand-in's own frame driver (not a Unity API): the host and tests advance frames with it.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,9 +15,18 @@ namespace UnityEngine
 
         public const float DefaultStep = 1f / 30f;
 
-        /// <summary>Runs one frame: Start, Update, coroutines, LateUpdate, OnGUI, end of frame, destruction.</summary>
+        /// <summary>The thread that runs the frames.</summary>
+        static int _mainThread;
+
+        internal static bool IsMainThread
+        {
+            get { return _mainThread == 0 || _mainThread == Environment.CurrentManagedThreadId; }
+        }
+
+        /// <summary>Runs one frame: Start, Update, coroutines, animations, LateUpdate, OnGUI, end of frame, destruction.</summary>
         public static void Step(float deltaTime = DefaultStep)
         {
+            _mainThread = Environment.CurrentManagedThreadId;
             Time.frameCount++;
             Time.unscaledDeltaTime = deltaTime;
             Time.unscaledTime += deltaTime;
@@ -42,6 +52,7 @@ namespace UnityEngine
                     b.StepCoroutines(false);
                 }
             }
+            Animation.Tick(Time.deltaTime);
             Send(frame, "LateUpdate");
             Send(frame, "OnGUI");
             foreach (MonoBehaviour b in frame)
@@ -76,6 +87,7 @@ namespace UnityEngine
         /// <summary>Destroys every object and sets time back to zero, as a fresh start of the player.</summary>
         public static void Reset()
         {
+            _mainThread = Environment.CurrentManagedThreadId;
             foreach (GameObject go in _objects.ToArray())
             {
                 if (go.transform.parent == null)

@@ -147,7 +147,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        static readonly Dictionary<string, MethodInfo> _messages = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string), MethodInfo> _messages = new Dictionary<(Type, string), MethodInfo>();
         internal List<Coroutine> coroutines = new List<Coroutine>();
         internal bool awoken;
         internal bool started;
@@ -185,27 +185,23 @@ namespace UnityEngine
 
         static MethodInfo FindMessage(Type type, string message)
         {
-            string key = type.FullName + ":" + message;
             MethodInfo found;
-            lock (_messages)
+            if (_messages.TryGetValue((type, message), out found))
             {
-                if (_messages.TryGetValue(key, out found))
+                return found;
+            }
+            for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    return found;
-                }
-                for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
-                {
-                    foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (m.Name == message && !m.IsAbstract)
                     {
-                        if (m.Name == message && !m.IsAbstract)
-                        {
-                            found = m;
-                            break;
-                        }
+                        found = m;
+                        break;
                     }
                 }
-                _messages[key] = found;
             }
+            _messages[(type, message)] = found;
             return found;
         }
 
