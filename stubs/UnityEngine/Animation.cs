@@ -53,8 +53,6 @@ namespace UnityEngine
         AnimationClip _clip;
         bool _autoPlayed;
 
-        public bool playAutomatically { get; set; } = true;
-
         Animation()
         {
             Track(this);
@@ -72,7 +70,7 @@ namespace UnityEngine
             Track(this);
         }
 
-        /// <summary>The default clip, played when the object first runs while playAutomatically is set.</summary>
+        /// <summary>The default clip, played when the object first runs, as Unity plays it automatically.</summary>
         public AnimationClip clip
         {
             get { return _clip; }
@@ -104,21 +102,6 @@ namespace UnityEngine
         {
             AnimationState s = this[name];
             return s != null ? s.clip : null;
-        }
-
-        public bool isPlaying
-        {
-            get
-            {
-                foreach (AnimationState s in _states.Values)
-                {
-                    if (s.enabled)
-                    {
-                        return true;
-                    }
-                }
-                return false;
-            }
         }
 
         public bool Play()
@@ -162,7 +145,7 @@ namespace UnityEngine
 
         void Step(float deltaTime)
         {
-            if (playAutomatically && !_autoPlayed)
+            if (!_autoPlayed)
             {
                 _autoPlayed = true;
                 Play();

@@ -65,11 +65,6 @@ namespace UnityEngine
             get { return Path.GetTempPath().TrimEnd('/', '\\'); }
         }
 
-        public static bool isPlaying
-        {
-            get { return true; }
-        }
-
         public static int targetFrameRate { get; set; } = -1;
 
         public static void Quit()
@@ -140,11 +135,9 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
-        public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static float timeSinceLevelLoad { get; internal set; }
         public static int frameCount { get; internal set; }
-        public static float timeScale { get; set; } = 1f;
     }
 
     public enum KeyCode

@@ -14,10 +14,6 @@ namespace UnityEngine
     {
         readonly byte[] _bytes;
 
-        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text))
-        {
-        }
-
         internal TextAsset(byte[] bytes)
         {
             _bytes = bytes;

@@ -29,9 +29,8 @@ namespace UnityEngine
             _mainThread = Environment.CurrentManagedThreadId;
             Time.frameCount++;
             Time.unscaledDeltaTime = deltaTime;
-            Time.unscaledTime += deltaTime;
             Time.realtimeSinceStartup += deltaTime;
-            Time.deltaTime = deltaTime * Time.timeScale;
+            Time.deltaTime = deltaTime;
             Time.time += Time.deltaTime;
             Time.timeSinceLevelLoad += Time.deltaTime;
 
@@ -99,10 +98,9 @@ namespace UnityEngine
             _behaviours.Clear();
             _toDestroy.Clear();
             quitRequested = false;
-            Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.unscaledTime = 0f;
+            Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0f;
             Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0f;
             Time.frameCount = 0;
-            Time.timeScale = 1f;
         }
 
         static bool Live(MonoBehaviour b)

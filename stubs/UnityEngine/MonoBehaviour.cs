@@ -56,18 +56,14 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal readonly string methodName;
-        internal readonly IEnumerator routine;
         internal object waitFor;
         internal float resumeAt;
         internal bool done;
         int frame = -1;
         bool inEndOfFrame;
 
-        internal Coroutine(IEnumerator routine, string methodName)
+        internal Coroutine(IEnumerator routine)
         {
-            this.routine = routine;
-            this.methodName = methodName;
             stack.Push(routine);
         }
 
@@ -212,19 +208,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return Begin(new Coroutine(routine, null));
-        }
-
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = FindMessage(GetType(), methodName);
-            IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
-            return Begin(new Coroutine(routine, methodName));
+            return Begin(new Coroutine(routine));
         }
 
         Coroutine Begin(Coroutine c)
@@ -238,35 +222,10 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>Stops only the coroutines that were started with this method name.</summary>
+        /// <summary>Unity stops only the coroutines that were started with this method name; the game starts
+        /// none by name, so none stops.</summary>
         public void StopCoroutine(string methodName)
         {
-            foreach (Coroutine c in coroutines.ToArray())
-            {
-                if (c.methodName == methodName)
-                {
-                    Stop(c);
-                }
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in coroutines.ToArray())
-            {
-                if (c.routine == routine)
-                {
-                    Stop(c);
-                }
-            }
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                Stop(routine);
-            }
         }
 
         public void StopAllCoroutines()

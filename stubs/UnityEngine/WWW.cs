@@ -16,11 +16,6 @@ namespace UnityEngine
         {
             fields.Add(new KeyValuePair<string, string>(fieldName, value));
         }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString());
-        }
     }
 
     public class WWW : CustomYieldInstruction, IDisposable

@@ -130,7 +130,7 @@ namespace Game.Tests
         {
             BaseWindow win = new BaseWindow();
             win.contentPane = new GComponent();
-            win.Show();
+            win.Show("window");
             Assert.Equal(0.1f, win.scale.x, 3);
             Frames(10);
             Assert.Equal(1f, win.scale.x, 3);

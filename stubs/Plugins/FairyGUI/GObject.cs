@@ -30,13 +30,10 @@ namespace FairyGUI
         public float x;
         public float y;
         public float z;
-        public float alpha = 1f;
-        public bool visible = true;
         public Vector2 scale = Vector2.one;
         public Vector2 pivot;
         public string text { get; set; }
         public GComponent parent { get; internal set; }
-        public bool isDisposed { get; private set; }
 
         /// <summary>With a Size relation, the size follows the target's change since the relation was made.</summary>
         public virtual float width
@@ -113,7 +110,6 @@ namespace FairyGUI
             {
                 parent.RemoveChild(this);
             }
-            isDisposed = true;
         }
     }
 

@@ -136,11 +136,6 @@ namespace FairyGUI
             }
         }
 
-        public void Show()
-        {
-            ShowIn(GRoot.inst);
-        }
-
         /// <summary>Shows the window in the named child layer of GRoot (made by the game), or in GRoot if there is none.</summary>
         public void Show(string layer)
         {

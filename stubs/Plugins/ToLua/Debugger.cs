@@ -8,11 +8,6 @@ namespace LuaInterface
             UnityEngine.Debug.Log(Format(str, args));
         }
 
-        public static void LogWarning(string str, params object[] args)
-        {
-            UnityEngine.Debug.LogWarning(Format(str, args));
-        }
-
         public static void LogError(string str, params object[] args)
         {
             UnityEngine.Debug.LogError(Format(str, args));

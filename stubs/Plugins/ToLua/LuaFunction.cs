@@ -235,7 +235,6 @@ namespace LuaInterface
     public class LuaDelegate
     {
         public LuaFunction func;
-        public LuaTable self;
 
         public LuaDelegate(LuaFunction func)
         {
