@@ -1,7 +1,5 @@
 // Stand-in for FairyGUI's MovieClip, PlayState, UpdateContext, BlendMode and the remaining callback delegates
 // and types that the Lua bridge names (timers, lists, transitions, object pool).
-using UnityEngine;
-
 namespace FairyGUI
 {
     public delegate void TimerCallback(object param);
@@ -23,88 +21,30 @@ namespace FairyGUI
     {
     }
 
-    /// <summary>A clip of frameCount frames shown interval seconds each; a swing clip plays back and forth.</summary>
+    /// <summary>A clip of frames; the game makes none, so no clip advances a play state.</summary>
     public class MovieClip
     {
-        public int frameCount;
-        public float interval = 0.1f;
-        public bool swing;
     }
 
-    /// <summary>Where a clip's playing stands: frame, time into it, direction and finished cycles.</summary>
+    /// <summary>Where a clip's playing stands: frame, direction and finished cycles.</summary>
     public class PlayState
     {
-        int _frame;
-        float _curFrameDelay;
-
         public bool ignoreTimeScale;
         public bool reachEnding { get; private set; }
         public bool reversed { get; private set; }
         public int repeatedCount { get; private set; }
 
-        public int currrentFrame
-        {
-            get { return _frame; }
-            set
-            {
-                _frame = value;
-                _curFrameDelay = 0f;
-            }
-        }
+        public int currrentFrame { get; set; }
 
-        /// <summary>Advances by this frame's time; reachEnding tells that a cycle ended in this update.</summary>
+        /// <summary>No clip has frames here, so an update ends no cycle: reachEnding is cleared.</summary>
         public void Update(MovieClip mc, UpdateContext context)
         {
             reachEnding = false;
-            if (mc.frameCount == 0 || mc.interval <= 0f)
-            {
-                return;
-            }
-            _curFrameDelay += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-            while (_curFrameDelay >= mc.interval)
-            {
-                _curFrameDelay -= mc.interval;
-                Step(mc);
-            }
-        }
-
-        void Step(MovieClip mc)
-        {
-            int last = mc.frameCount - 1;
-            if (mc.swing && last > 0)
-            {
-                _frame += reversed ? -1 : 1;
-                if (_frame >= last)
-                {
-                    _frame = last;
-                    reversed = true;
-                }
-                else if (_frame <= 0 && reversed)
-                {
-                    _frame = 0;
-                    reversed = false;
-                    EndCycle();
-                }
-                return;
-            }
-            _frame++;
-            if (_frame > last)
-            {
-                _frame = 0;
-                EndCycle();
-            }
-        }
-
-        void EndCycle()
-        {
-            reachEnding = true;
-            repeatedCount++;
         }
 
         public void Rewind()
         {
-            _frame = 0;
-            _curFrameDelay = 0f;
+            currrentFrame = 0;
             reversed = false;
             reachEnding = false;
         }
@@ -117,8 +57,7 @@ namespace FairyGUI
 
         public void Copy(PlayState src)
         {
-            _frame = src._frame;
-            _curFrameDelay = src._curFrameDelay;
+            currrentFrame = src.currrentFrame;
             reversed = src.reversed;
             reachEnding = src.reachEnding;
             repeatedCount = src.repeatedCount;
