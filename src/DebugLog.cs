@@ -19,7 +19,7 @@ public class DebugLog : MonoBehaviour
     }
     void HandleLog(string logString, string stackTrace, LogType type)
     {
-        m_logs += logString + "\n";
+        Print(logString);
     }
     internal void OnGUI()
     {

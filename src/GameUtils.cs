@@ -7,12 +7,7 @@ public static class GameUtils
 {
     public static float GetDistance(Vector3 from, Vector3 to, bool ignoreV)
     {
-        if (ignoreV)
-        {
-            from.y = 0;
-            to.y = 0;
-        }
-        return Vector3.Distance(from, to);
+        return ignoreV ? TransformUtil.distanceXZ(from, to) : Vector3.Distance(from, to);
     }
 
     /// <summary>
@@ -46,24 +41,7 @@ public static class GameUtils
     /// </summary>
     public static Transform GetChild(Transform parent, string name)
     {
-        if (parent == null)
-        {
-            return null;
-        }
-        for (int i = 0; i < parent.childCount; i++)
-        {
-            Transform child = parent.GetChild(i);
-            if (child.name == name)
-            {
-                return child;
-            }
-            Transform found = GetChild(child, name);
-            if (found != null)
-            {
-                return found;
-            }
-        }
-        return null;
+        return parent == null ? null : TransformUtil.GetTransform(parent, name);
     }
 
     /// <summary>

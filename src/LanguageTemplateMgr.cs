@@ -11,7 +11,9 @@ public class LanguageTemplateMgr
 
     public static string GetText(int id)
     {
-        LuaTable table = LuaUtil.LuaCallback("require", TABLE) as LuaTable;
-        return table[id] as string;
+        using (LuaTable table = LuaUtil.LuaCallback("require", TABLE) as LuaTable)
+        {
+            return table[id] as string;
+        }
     }
 }

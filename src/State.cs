@@ -6,7 +6,6 @@ public enum State
 {
     None,
     PlayerIdle,
-    PlayerWait,
     PlayerWaiting,
     PlayerThrow,
     PlayerFighting,

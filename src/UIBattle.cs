@@ -73,7 +73,7 @@ public class UIBattle : LSingleton<UIBattle>
     private void bindEvent()
     {
         UnityEngine.Debug.Log("UIBattle bindEvent");
-        LuaUtil.LuaCall("BattleUtils.fightFun", "initBtn", BTN_Main.onClick, BTN_Throw.onClick, BTN_Hook.onClick);
+        LuaUtil.LuaCall(UIBattleMgr.FIGHT_FUN, "initBtn", BTN_Main.onClick, BTN_Throw.onClick, BTN_Hook.onClick);
 
         InitUIClass();
     }
@@ -179,7 +179,7 @@ public class UIBattle : LSingleton<UIBattle>
     public void throwRod(bool isForce)
     {
         throwForce = isForce ? 1f : 0f;
-        LuaUtil.LuaCall("BattleUtils.fightFun", "throwRod", isForce);
+        LuaUtil.LuaCall(UIBattleMgr.FIGHT_FUN, "throwRod", isForce);
     }
 
     public float GetThrowForce()
@@ -210,7 +210,7 @@ public class UIBattle : LSingleton<UIBattle>
     // BattleMsgForLua.hookFishCallback.
     public void hookFish(bool isForce)
     {
-        LuaUtil.LuaCall("BattleUtils.fightFun", "hookFish", isForce);
+        LuaUtil.LuaCall(UIBattleMgr.FIGHT_FUN, "hookFish", isForce);
     }
 
     // The hook was refused: the round is lost whatever the pull showed.
@@ -238,7 +238,7 @@ public class UIBattle : LSingleton<UIBattle>
     // The float effect has played: Lua shows the float's tip.
     public void ShowFloat(int floatId)
     {
-        LuaUtil.LuaCall("BattleUtils.fightFun", "ShowFloat", floatId);
+        LuaUtil.LuaCall(UIBattleMgr.FIGHT_FUN, "ShowFloat", floatId);
     }
 
     public void ShowPullUpButton()

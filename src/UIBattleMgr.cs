@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class UIBattleMgr : Singleton<UIBattleMgr>
 {
-    private const string FIGHT_FUN = "BattleUtils.fightFun";
+    public const string FIGHT_FUN = "BattleUtils.fightFun";
 
     // While set, a win shows the drop panel (the win/lose podium) for every fish.
     public bool shengfujiangtaiEnabel;

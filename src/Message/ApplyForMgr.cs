@@ -7,7 +7,7 @@ namespace Message
     {
         public void sendFishingFriend()
         {
-            LuaUtil.LuaCall("BattleUtils.fightFun", "sendFishingFriend");
+            LuaUtil.LuaCall(UIBattleMgr.FIGHT_FUN, "sendFishingFriend");
         }
     }
 }
