@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.IO.Compression;
-using System.Text;
 using LuaInterface;
 using Protocol.Message;
 using UnityEngine;
@@ -43,13 +40,7 @@ namespace Game.Tests
 
         static void Bundle(string file, string asset, string prefab)
         {
-            string dir = BELMEZA.ResManager.getResPath() + "/source/";
-            Directory.CreateDirectory(dir);
-            using (ZipArchive zip = new ZipArchive(File.Create(dir + file + ".unity3d"), ZipArchiveMode.Create))
-            using (Stream s = zip.CreateEntry(asset + ".prefab").Open())
-            {
-                s.Write(Encoding.UTF8.GetBytes(prefab));
-            }
+            WriteBundle(BELMEZA.ResManager.getResPath() + "/source/" + file + ".unity3d", asset + ".prefab", prefab);
         }
 
         static GameObject Node(string path, params Type[] components)
@@ -70,15 +61,6 @@ namespace Game.Tests
                 t.gameObject.AddComponent(c);
             }
             return t.gameObject;
-        }
-
-        static bool Until(Func<bool> done, int maxFrames = 100)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-            {
-                Frames(1);
-            }
-            return done();
         }
 
         /// <summary>The battle scene with every item equipped or one not; Main starts the round and Lua shows the start button.</summary>

@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;
@@ -22,6 +26,44 @@ namespace Game.Tests
             LuaState lua = AppFacade.Instance.GetManager<LuaManager>("LuaManager").lua;
             lua.DoString(chunk);
             return lua;
+        }
+
+        /// <summary>Runs frames until done or the frame limit; tells whether it was done.</summary>
+        protected static bool Until(Func<bool> done, int maxFrames = 200)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++)
+            {
+                Frames(1);
+            }
+            return done();
+        }
+
+        /// <summary>Frames of 10 ms until done (HTTP answers come in real time).</summary>
+        protected static void RunUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 3000 && !done(); i++)
+            {
+                Frames(1, 0.01f);
+                Thread.Sleep(1);
+            }
+            Assert.True(done(), "not reached");
+        }
+
+        /// <summary>Writes a bundle in the engine stand-in's format: a zip of the named text assets (name, text, name, text, ...).</summary>
+        protected static void WriteBundle(string path, params string[] assets)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.Delete(path);
+            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+            {
+                for (int i = 0; i < assets.Length; i += 2)
+                {
+                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(assets[i]).Open()))
+                    {
+                        w.Write(assets[i + 1]);
+                    }
+                }
+            }
         }
 
         /// <summary>Runs frames of the given length, ticking the timer as the game's frame driver does.</summary>

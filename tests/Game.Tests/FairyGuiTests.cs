@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using FairyGUI;
 using LuaInterface;
 using UnityEngine;
@@ -16,29 +15,15 @@ namespace Game.Tests
             string dir = Path.Combine(Path.GetTempPath(), "fgui-tests");
             Directory.CreateDirectory(dir);
             string desc = Path.Combine(dir, "desc.unity3d"), res = Path.Combine(dir, "res.unity3d");
-            Zip(desc, new Dictionary<string, string> { { "package.json", json } });
-            Dictionary<string, string> assets = new Dictionary<string, string>();
+            WriteBundle(desc, "package.json", json);
+            List<string> assets = new List<string>();
             foreach (string a in resAssets)
             {
-                assets[a + ".wav"] = "RIFF";
+                assets.Add(a + ".wav");
+                assets.Add("RIFF");
             }
-            Zip(res, assets);
+            WriteBundle(res, assets.ToArray());
             UIPackage.AddPackage(AssetBundle.LoadFromFile(desc), AssetBundle.LoadFromFile(res));
-        }
-
-        static void Zip(string path, Dictionary<string, string> entries)
-        {
-            File.Delete(path);
-            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
-            {
-                foreach (KeyValuePair<string, string> e in entries)
-                {
-                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(e.Key).Open()))
-                    {
-                        w.Write(e.Value);
-                    }
-                }
-            }
         }
 
         [Fact]

@@ -95,15 +95,6 @@ namespace Game.Tests
             return hud.transform.Find(path).gameObject;
         }
 
-        static bool Until(Func<bool> done, int maxFrames = 200)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-            {
-                Frames(1);
-            }
-            return done();
-        }
-
         /// <summary>Holds start for 0.3 s, plays the throw's event as its clip would, waits for the bite; the line runs to the thrown float.</summary>
         ActorLocalPlayer CastAndBite(int fishId)
         {

@@ -1,4 +1,3 @@
-using System.Threading;
 using DG.Tweening.Core;
 using LuaInterface;
 using Nortavik.IAP;
@@ -20,15 +19,6 @@ namespace Game.Tests
         }
 
         /// <summary>Runs frames until the Lua global is set (answers arrive on the client's own thread).</summary>
-        static void FramesUntil(LuaState lua, string global)
-        {
-            for (int i = 0; i < 500 && lua[global] == null; i++)
-            {
-                Frames(1);
-                Thread.Sleep(10);
-            }
-        }
-
         [Fact]
         public void NetClient2SendsAFrameAndOnRecMsgGetsTheAnswerOnTheMainThreadFromLua()
         {
@@ -46,7 +36,7 @@ namespace Game.Tests
                 roundTrip = NetClient2.BytesToInt('xx' .. NetClient2.IntToBytes(-305419896), 2)
                 bigEndian = NetClient2.IntToBytes(16909060) == '\1\2\3\4'");
             Assert.Null(lua["body"]);
-            FramesUntil(lua, "body");
+            RunUntil(() => lua["body"] != null);
             lua.DoString("client:Close() after = client:IsConnected()");
 
             Assert.Equal("hello", lua["body"]);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
@@ -52,16 +51,7 @@ namespace Game.Tests
 
         static void Bundle(string dir, string name, params string[] assets)
         {
-            using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, name + ".assetbundle"), ZipArchiveMode.Create))
-            {
-                for (int i = 0; i < assets.Length; i += 2)
-                {
-                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(assets[i]).Open()))
-                    {
-                        w.Write(assets[i + 1]);
-                    }
-                }
-            }
+            WriteBundle(Path.Combine(dir, name + ".assetbundle"), assets);
         }
 
         /// <summary>Starts as the app does: the UI root in the scene, the config chain (gameInfo.json, bundle.txt,

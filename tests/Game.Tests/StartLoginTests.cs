@@ -62,17 +62,6 @@ namespace Game.Tests
             return args;
         }
 
-        /// <summary>Frames of 10 ms until done (HTTP answers come in real time).</summary>
-        static void RunUntil(Func<bool> done)
-        {
-            for (int i = 0; i < 3000 && !done(); i++)
-            {
-                Frames(1, 0.01f);
-                Thread.Sleep(1);
-            }
-            Assert.True(done(), "not reached");
-        }
-
         /// <summary>The host's login scene, started until Lua's LoginMain.InitUI has run in a new Lua state.</summary>
         static LoginMain StartToLua()
         {
