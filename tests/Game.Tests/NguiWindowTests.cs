@@ -137,17 +137,18 @@ namespace Game.Tests
             Material fx = bag.transform.Find("fx").GetComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Particles/Additive"));
             UIPanel shield = GameObject.Find("UI/pre_ui_shield(Clone)").GetComponent<UIPanel>();
             UIPanel loadingBar = ui.uiParent.GetComponentInChildren<LoadingUI>(true).GetComponent<UIPanel>();
-            TweenScale shopTween = shop.GetComponent<TweenScale>();
+            UITweener[] shopTweens = { shop.GetComponent<TweenPosition>(), shop.GetComponent<TweenAlpha>(), shop.GetComponent<TweenScale>() };
             Tick(15);
             Assert.True(bag.panel.depth < shield.depth && shield.depth < shop.panel.depth && shop.panel.depth < loadingBar.depth);
             Assert.Equal(RenderQuquneSet.UI_QUEUE + bag.panel.depth + 1, fx.renderQueue);
-            Assert.False(shopTween.enabled);
+            Assert.All(shopTweens, t => Assert.False(t.enabled));
 
             ui.closeWindow("pre_ui_shop");
             Assert.False(shop.gameObject.activeSelf);
             ui.loadWindow("pre_ui_shop");
             Assert.Same(shop, ui.getWindowBase("pre_ui_shop"));
-            Assert.True(shop.gameObject.activeSelf && shopTween.enabled);
+            Assert.True(shop.gameObject.activeSelf);
+            Assert.All(shopTweens, t => Assert.True(t.enabled));
             ui.returnWin();
             Assert.Equal(new[] { bag }, ui.openList);
             ui.closeAllWindow();
