@@ -128,9 +128,7 @@ namespace UnityEngine
             string n = name.ToLowerInvariant();
             foreach (string path in _assets.Keys)
             {
-                string file = path.Substring(path.LastIndexOf('/') + 1);
-                int dot = file.IndexOf('.');
-                if (path == n || file == n || (dot > 0 && file.Substring(0, dot) == n))
+                if (path == n || path.Substring(path.LastIndexOf('/') + 1) == n || AssetName(path) == n)
                 {
                     return path;
                 }

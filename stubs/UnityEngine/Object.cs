@@ -110,10 +110,15 @@ namespace UnityEngine
             return Instantiate<Object>(original);
         }
 
+        static Transform TransformOf(Object o)
+        {
+            return o is GameObject ? ((GameObject)o).transform : (o as Component)?.transform;
+        }
+
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             T copy = Instantiate(original);
-            Transform t = copy is GameObject ? ((GameObject)(Object)copy).transform : (copy as Component)?.transform;
+            Transform t = TransformOf(copy);
             if (t != null)
             {
                 t.SetParent(parent, false);
@@ -124,7 +129,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             T copy = Instantiate(original);
-            Transform t = copy is GameObject ? ((GameObject)(Object)copy).transform : (copy as Component)?.transform;
+            Transform t = TransformOf(copy);
             if (t != null)
             {
                 t.position = position;

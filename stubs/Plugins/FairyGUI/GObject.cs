@@ -38,30 +38,24 @@ namespace FairyGUI
         /// <summary>With a Size relation, the size follows the target's change since the relation was made.</summary>
         public virtual float width
         {
-            get
-            {
-                float w = _width;
-                foreach (KeyValuePair<GObject, Vector2> r in _sizeRelations)
-                {
-                    w += r.Key.width - r.Value.x;
-                }
-                return w;
-            }
+            get { return _width + RelationGrowth().x; }
             set { _width = value; }
         }
 
         public virtual float height
         {
-            get
-            {
-                float h = _height;
-                foreach (KeyValuePair<GObject, Vector2> r in _sizeRelations)
-                {
-                    h += r.Key.height - r.Value.y;
-                }
-                return h;
-            }
+            get { return _height + RelationGrowth().y; }
             set { _height = value; }
+        }
+
+        Vector2 RelationGrowth()
+        {
+            Vector2 g = new Vector2(0f, 0f);
+            foreach (KeyValuePair<GObject, Vector2> r in _sizeRelations)
+            {
+                g = g + new Vector2(r.Key.width - r.Value.x, r.Key.height - r.Value.y);
+            }
+            return g;
         }
 
         public EventListener onClick

@@ -121,7 +121,7 @@ namespace LuaInterface
 
         public void PushValue(object o)
         {
-            ToLua.Push(state.lua.Handle, o);
+            Push(o);
         }
 
         /// <summary>Runs the call; a Lua error becomes a LuaException with the traceback.</summary>

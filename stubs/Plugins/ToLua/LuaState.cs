@@ -157,7 +157,7 @@ return sentinel, ubox, wrap, class, find, index, debug.traceback
 
         public void EndEnum()
         {
-            lua.Pop(1);
+            EndClass();
         }
 
         public void RegFunction(string name, LuaCSFunction func)
@@ -190,7 +190,7 @@ return sentinel, ubox, wrap, class, find, index, debug.traceback
         {
             fullPath = fullPath.Replace('\\', '/').TrimEnd('/');
             _searchPaths.Add(fullPath);
-            DoString("package.path = ... .. '/?.lua;' .. package.path", "AddSearchPath", fullPath);
+            Run(Encoding.UTF8.GetBytes("package.path = ... .. '/?.lua;' .. package.path"), "AddSearchPath", fullPath);
         }
 
         public void DoFile(string fileName)
@@ -212,11 +212,6 @@ return sentinel, ubox, wrap, class, find, index, debug.traceback
         public void DoString(string chunk, string chunkName = "LuaState.cs")
         {
             Run(Encoding.UTF8.GetBytes(chunk), chunkName);
-        }
-
-        void DoString(string chunk, string chunkName, string arg)
-        {
-            Run(Encoding.UTF8.GetBytes(chunk), chunkName, arg);
         }
 
         void Run(byte[] chunk, string chunkName, string arg = null)
