@@ -34,7 +34,7 @@ namespace UnityEngine
     {
         static readonly List<AssetBundle> _loaded = new List<AssetBundle>();
 
-        /// <summary>Asset paths in lower case, as Unity reports them, with their contents.</summary>
+        /// <summary>Asset paths as packed, with their contents; an asset's name keeps its case.</summary>
         readonly Dictionary<string, byte[]> _assets = new Dictionary<string, byte[]>();
         /// <summary>The assets loaded so far: a second load hands out the same object.</summary>
         readonly Dictionary<string, Object> _objects = new Dictionary<string, Object>();
@@ -53,7 +53,7 @@ namespace UnityEngine
                     {
                         MemoryStream m = new MemoryStream();
                         s.CopyTo(m);
-                        _assets[e.FullName.ToLowerInvariant()] = m.ToArray();
+                        _assets[e.FullName] = m.ToArray();
                     }
                 }
             }
@@ -112,9 +112,15 @@ namespace UnityEngine
             return new AssetBundleCreateRequest(LoadFromMemory(binary));
         }
 
+        /// <summary>Asset paths in lower case, as Unity reports them.</summary>
         public string[] GetAllAssetNames()
         {
-            return new List<string>(_assets.Keys).ToArray();
+            List<string> names = new List<string>();
+            foreach (string path in _assets.Keys)
+            {
+                names.Add(path.ToLowerInvariant());
+            }
+            return names.ToArray();
         }
 
         public bool Contains(string name)
@@ -122,13 +128,13 @@ namespace UnityEngine
             return Find(name) != null;
         }
 
-        /// <summary>Finds an asset by its path, its file name, or its file name without extensions.</summary>
+        /// <summary>Finds an asset by its path, its file name, or its file name without extensions, in any case.</summary>
         string Find(string name)
         {
-            string n = name.ToLowerInvariant();
+            StringComparer n = StringComparer.OrdinalIgnoreCase;
             foreach (string path in _assets.Keys)
             {
-                if (path == n || path.Substring(path.LastIndexOf('/') + 1) == n || AssetName(path) == n)
+                if (n.Equals(path, name) || n.Equals(path.Substring(path.LastIndexOf('/') + 1), name) || n.Equals(AssetName(path), name))
                 {
                     return path;
                 }
