@@ -11,6 +11,8 @@ public static class LuaBinder
 		AudioTypeWrap.Register(L);
 		BattleMsgForLuaWrap.Register(L);
 		ExchangeWrap.Register(L);
+		IOSCallWrap.Register(L);
+		LUACallCSWrap.Register(L);
 		NetClient2Wrap.Register(L);
 		L.BeginModule("Common");
 		Common_Base64Wrap.Register(L);
@@ -19,6 +21,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("FairyGUI");
 		FairyGUI_AlignTypeWrap.Register(L);
+		FairyGUI_WindowWrap.Register(L);
 		FairyGUI_BaseWindowWrap.Register(L);
 		FairyGUI_PlayStateWrap.Register(L);
 		L.EndModule();

@@ -90,10 +90,10 @@ namespace Game.Tests
                 win:SetLuaObject(t)");
             BaseWindow win = (BaseWindow)lua["win"];
             win.contentPane = new GComponent();
-            win.Show("window");
+            lua.DoString("win:Show('window')");
             Frames(10);
             Assert.Same(layer, win.parent);
-            win.Hide();
+            lua.DoString("win:Hide()");
             Assert.Equal("init,shown,callback,hide,", lua["calls"]);
             Assert.False(win.isShowing);
             BaseWindow.isDuration = true;

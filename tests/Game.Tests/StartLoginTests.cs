@@ -112,7 +112,7 @@ namespace Game.Tests
             Frames(30, 0.01f);
             Assert.Equal(100, Bar(login).value);
 
-            IOSCall.SaveSetInfo(true, false, true, 80);
+            LuaNow.DoString("IOSCall.SaveSetInfo(true, false, true, 80)");
             EngineLoop.Reset();
             login = StartToLua();
             Assert.Equal(new object[] { true, false, true, 80.0 }, Called("DeviceManager.SetInfo"));
@@ -252,7 +252,7 @@ namespace Game.Tests
         public void CaptureScreenshotWritesThePictureAndA200WideThumbnail()
         {
             Host.CreateLoginScene();
-            string file = LUACallCS.CaptureScreenshot(0, 0, 540, 960);
+            string file = (string)Lua("file = LUACallCS.CaptureScreenshot(0, 0, 540, 960)")["file"];
             Frames(1);
             Assert.StartsWith("P6\n540 960\n", File.ReadAllText(file + ".jpg").Substring(0, 11));
             Assert.StartsWith("P6\n200 355\n", File.ReadAllText(file + "_thumb.jpg").Substring(0, 11));
@@ -262,9 +262,9 @@ namespace Game.Tests
         public void HttpGetHandsTheFirstServerToALuaCallbackAndHttpAllGetTheWholeAnswer()
         {
             LoginObject();
-            LuaState lua = Lua("function onServer(host, port) server = host .. ':' .. port end function onAll(text) all = text end");
-            LUACallCS.HttpGet("127.0.0.1", "http://fish.gamesite.example/serverlist", lua.GetFunction("onServer"));
-            LUACallCS.HttpAllGet("127.0.0.1", "http://fish.gamesite.example/GameVersion?clientPF=inner&version=1.13", lua.GetFunction("onAll"));
+            LuaState lua = Lua(@"
+                LUACallCS.HttpGet('127.0.0.1', 'http://fish.gamesite.example/serverlist', function(host, port) server = host .. ':' .. port end)
+                LUACallCS.HttpAllGet('127.0.0.1', 'http://fish.gamesite.example/GameVersion?clientPF=inner&version=1.13', function(text) all = text end)");
             RunUntil(() => lua["server"] != null && lua["all"] != null);
             Assert.Equal("127.0.0.1:" + _server.TcpPort, lua["server"]);
             Assert.Contains("\"code\":200", (string)lua["all"]);
@@ -360,14 +360,11 @@ namespace Game.Tests
         [Fact]
         public void IosCallsOrderCacheRechargesUntilDeletedGetuiCallbacksReadTheirMessagesAndLuaCallCsFindsTheEffect()
         {
-            LuaState lua = Lua("RechargeUtil = { RequestIOS = function(...) order = table.concat({...}, ',') end }");
-            IOSCall.WriteOrder("tx-1|com.example.gold60|receipt-1", "o1");
-            IOSCall.CheckOrder();
-            Assert.Equal("tx-1,com.example.gold60,receipt-1", lua["order"]);
-            IOSCall.DeleteOrder("o1");
-            lua.DoString("order = nil");
-            IOSCall.CheckOrder();
-            Assert.Null(lua["order"]);
+            StartToLua();
+            LuaNow.DoString("IOSCall.WriteOrder('tx-1|com.example.gold60|receipt-1', 'o1') IOSCall.CheckOrder()");
+            Assert.Equal(new object[] { "tx-1", "com.example.gold60", "receipt-1" }, Called("RechargeUtil.RequestIOS"));
+            LuaNow.DoString("IOSCall.DeleteOrder('o1') Util.calls['RechargeUtil.RequestIOS'] = nil IOSCall.CheckOrder()");
+            Assert.Null(Called("RechargeUtil.RequestIOS"));
 
             GetuiPushScript push = new GameObject("push").AddComponent<GetuiPushScript>();
             Frames(1);
@@ -380,7 +377,8 @@ namespace Game.Tests
             GameObject fx = new GameObject("Particle System");
             fx.transform.SetParent(new GameObject("UIeffect 1").transform);
             fx.transform.parent.SetParent((LSingleton<VBattle>.Instance.EffectPanel = new GameObject("effect")).transform);
-            Assert.Same(fx, LUACallCS.GetGameObject("UIeffect"));
+            LuaNow.DoString("fx = LUACallCS.GetGameObject('UIeffect')");
+            Assert.Same(fx, LuaNow["fx"]);
         }
 
         [Fact]
