@@ -6,5 +6,6 @@ public enum FishType
     Small,
     Middle,
     Big,
-    FishType_golden,
+    // The Lua round's golden fish: a type apart from those that BattleMsgForLua.getFishType names (2 to 11, 14).
+    FishType_golden = 12,
 }

@@ -60,12 +60,13 @@ namespace UnityEngine
 
     public struct LayerMask
     {
-        static readonly string[] _builtIn = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+        // Unity's built-in layers, then the project's own from 8 on, as its project settings name them.
+        static readonly string[] _layers = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "Player", "Equip", "FishTap" };
 
-        /// <summary>The index of a built-in layer; -1 for a name that no layer has.</summary>
+        /// <summary>The index of a named layer; -1 for a name that no layer has.</summary>
         public static int NameToLayer(string layerName)
         {
-            return string.IsNullOrEmpty(layerName) ? -1 : System.Array.IndexOf(_builtIn, layerName);
+            return string.IsNullOrEmpty(layerName) ? -1 : System.Array.IndexOf(_layers, layerName);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using LuaInterface;
 using Protocol.Message;
 using UnityEngine;
@@ -10,10 +11,9 @@ namespace Game.Tests
     /// <summary>Area 7: the Lua-driven round on a scene built from the names the code looks up; the test plays the rod's animator states as its controller would.</summary>
     public class BattleRoundTests : EngineTest
     {
-        // A made-up text table and the Lua layer's fight UI: it answers the throw and hook requests and records what it is told.
+        // The Lua layer's fight UI with its bait's text: it answers the throw and hook requests and records what it is told.
         const string FightUI = @"
-            package.loaded['data.tables.LanguageTemplate'] = { [0xf8a] = 'fish4', [0xf8d] = '30,60', [0x7d2] = 'bait', [0x7d4] = 'missed',
-                [4001] = 'worm', [0xfa5] = 'starfish rob', [0xfad] = 'lizard', [0xf9a] = 'deep', [0xf89] = 'unknown' }
+            require('data.tables.LanguageTemplate')[4001] = 'worm'
             DeviceManager = { shake = function() end }
             BattleUtils = {}
             function BattleUtils.setUIClass(u) ui = u BattleMsgForLua.DoShowLuaUI() end
@@ -28,6 +28,16 @@ namespace Game.Tests
 
         LuaState lua;
         Animator rod;
+
+        /// <summary>The shipped text table, unpacked where the login puts it on the Lua search path.</summary>
+        public BattleRoundTests()
+        {
+            string tables = Application.persistentDataPath + "/WindowsPlayer/myLua/lua/data/tables/";
+            AssetBundle data = AssetBundle.LoadFromFile(Application.streamingAssetsPath + "/WindowsPlayer/myLua/data.unity3d");
+            Directory.CreateDirectory(tables);
+            File.WriteAllText(tables + "LanguageTemplate.lua", data.LoadAsset<TextAsset>("LanguageTemplate").text);
+            data.Unload(false);
+        }
 
         /// <summary>The float model's take (an engine asset): a 3-second clip.</summary>
         class FloatTake : MonoBehaviour
@@ -71,7 +81,7 @@ namespace Game.Tests
             LocalModelMgr.Item.Vip.EquipmentItems.Add(new ItemTemplate { IsEquiped = allEquipped });
             Bundle("enterwater", "enterWater", "Model: Animation");
             Bundle("look4", "look4", "Model: Animation Game.Tests.BattleRoundTests+FloatTake\nModel/Bone001:");
-            Bundle("fish4", "fish4", "Model: Animator");
+            Bundle("30,60", "30,60", "Model: Animator");
             lua = Lua(FightUI);
             rod = Node("FishRod/Model", typeof(Animator)).GetComponent<Animator>();
             Node("FishRod/shuibo/ripple", typeof(ParticleSystem));
@@ -112,7 +122,7 @@ namespace Game.Tests
             Assert.True(LSingleton<VFishRod>.Instance.FishFloatObj == null);
             rod.Play("Base Layer.Fishing.Show");
             Frames(1);
-            Assert.Equal("Victory:fish4 bait：worm", lua["result"]);
+            Assert.Equal("Victory:30,60 Bait：worm", lua["result"]);
             GameObject fish = LSingleton<VFish>.Instance.FishObj;
             Assert.Equal(7.5f * Mathf.Pow(4, 1 / 3f), fish.transform.localScale.x, 4);
 
@@ -134,7 +144,7 @@ namespace Game.Tests
             Assert.Equal(EBattle.BattleResult.Lost, LSingleton<EBattle>.Instance._BattleResult);
             rod.Play("Base Layer.Fishing.Lost");
             Frames(8);
-            Assert.Equal("Failed:fish4 bait：worm(missed)", lua["result"]);
+            Assert.Equal("Failed:30,60 Bait：worm(Missed the bite)", lua["result"]);
         }
 
         [Fact]
@@ -156,17 +166,19 @@ namespace Game.Tests
             lua.DoString(@"
                 local B = BattleMsgForLua
                 assert(B.NotAllEquip())
-                assert(B.getFishName(5) == 'lizard' and B.getFishArea1(4) == '30,60' and B.getFishArea2(6) == 'deep')
-                assert(B.getFishRodRob(7) == 'starfish rob' and B.getFishModel(9) == 'fish4' and B.getFishType(99) == 'unknown')
+                assert(B.getFishName(5) == 'Roaming lizard' and B.getFishArea1(4) == '30,60' and B.getFishArea2(6) == '44,52')
+                assert(B.getFishRodRob(7) == 'The starfish held on to the bait' and B.getFishModel(9) == '30,60' and B.getFishType(99) == 'Unknown fish')
                 assert(B.getFloatShowId(7) == 0x10 and B.getSoundRes(11) == 'ui://Sound/level_bait10')
-                assert(B.getFishingTips(7, 0, 0, true) == 'starfish rob' and B.getFishingTips(7, 0, 0, false) == 'missed')
+                assert(B.getFishingTips(7, 0, 0, true) == 'The starfish held on to the bait' and B.getFishingTips(7, 0, 0, false) == 'Missed the bite')
+                B.showBattleResult(true, 'caught', 3)
+                assert(result == 'Victory:caught', result)
                 B.SetBtnState(20)
                 assert(status == 1)
                 B.showBattleResult(false, 'line broke', 0)
                 assert(result == 'Failed:line broke')
                 B.throwRodCallback(1, 0, 0, 1, 5, 4001)
-                B.showBattleResult(false, 'missed', 0)
-                assert(result == 'Failed:fish4 bait：worm(missed)', result)
+                B.showBattleResult(false, 'Missed the bite', 0)
+                assert(result == 'Failed:30,60 Bait：worm(Missed the bite)', result)
                 B.playSplash()");
             Frames(3);
             Assert.NotNull(LSingleton<VBattle>.Instance.EffectPanel.transform.Find("Flash0"));

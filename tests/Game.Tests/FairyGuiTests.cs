@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using FairyGUI;
 using LuaInterface;
 using UnityEngine;
@@ -9,38 +8,22 @@ namespace Game.Tests
 {
     public class FairyGuiTests : EngineTest
     {
-        /// <summary>Adds a UI package: its description zipped as the desc bundle, the named assets as the res bundle.</summary>
-        static void AddPackage(string json, params string[] resAssets)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "fgui-tests");
-            Directory.CreateDirectory(dir);
-            string desc = Path.Combine(dir, "desc.unity3d"), res = Path.Combine(dir, "res.unity3d");
-            WriteBundle(desc, "package.json", json);
-            List<string> assets = new List<string>();
-            foreach (string a in resAssets)
-            {
-                assets.Add(a + ".wav");
-                assets.Add("RIFF");
-            }
-            WriteBundle(res, assets.ToArray());
-            UIPackage.AddPackage(AssetBundle.LoadFromFile(desc), AssetBundle.LoadFromFile(res));
-        }
-
         [Fact]
         public void AudioCtrlPlaysPackageSoundsWithSwitchesAndVolumeFromLua()
         {
-            AddPackage("{\"name\": \"Sound\", \"sounds\": [\"bgm\", \"click\"]}", "bgm", "click");
+            string sound = Application.streamingAssetsPath + "/WindowsPlayer/ui/sound_";
+            UIPackage.AddPackage(AssetBundle.LoadFromFile(sound + "des.unity3d"), AssetBundle.LoadFromFile(sound + "res.unity3d"));
             GameObject go = new GameObject("audio");
             AudioCtrl.Instance.SetAttachTo(go);
             LuaState lua = Lua("ctrl = AudioCtrl.Instance ctrl.volumeScale = 1");
             lua.DoString(@"
                 ctrl:Play(AudioType.Music, 'ui://Sound/bgm', true, 0.8)
-                ctrl:PlayOneShotSound('ui://Sound/click', 0.5)");
+                ctrl:PlayOneShotSound('ui://Sound/level_bait1', 0.5)");
             AudioSource music = go.GetComponents<AudioSource>()[1];
             List<KeyValuePair<AudioClip, float>> shots = go.GetComponent<AudioSource>().oneShots;
             Assert.Equal("bgm", music.clip.name);
             Assert.True(music.isPlaying && music.loop);
-            Assert.Equal("click", Assert.Single(shots).Key.name);
+            Assert.Equal("level_bait1", Assert.Single(shots).Key.name);
             Assert.Equal(0.5f, shots[0].Value);
 
             lua.DoString("ctrl.musicFlag = false ctrl.soundFlag = false ctrl:PlayOneShotSound('ui://Sound/click')");

@@ -116,6 +116,9 @@ namespace Game.Tests
             Assert.True(Until(() => player.tap.floating.currentState == State.FloatingBeEat));
             LineRenderer line = player.tap.fishTap.GetComponent<LineRenderer>();
             Assert.True(line.GetPosition(1) == player.tap.floating.point.position && line.GetPosition(1).z > 5f);
+            // Zoomed in on the float, the camera hides the line's layer (FishTap, a layer of the project's own) and draws the rest.
+            int fishTap = LayerMask.NameToLayer("FishTap");
+            Assert.True(fishTap >= 8 && Camera.main.cullingMask == ~(1 << fishTap));
             return player;
         }
 

@@ -8,13 +8,13 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Area 9: NGUI windows, the bundle resource manager and TransformUtil, on game data written to a temp folder:
-    /// the config texts and the bundles (zips of text assets, prefabs and scenes).</summary>
+    /// <summary>Area 9: NGUI windows, the bundle resource manager and TransformUtil, on the shipped config texts and bundles
+    /// with the test's own resources added (zips of text assets, prefabs and scenes), in a temp folder.</summary>
     public class NguiWindowTests : EngineTest, IDisposable
     {
         const int DataUnload = 5;
         readonly string root = Path.Combine(Path.GetTempPath(), "ngui-tests", Guid.NewGuid().ToString("N"));
-        readonly string streaming, persistent;
+        readonly string shipped = Application.streamingAssetsPath, streaming, persistent;
         readonly string[] settings = { "UNITY_STREAMING_ASSETS_PATH", "UNITY_PERSISTENT_DATA_PATH" };
         readonly string[] saved;
         SceneLoader scenes;
@@ -58,22 +58,22 @@ namespace Game.Tests
         /// res.txt, the dp1 and pre bundles) run to the preloading screen; bundles shipped or hot-updated into the data folder.</summary>
         void StartGame(bool bundlesInData)
         {
-            File.WriteAllText(Path.Combine(streaming, "gameInfo.json"), "{\"infoVersion\": 1, \"resVersion\": 1}");
-            File.WriteAllText(Path.Combine(streaming, "bundle.txt"), "[{\"name\": \"dp1\", \"level\": 1}, {\"name\": \"pre\", \"level\": 1}, " +
-                "{\"name\": \"ui\", \"level\": 0}, {\"name\": \"data\", \"level\": 0, \"unload\": 5}, {\"name\": \"win\", \"level\": 2}, " +
+            File.Copy(Path.Combine(shipped, "gameInfo.json"), Path.Combine(streaming, "gameInfo.json"));
+            File.WriteAllText(Path.Combine(streaming, "bundle.txt"), File.ReadAllText(Path.Combine(shipped, "bundle.txt")).TrimEnd().TrimEnd(']') +
+                ", {\"name\": \"data\", \"level\": 0, \"unload\": 5}, {\"name\": \"win\", \"level\": 2}, " +
                 "{\"name\": \"scene_lake\", \"level\": 4, \"scene\": [\"Assets/Scenes/Lake.unity\"]}, {\"name\": \"Lake_1\", \"level\": 4}]");
-            string res = "";
-            foreach (string r in new[] { "ui/pre_ui_man_loading", "ui/pre_ui_shield", "data/res_a", "data/res_b", "win/pre_ui_bag", "win/pre_ui_shop" })
+            string res = File.ReadAllText(Path.Combine(shipped, "res.txt")).TrimEnd().TrimEnd(']');
+            foreach (string r in new[] { "data/res_a", "data/res_b", "win/pre_ui_bag", "win/pre_ui_shop" })
             {
                 string[] p = r.Split('/');
                 res += ", {\"name\": \"" + p[1] + "\", \"path\": \"" + p[0] + "\", \"type\": \"UnityEngine." + (p[0] == "data" ? "TextAsset" : "GameObject") + "\"}";
             }
-            File.WriteAllText(Path.Combine(streaming, "res.txt"), "[" + res.Substring(1) + "]");
+            File.WriteAllText(Path.Combine(streaming, "res.txt"), res + "]");
             string dir = bundlesInData ? persistent : streaming;
-            Bundle(dir, "dp1");
-            Bundle(dir, "pre", "pre_ui_pre_preloading.prefab", ".: PreLoading");
-            Bundle(dir, "ui", "pre_ui_man_loading.prefab", "uiTween: TweenPosition TweenAlpha TweenScale\nbarLoading: LoadingUI UIPanel\nbarLoading/bar: UIProgressBar\nmesLoading: UIPanel",
-                "pre_ui_shield.prefab", ".: UIPanel");
+            foreach (string shippedBundle in Directory.GetFiles(shipped, "*.assetbundle"))
+            {
+                File.Copy(shippedBundle, Path.Combine(dir, Path.GetFileName(shippedBundle)));
+            }
             Bundle(dir, "data", "res_a.txt", "A", "res_b.txt", "B");
             Bundle(dir, "win", "pre_ui_bag.prefab", ".: WindowBase UIPanel\nfx: RenderQuquneSet MeshRenderer", "pre_ui_shop.prefab", ".: WindowBase UIPanel");
             Bundle(dir, "scene_lake", "Lake.unity", "");
@@ -123,12 +123,11 @@ namespace Game.Tests
             StartGame(false);
             List<float> progress = new List<float>();
             bool uiLoaded = false;
+            UIManager ui = UIManager.instance;
+            ui.initUI();
             ResManager.instance.loadAssetBoundle(ResManager.UI_LEVEL, (res, info) => uiLoaded = true, null, false, true, (url, cur, total, info) => progress.Add(total));
             Assert.True(Until(() => uiLoaded));
             Assert.InRange(progress[progress.Count - 1], 0.5f, 1f);
-
-            UIManager ui = UIManager.instance;
-            ui.initUI();
             ui.loadWindow("pre_ui_bag");
             Assert.Empty(ui.openList);
             Assert.True(Until(() => ui.openList.Count == 1));

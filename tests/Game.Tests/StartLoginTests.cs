@@ -128,7 +128,9 @@ namespace Game.Tests
             Frames(1);
             Input.SetKey(KeyCode.Escape, false);
             Assert.True(login._checkQuitGame.isShowing);
-            login._checkQuitGame.contentPane.GetChild("quitBtn").onClick.Call();
+            GComponent quit = login._checkQuitGame.contentPane;
+            Assert.Equal(new[] { "Cancel", "Quit" }, new[] { quit.GetChild("quitBtn").text, quit.GetChild("reconBtn").text });
+            quit.GetChild("quitBtn").onClick.Call();
             Frames(30);
             Assert.False(login._checkQuitGame.isShowing);
 
