@@ -60,10 +60,10 @@ namespace Game.Tests
         {
             File.Copy(Path.Combine(shipped, "gameInfo.json"), Path.Combine(streaming, "gameInfo.json"));
             File.WriteAllText(Path.Combine(streaming, "bundle.txt"), File.ReadAllText(Path.Combine(shipped, "bundle.txt")).TrimEnd().TrimEnd(']') +
-                ", {\"name\": \"data\", \"level\": 0, \"unload\": 5}, {\"name\": \"win\", \"level\": 2}, " +
+                ", {\"name\": \"ui\", \"level\": 0}, {\"name\": \"data\", \"level\": 0, \"unload\": 5}, {\"name\": \"win\", \"level\": 2}, " +
                 "{\"name\": \"scene_lake\", \"level\": 4, \"scene\": [\"Assets/Scenes/Lake.unity\"]}, {\"name\": \"Lake_1\", \"level\": 4}]");
             string res = File.ReadAllText(Path.Combine(shipped, "res.txt")).TrimEnd().TrimEnd(']');
-            foreach (string r in new[] { "data/res_a", "data/res_b", "win/pre_ui_bag", "win/pre_ui_shop" })
+            foreach (string r in new[] { "ui/pre_ui_tip", "data/res_a", "data/res_b", "win/pre_ui_bag", "win/pre_ui_shop" })
             {
                 string[] p = r.Split('/');
                 res += ", {\"name\": \"" + p[1] + "\", \"path\": \"" + p[0] + "\", \"type\": \"UnityEngine." + (p[0] == "data" ? "TextAsset" : "GameObject") + "\"}";
@@ -74,6 +74,7 @@ namespace Game.Tests
             {
                 File.Copy(shippedBundle, Path.Combine(dir, Path.GetFileName(shippedBundle)));
             }
+            Bundle(dir, "ui", "pre_ui_tip.prefab", ".: UIPanel");
             Bundle(dir, "data", "res_a.txt", "A", "res_b.txt", "B");
             Bundle(dir, "win", "pre_ui_bag.prefab", ".: WindowBase UIPanel\nfx: RenderQuquneSet MeshRenderer", "pre_ui_shop.prefab", ".: WindowBase UIPanel");
             Bundle(dir, "scene_lake", "Lake.unity", "");
