@@ -1,8 +1,10 @@
 // Stand-in for UnityEngine.AndroidJavaObject and AndroidJavaClass: the Android device bridge. Each call is logged with its
 // arguments and kept in AndroidJavaObject.calls (the stand-in's own record); getChannelId answers with the device's channel
-// setting UNITY_CHANNEL_ID; other calls answer the type's default.
+// setting UNITY_CHANNEL_ID; copyFile copies a file of the APK's assets (the packaged data) to the given path, as the game's
+// Java side does; other calls answer the type's default.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -57,6 +59,11 @@ namespace UnityEngine
         public void CallStatic(string methodName, params object[] args)
         {
             Record(methodName, args);
+            if (methodName == "copyFile")
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName((string)args[1]));
+                File.Copy(Path.Combine(Application.streamingAssetsPath, (string)args[0]), (string)args[1], true);
+            }
         }
 
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)

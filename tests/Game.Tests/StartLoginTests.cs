@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Reflection;
 using System.Threading;
 using FairyGUI;
@@ -153,10 +154,10 @@ namespace Game.Tests
             Assert.Contains((string)recharge[0], (string)recharge[2]);
         }
 
-        [Fact]
-        public void AnUpdateOf10MbAsksFirstWhoseQuitQuitsAndWhoseGoOnDownloadsIt()
+        /// <summary>A copy of the server's data, for a second server, whose next version 1.13|3 lists the file (listed) that the
+        /// test writes into res, the copy's WindowsPlayer folder.</summary>
+        static string NextServerVersion(string listed, out string res)
         {
-            // A second server on a copy of the data whose next version adds a 10 MB file, written here.
             string data = Path.Combine(Path.GetTempPath(), "server-data-" + Guid.NewGuid().ToString("N"));
             foreach (string file in Directory.GetFiles(StandInServer.Data, "*", SearchOption.AllDirectories))
             {
@@ -164,9 +165,76 @@ namespace Game.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(to));
                 File.Copy(file, to);
             }
-            string res = data + "/www/download/FishSvrRes/1.13/WindowsPlayer/";
+            res = data + "/www/download/FishSvrRes/1.13/WindowsPlayer/";
             File.WriteAllText(res + "versionNo/version.txt", "1.13|3");
-            File.AppendAllText(res + "versionNo/resVerList.txt", "/WindowsPlayer/big.bin|3\n");
+            File.AppendAllText(res + "versionNo/resVerList.txt", "/WindowsPlayer/" + listed + "|3\n");
+            return data;
+        }
+
+        [Theory]
+        [InlineData("Android", "Android")]
+        [InlineData("IPhonePlayer", "IOS")]
+        public void AFirstStartOnAPhoneCopiesAndUnpacksThePackagedFilesAndReachesTheLuaLogin(string platform, string folder)
+        {
+            // The host in its own process: BELMEZA.ResManager keeps the paths of the first platform that it meets.
+            string persistent = Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("dotnet", "\"" + typeof(Host).Assembly.Location + "\" 1200")
+                { RedirectStandardOutput = true };
+            start.Environment["UNITY_PLATFORM"] = platform;
+            start.Environment["UNITY_PERSISTENT_DATA_PATH"] = persistent;
+            using (System.Diagnostics.Process host = System.Diagnostics.Process.Start(start))
+            {
+                string line;
+                while ((line = host.StandardOutput.ReadLine()) != null && !line.StartsWith("LoginMain.InitUI\t"))
+                {
+                }
+                host.Kill();
+                host.WaitForExit();
+                Assert.NotNull(line);
+            }
+            string p = persistent + "/" + folder + "/";
+            Assert.True(File.Exists(p + "lua/Util.lua") && File.Exists(p + "myLua/lua/mlua/view/LoginMain.lua"));
+            Assert.Contains("resVersion = 2", File.ReadAllText(p + "myLua/lua/data/tables/gameconfig.lua"));
+            Directory.Delete(persistent, true);
+        }
+
+        [Fact]
+        public void AFirstStartUnpacksTheProtocolFilesAndTheTablesUnderTheirOwnNames()
+        {
+            // A second server whose next version's mylua bundle brings two protocols and whose data bundle a table FishTable.
+            string data = NextServerVersion("myLua/mylua.unity3d", out string res);
+            File.Copy(Application.streamingAssetsPath + "/WindowsPlayer/myLua/mylua.unity3d", res + "myLua/mylua.unity3d");
+            using (ZipArchive zip = ZipFile.Open(res + "myLua/mylua.unity3d", ZipArchiveMode.Update))
+            {
+                zip.CreateEntry("LoginCmd_pb.bytes");
+                zip.CreateEntry("LoginResult_pb.bytes");
+            }
+            File.WriteAllText(res + "myLua/data.unity3d/assets/data/FishTable.bytes", "FishTable = {}");
+            if (Directory.Exists(Application.persistentDataPath))
+            {
+                Directory.Delete(Application.persistentDataPath, true);
+            }
+            try
+            {
+                using (new StandInServer(data))
+                {
+                    StartToLua();
+                    Assert.True(File.Exists(Platform + "myLua/lua/mlua/protocol/request/LoginCmd.pb"));
+                    Assert.True(File.Exists(Platform + "myLua/lua/mlua/protocol/response/LoginResult.pb"));
+                    Assert.Equal("FishTable = {}", File.ReadAllText(Platform + "myLua/lua/data/tables/FishTable.lua"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
+        public void AnUpdateOf10MbAsksFirstWhoseQuitQuitsAndWhoseGoOnDownloadsIt()
+        {
+            // A second server on a copy of the data whose next version adds a 10 MB file, written here.
+            string data = NextServerVersion("big.bin", out string res);
             File.WriteAllBytes(res + "big.bin", new byte[10 << 20]);
             try
             {
@@ -334,6 +402,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
             Environment.SetEnvironmentVariable("UNITY_CHANNEL_ID", "qq");
             AndroidJavaObject.calls.Clear();
+            string copy = Application.persistentDataPath + "/copy/version.txt";
             LuaState lua = Lua(@"
                 AndroidCall.GetChannelId()
                 channel = AndroidCall.channelID
@@ -344,7 +413,7 @@ namespace Game.Tests
                 AndroidCall.callWechatLogin()
                 AndroidCall.BeginVoice()
                 AndroidCall.ShareImg('http://img.example/catch.jpg', 1)
-                AndroidCall.copyAndroidFile('a/lua.unity3d', '/data/lua.unity3d')
+                AndroidCall.copyAndroidFile('WindowsPlayer/versionNo/version.txt', '" + copy + @"')
                 AndroidCall.InitWX()
                 AndroidCall.WXLogin()");
             Assert.Equal("qq", lua["channel"]);
@@ -353,7 +422,7 @@ namespace Game.Tests
             Assert.Contains("currentActivity.geTuiBindAlias(player1)", AndroidJavaObject.calls);
             string call = "com.alipay.sdk.pay.demo.CallMethod.";
             Assert.Superset(new HashSet<string> { call + "wechatPay(prepay-1)", call + "initWXLogin()", call + "beginVoice()",
-                call + "shareImg(http://img.example/catch.jpg, 1)", call + "copyFile(a/lua.unity3d, /data/lua.unity3d)", "currentActivity.loginWithWeixin()" },
+                call + "shareImg(http://img.example/catch.jpg, 1)", call + "copyFile(WindowsPlayer/versionNo/version.txt, " + copy + ")", "currentActivity.loginWithWeixin()" },
                 new HashSet<string>(AndroidJavaObject.calls));
         }
 
