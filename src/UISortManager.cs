@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -172,19 +173,19 @@ public class UISortManager{
 
         public void initSubPanels(){
             List<UIPanel> panels = new List<UIPanel>();
-            // The result includes the main panel, as GetComponentsInChildren also returns
+            // The search includes the main panel, as GetComponentsInChildren also returns
             // components on the object itself.
             subPanels = mainPanel.GetComponentsInChildren<UIPanel>(true);
             panels.AddRange(subPanels);
 
             for (int i = 0; i < subPanels.Length; i++){
-                // Nested searches add entries already found, so panels can appear more than once
-                // and get several depths.
+                // Nested searches add entries already found; the duplicates are dropped below.
                 UIPanel[] subPanels2 = subPanels[i].GetComponentsInChildren<UIPanel>(true);
                 panels.AddRange(subPanels2);
             }
 
-            subPanels = panels.ToArray();
+            // Each sub-panel once, and not the main panel, which gets its own depth first.
+            subPanels = panels.Distinct().Where(p => p != mainPanel).ToArray();
             if (subPanels.Length == 0){
                 subPanels = null;
             }

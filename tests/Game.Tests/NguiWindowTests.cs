@@ -180,6 +180,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SortGivesAMainPanelItsDepthThenEachNestedPanelOnce()
+        {
+            UISortManager sort = new UISortManager();
+            UIPanel main = new GameObject("main", typeof(UIPanel)).GetComponent<UIPanel>(), next = new GameObject("next", typeof(UIPanel)).GetComponent<UIPanel>();
+            UIPanel sub = new GameObject("sub", typeof(UIPanel)) { transform = { parent = main.transform } }.GetComponent<UIPanel>();
+            UIPanel nested = new GameObject("nested", typeof(UIPanel)) { transform = { parent = sub.transform } }.GetComponent<UIPanel>();
+            sub.depth = -2;
+            nested.depth = -1;
+            sort.addPanelToLayer(main, UISortManager.LayerUI);
+            sort.addPanelToLayer(next, UISortManager.LayerUI);
+            sort.update();
+            Assert.Equal(new[] { 0, 1, 2, 3 }, new[] { main.depth, sub.depth, nested.depth, next.depth });
+        }
+
+        [Fact]
         public void ConfigChainThenLoadGetResCacheUnloadAndSceneWithItsSubScene()
         {
             StartGame(true);
