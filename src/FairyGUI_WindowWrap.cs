@@ -1,5 +1,5 @@
 /// <summary>
-/// Binds FairyGUI.Window's Show and Hide, which BaseWindow inherits in Lua through its base class.
+/// Binds FairyGUI.Window's Show, Hide and HideImmediately, which BaseWindow inherits in Lua through its base class.
 /// </summary>
 public class FairyGUI_WindowWrap
 {
@@ -12,6 +12,7 @@ public class FairyGUI_WindowWrap
 		L.BeginClass(typeof(FairyGUI.Window), typeof(FairyGUI.GComponent), null);
 		L.RegFunction("Show", new LuaInterface.LuaCSFunction(Show));
 		L.RegFunction("Hide", new LuaInterface.LuaCSFunction(Hide));
+		L.RegFunction("HideImmediately", new LuaInterface.LuaCSFunction(HideImmediately));
 		L.EndClass();
 	}
 
@@ -41,6 +42,22 @@ public class FairyGUI_WindowWrap
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
 			FairyGUI.Window obj = (FairyGUI.Window)LuaInterface.ToLua.CheckObject(L, 1, typeof(FairyGUI.Window));
 			obj.Hide();
+			return 0;
+		}
+		catch(System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int HideImmediately(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 1);
+			FairyGUI.Window obj = (FairyGUI.Window)LuaInterface.ToLua.CheckObject(L, 1, typeof(FairyGUI.Window));
+			obj.HideImmediately();
 			return 0;
 		}
 		catch(System.Exception e)

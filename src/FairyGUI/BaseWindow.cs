@@ -66,6 +66,8 @@ namespace FairyGUI
 
         protected override void OnHide()
         {
+            // A hidden window no longer answers clicks on the modal layer.
+            GRoot.inst.GetModalWindow.onClick.Remove(this.Hide);
             if (_onHide != null)
             {
                 _onHide.Call(_luaTable);
@@ -78,9 +80,14 @@ namespace FairyGUI
 
         protected override void DoHideAnimation()
         {
-            // With a DoHideCallBack the script is told and the window is only hidden and kept, with or
+            // A script DoHideAnimation has to finish hiding the window itself (HideImmediately). Else,
+            // with a DoHideCallBack the script is told and the window is only hidden and kept, with or
             // without the tween; without one it is disposed after hiding.
-            if (_doHideCallBack != null)
+            if (_doHideAnimation != null)
+            {
+                _doHideAnimation.Call(_luaTable);
+            }
+            else if (_doHideCallBack != null)
             {
                 if (isDuration)
                 {

@@ -94,6 +94,37 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void BaseWindowRunsTheScriptsHideAnimationAndAHiddenWindowLeavesTheModalLayer()
+        {
+            LuaState lua = Lua(@"
+                calls = ''
+                t = {}
+                function t.DoHideAnimation(self) calls = calls .. 'animation,' win:HideImmediately() end
+                function t.DoHideCallBack(self) calls = calls .. 'callback,' end
+                win = FairyGUI.BaseWindow.New()
+                win:SetLuaObject(t)");
+            BaseWindow win = (BaseWindow)lua["win"], other = new BaseWindow();
+            win.contentPane = new GComponent();
+            other.contentPane = new GComponent();
+            win.modal = other.modal = true;
+            win.Show("window");
+            Frames(10);
+            lua.DoString("win:Hide()");
+            Assert.Equal("animation,", lua["calls"]);
+            Assert.False(win.isShowing);
+
+            // Shown again without the modal layer, a click on another window's modal layer leaves it shown.
+            win.modal = false;
+            win.Show("window");
+            other.Show("window");
+            Frames(10);
+            GRoot.inst.GetModalWindow.onClick.Call();
+            Frames(10);
+            Assert.True(win.isShowing);
+            Assert.False(other.isShowing);
+        }
+
+        [Fact]
         public void BaseWindowWithoutLuaTableTweensItsScaleInAndOut()
         {
             BaseWindow win = new BaseWindow();

@@ -34,6 +34,11 @@ namespace FairyGUI
             AddOnce(callback);
         }
 
+        public void Remove(EventCallback0 callback)
+        {
+            _callbacks.Remove(callback);
+        }
+
         void AddOnce(System.Delegate callback)
         {
             if (!_callbacks.Contains(callback))
