@@ -245,8 +245,7 @@ public class TransformUtil {
             return;
         }
         ps.Play ();
-        // Only the last played object is kept in _pGo; an earlier pending timer will also hide
-        // this newer object when it fires.
+        // Only the last played object is kept in _pGo; each timer hides just its own object.
         _pGo = go;
         if (delay <= 0)
         {
@@ -261,7 +260,7 @@ public class TransformUtil {
     }
     private static GameObject _pGo;
     private static void unActivePGO(object info) {
-        if (_pGo != null)
+        if (_pGo != null && _pGo == (info as GameObject))
             _pGo.SetActive (false);
         _pGo = null;
         if (info != null && info is GameObject) {

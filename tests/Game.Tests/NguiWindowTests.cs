@@ -195,6 +195,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ParticleTimerHidesOnlyTheEffectItWasStartedFor()
+        {
+            GameObject first = new GameObject("first", typeof(ParticleSystem)), second = new GameObject("second", typeof(ParticleSystem));
+            TransformUtil.playParticle(first, 1f, null);
+            Tick(5);
+            TransformUtil.playParticle(second, 1f, null);
+            Tick(8);
+            Assert.False(first.activeSelf);
+            Assert.True(second.activeSelf);
+            Tick(5);
+            Assert.False(second.activeSelf);
+        }
+
+        [Fact]
         public void ConfigChainThenLoadGetResCacheUnloadAndSceneWithItsSubScene()
         {
             StartGame(true);
