@@ -212,8 +212,8 @@ public class TimerUtil
             return;
         }
         // With checkUniq false the same func may be scheduled more than once, and lookups then
-        // find only the first.
-        if (checkUniq && getFuncIdx(func) >= 0)
+        // find only the first. The check looks for func, or for func2 when func is null.
+        if (checkUniq && (func != null ? getFuncIdx(func) : getFuncIdx(func2)) >= 0)
         {
             return;
         }

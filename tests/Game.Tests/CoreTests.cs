@@ -50,6 +50,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TimerSchedulesEachUniqueObjectCallbackOnce()
+        {
+            TimerUtil timer = new TimerUtil();
+            List<string> got = new List<string>();
+            SimpleDelegate.ObjDelegate first = info => got.Add("first:" + info), second = info => got.Add("second:" + info);
+            timer.registRepeatFunc(null, 0.25f, 1, first, 1, true);
+            timer.registRepeatFunc(null, 0.25f, 1, second, 2, true);
+            timer.registRepeatFunc(null, 0.25f, 1, first, 3, true);
+            Frames(4, 0.125f, timer);
+            Assert.Equal(new[] { "first:1", "second:2" }, got);
+        }
+
+        [Fact]
         public void EventBusDispatchesOnceOnlyAndRemoves()
         {
             MvcEventDispatcher bus = new MvcEventDispatcher();
