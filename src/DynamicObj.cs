@@ -25,14 +25,14 @@ public class DynamicObj : Hashtable {
 	public override string ToString() {
 		List<string> l = new List<string>();
 		
-		// Null values are left out, but a null inside a collection is not checked.
+		// Null values are left out; a null inside a collection shows as an empty string.
 		foreach (DictionaryEntry item in this) {
 			string values;
 			if (item.Value is ICollection) {
 				List<string> l2 = new List<string>();
 				ICollection c = (ICollection) item.Value;
 				foreach (var item2 in c) {
-					l2.Add(item2.ToString());
+					l2.Add(Convert.ToString(item2));
 				}
 				values = "[len:"+c.Count+","+string.Join(",",l2.ToArray())+"]";
 			} else {
@@ -51,11 +51,11 @@ public class DynamicObj : Hashtable {
             List<string> l2 = new List<string>();
             ICollection c = (ICollection)msg;
             foreach (var item2 in c) {
-                l2.Add(item2.ToString());
+                l2.Add(Convert.ToString(item2));
             }
             return "[len:" + c.Count + "," + string.Join(",", l2.ToArray()) + "]";
         }
-        // A null msg is not handled here.
-        return msg.ToString();
+        // A null msg gives an empty string.
+        return Convert.ToString(msg);
     }
 }

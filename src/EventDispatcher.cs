@@ -126,7 +126,15 @@ public class EventDispatcher
                 if (_onceCall.ContainsKey(e.type) && _onceCall[e.type].Contains(copy[i])) {
                     removeEventListener(e.type, copy[i]);
                 }
-                copy[i](e);
+                try {
+                    copy[i](e);
+                } catch {
+                    // A throwing handler still ends an outermost dispatch.
+                    if (!fromOut) {
+                        _isCallingDispatch = false;
+                    }
+                    throw;
+                }
             }
         }
 

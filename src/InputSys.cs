@@ -34,13 +34,13 @@ public class InputSys :  Singleton<InputSys> {
             if (UICamera.mainCamera != null)
             {
                 EasyTouch.instance.enabledNGuiMode = true;
-                if (!EasyTouch.instance.nGUICameras.Contains(UICamera.currentCamera))
-                    EasyTouch.instance.nGUICameras.Add(UICamera.currentCamera);
+                if (!EasyTouch.instance.nGUICameras.Contains(UICamera.mainCamera))
+                    EasyTouch.instance.nGUICameras.Add(UICamera.mainCamera);
                 EasyTouch.instance.nGUILayers = (1 << LayerMask.NameToLayer("UI"));
 
             }
             
-            // Handlers are subscribed once and UnInitialize never unsubscribes them.
+            // Handlers are subscribed here and unsubscribed by UnInitialize.
             EasyTouch.On_SimpleTap += On_SimpleTap;
             EasyTouch.On_TouchDown += On_TouchDown;
             EasyTouch.On_TouchUp += On_TouchUp;
@@ -60,6 +60,9 @@ public class InputSys :  Singleton<InputSys> {
         if (touchObj != null)
         {
             UnityEngine.Object.Destroy(touchObj);
+            EasyTouch.On_SimpleTap -= On_SimpleTap;
+            EasyTouch.On_TouchDown -= On_TouchDown;
+            EasyTouch.On_TouchUp -= On_TouchUp;
         }
     }
     private void On_TouchDown(Gesture gesture)

@@ -31,6 +31,8 @@ public class LuaUtil
     {
         LuaManager _lua = AppFacade.Instance.GetManager<LuaManager> ("LuaManager");
         LuaFunction func = _lua.lua.GetFunction (funName);
-        return func.Call (list)[0];
+        // A function that returns nothing gives null.
+        object[] ret = func.Call (list);
+        return ret != null && ret.Length > 0 ? ret[0] : null;
     }
 }
