@@ -180,6 +180,35 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SortGivesAMainPanelItsDepthThenEachNestedPanelOnce()
+        {
+            UISortManager sort = new UISortManager();
+            UIPanel main = new GameObject("main", typeof(UIPanel)).GetComponent<UIPanel>(), next = new GameObject("next", typeof(UIPanel)).GetComponent<UIPanel>();
+            UIPanel sub = new GameObject("sub", typeof(UIPanel)) { transform = { parent = main.transform } }.GetComponent<UIPanel>();
+            UIPanel nested = new GameObject("nested", typeof(UIPanel)) { transform = { parent = sub.transform } }.GetComponent<UIPanel>();
+            sub.depth = -2;
+            nested.depth = -1;
+            sort.addPanelToLayer(main, UISortManager.LayerUI);
+            sort.addPanelToLayer(next, UISortManager.LayerUI);
+            sort.update();
+            Assert.Equal(new[] { 0, 1, 2, 3 }, new[] { main.depth, sub.depth, nested.depth, next.depth });
+        }
+
+        [Fact]
+        public void ParticleTimerHidesOnlyTheEffectItWasStartedFor()
+        {
+            GameObject first = new GameObject("first", typeof(ParticleSystem)), second = new GameObject("second", typeof(ParticleSystem));
+            TransformUtil.playParticle(first, 1f, null);
+            Tick(5);
+            TransformUtil.playParticle(second, 1f, null);
+            Tick(8);
+            Assert.False(first.activeSelf);
+            Assert.True(second.activeSelf);
+            Tick(5);
+            Assert.False(second.activeSelf);
+        }
+
+        [Fact]
         public void ConfigChainThenLoadGetResCacheUnloadAndSceneWithItsSubScene()
         {
             StartGame(true);
