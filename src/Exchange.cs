@@ -91,7 +91,7 @@ public class Exchange
         {
             form.AddField(postArg.Key, postArg.Value);
 
-            par += postArg.Key + "=" + postArg.Value + "&";
+            par += postArg.Key + "=" + Uri.EscapeDataString(postArg.Value) + "&";
         }
         par = par.Substring(0, par.Length - 1);
 
@@ -111,13 +111,14 @@ public class Exchange
         {
             Debug.LogError("连接请求失败。");
             Debug.LogError(www.error);
+            callback.Call(new object[] { key, "0", www.error });
         }
         else
         {
             Debug.Log("request result :" + www.text);
-            JsonData jd = JsonMapper.ToObject(www.text);
             try
             {
+                JsonData jd = JsonMapper.ToObject(www.text);
                 string code = jd["code"].ToString();
                 string error = jd["error"].ToString();
                 Debug.Log(code);
@@ -129,21 +130,23 @@ public class Exchange
             }
         }
 
-        if (www.isDone)
+        if (www.error == null)
         {
             SortData(www.text, key, callback);
         }
+        www.Dispose();
     }
 
     /**---数据解析%&---**/
     private void SortData(string text, string key, LuaFunction callback)
     {
 
-        JsonData jd = JsonMapper.ToObject(text);
+        JsonData jd;
         string code;
         string info = string.Empty;
         try
         {
+            jd = JsonMapper.ToObject(text);
             code = jd["code"].ToString();
             if (code == "1")
             {
@@ -160,6 +163,7 @@ public class Exchange
         catch (Exception exx)
         {
             DebugLog.Empty("error=" + exx.Message);
+            callback.Call(new object[] { key, "0", exx.Message });
             return;
         }
 
@@ -169,9 +173,9 @@ public class Exchange
             case "goods_list":
 
                 int __cnt = jd["datas"]["goods_list"].Count;
+                goodsList = new Dictionary<string, string>[__cnt];
                 if (__cnt > 0)
                 {
-                    goodsList = new Dictionary<string, string>[__cnt];
                     for (int i = 0; i < __cnt; i++)
                     {
                         Dictionary<string, string> list = new Dictionary<string, string>();

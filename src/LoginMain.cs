@@ -89,7 +89,7 @@ public class LoginMain : MonoBehaviour
 			isCaptureScreenshot = false;
 		}
 
-		if (isInitCheckQuit && Input.GetKey(KeyCode.Escape))
+		if (isInitCheckQuit && Input.GetKeyDown(KeyCode.Escape))
 		{
 			OnCheckQuit();
 		}
@@ -193,7 +193,7 @@ public class LoginMain : MonoBehaviour
 			if (!isIpv6)
 			{
 				OnInitHostFail();
-				StopCoroutine("Post");
+				yield break;
 			}
 		}
 		else
@@ -205,9 +205,9 @@ public class LoginMain : MonoBehaviour
 			Debug.Log("URL :" + url);
 			Debug.Log("request result :" + www.text);
 
-			var jd = JsonMapper.ToObject(www.text);
 			try
 			{
+				var jd = JsonMapper.ToObject(www.text);
 				//http地址
 				string code = jd["code"].ToString();
                 if (code == "100")
@@ -217,8 +217,8 @@ public class LoginMain : MonoBehaviour
                     string platform = BELMEZA.ResManager.GetPlatformFolder();
                     if (platform == "Android" || platform == "IOS")
                     {
-                        StopCoroutine("Post");
                         OnCheckDownLoad();
+                        yield break;
                     }
                         
                 }
@@ -277,6 +277,7 @@ public class LoginMain : MonoBehaviour
 			catch (Exception ex)
 			{
 				DebugLog.Empty("error=" + ex.Message);
+				OnInitHostFail();
 			}
 		}
 	}
@@ -710,6 +711,7 @@ public class LoginMain : MonoBehaviour
                 StartCoroutine(SetScrollValue(i, s.Length));
                 yield return new WaitForEndOfFrame();
             }
+            a.Unload(false);
             cur++;
             nestLoad();
         }
@@ -1269,6 +1271,7 @@ public class LoginMain : MonoBehaviour
             StreamReader streamReader;
             streamReader = new StreamReader(path, Encoding.Default);
             string[] infos = streamReader.ReadLine().Split('|');
+            streamReader.Close();
             gameVersion = infos[1];
         }
     }

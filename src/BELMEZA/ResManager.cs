@@ -139,7 +139,7 @@ namespace BELMEZA
 				Debug.Log(inputFile + resultString[1]);
 				WWW www = new WWW (inputFile + resultString [1]+"?ver="+UnityEngine.Random.value * 10000000);
 				yield return	www ;
-				if (www.isDone) {
+				if (www.error == null) {
 					Directory.CreateDirectory (outFile.Substring (0, outFile.LastIndexOf ("/")));
 					File.WriteAllBytes (outFile, www.bytes);
 					cur++;
@@ -351,7 +351,7 @@ namespace BELMEZA
 			file = file.Replace("\\","/");
 			NeedDownFiles.RemoveAt(0);
 			Debug.Log("版本差异文件：" + file + "...正在下载...");
-			if(file .IndexOf("lua.unity3d")!= -1) {
+			if(file .IndexOf("/lua.unity3d")!= -1) {
 				hasUpdateUlua = "true";
 			}
 
@@ -410,6 +410,13 @@ namespace BELMEZA
 		private void UpdateResVerList(string fileName)
 		{
 
+			// 末行可能没有换行符：补上，使每条都能整行取出、整行追加
+			if (!sList.EndsWith ("\n")) {
+				sList += "\n";
+			}
+			if (!lList.EndsWith ("\n")) {
+				lList += "\n";
+			}
 			string updateLine = sList.Substring(sList.IndexOf(fileName), (sList.Substring(sList.IndexOf(fileName))).IndexOf("\n")+1);
 			Debug.Log(fileName);
 			Debug.Log(lList.IndexOf(fileName) != -1);
@@ -426,8 +433,9 @@ namespace BELMEZA
 				stream.Flush();
 				stream.Close ();
 			}else{
-				FileStream stream = new FileStream(LOCAL_RES_URL + "/" + VERSION_FILE_LIST, FileMode.Append);
-				byte[] data = Encoding.UTF8.GetBytes(updateLine);
+				FileStream stream = new FileStream(LOCAL_RES_URL + "/" + VERSION_FILE_LIST, FileMode.Create);
+				lList += updateLine;
+				byte[] data = Encoding.UTF8.GetBytes(lList);
 				stream.Write(data, 0, data.Length);
 				stream.Flush();
 				stream.Close ();
@@ -446,6 +454,7 @@ namespace BELMEZA
 			} else {
 				Debug.Log("finishFun  =   "+finishFun);
 				Debug.Log("www error  =>   " + url);
+				LoginMain.instance.OnInitHostFail ();
 			}
 			www.Dispose ();
 		}
@@ -596,9 +605,10 @@ namespace BELMEZA
 		IEnumerator loadImg(string url,GLoader.BeginLoad finishFun){
 			WWW www = new WWW (url);
 			yield return www;
-			if (www.isDone) {
+			if (www.error == null) {
 				finishFun.Invoke (www.texture);
 			}
+			www.Dispose ();
 		}
 
 		public static long GetRemoteHTTPFileSize(string sURL)

@@ -154,17 +154,28 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> _held = new HashSet<KeyCode>();
+        static readonly Dictionary<KeyCode, int> _downFrame = new Dictionary<KeyCode, int>();
 
         public static bool GetKey(KeyCode key)
         {
             return _held.Contains(key);
         }
 
+        /// <summary>True in the first frame that runs with the key held.</summary>
+        public static bool GetKeyDown(KeyCode key)
+        {
+            int frame;
+            return _held.Contains(key) && _downFrame.TryGetValue(key, out frame) && frame == Time.frameCount;
+        }
+
         public static void SetKey(KeyCode key, bool down)
         {
             if (down)
             {
-                _held.Add(key);
+                if (_held.Add(key))
+                {
+                    _downFrame[key] = Time.frameCount + 1;
+                }
             }
             else
             {
