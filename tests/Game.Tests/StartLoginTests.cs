@@ -265,6 +265,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AFailedUpdateDownloadShowsHostFailHintKeepsTheLocalLuaListAndItsReconnectFinishesTheUpdate()
+        {
+            // A second server without a Lua list, whose next version lists, last and without a line break, a file that it gets later.
+            string data = NextServerVersion("late.bin", out string res);
+            File.WriteAllText(res + "versionNo/resVerList.txt", File.ReadAllText(res + "versionNo/resVerList.txt").TrimEnd('\n'));
+            File.Delete(res + "versionNo/uluaList.txt");
+            try
+            {
+                using (new StandInServer(data))
+                {
+                    LuaManager before = AppFacade.Instance.GetManager<LuaManager>("LuaManager");
+                    LoginMain login = Host.CreateLoginScene().GetComponent<LoginMain>();
+                    RunUntil(() => login._hostFailWindow != null);
+                    File.WriteAllText(res + "late.bin", "late");
+                    login._hostFailWindow.contentPane.GetChild("reconBtn").onClick.Call();
+                    RunUntil(() => AppFacade.Instance.GetManager<LuaManager>("LuaManager") != before && Called("LoginMain.InitUI") != null);
+                    Assert.Equal("late", File.ReadAllText(Platform + "late.bin"));
+                    Assert.Contains("/WindowsPlayer/late.bin|3", File.ReadAllText(Platform + "versionNo/resVerList.txt"));
+                    Assert.Contains("/Util.lua", File.ReadAllText(Platform + "versionNo/uluaList.txt"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
         public void WithoutNetworkTheNetVoidHintShowsAndItsButtonQuits()
         {
             Environment.SetEnvironmentVariable("UNITY_NETWORK", "NotReachable");
@@ -302,6 +330,7 @@ namespace Game.Tests
             InitData.version = "1.0";
             LoginMain login = Host.CreateLoginScene().GetComponent<LoginMain>();
             RunUntil(() => login._checkDownLoad != null);
+            Assert.Null(login.noticeMsg);
             login._checkDownLoad.contentPane.GetChild("reconBtn").onClick.Call();
             Assert.Contains("Application.OpenURL http://127.0.0.1:" + _server.HttpPort + "/download/app/fish_weixin.apk", _log);
             Assert.True(EngineLoop.quitRequested);
@@ -475,6 +504,31 @@ namespace Game.Tests
             Assert.Matches("^1:[0-9]{6}$", (string)lua["captcha"]);
             Assert.Equal("1:" + lua["token"], lua["bound"]);
             Assert.Matches("^[0-9a-f]{32}$", (string)lua["token"]);
+        }
+
+        [Fact]
+        public void ExchangeSendsAPasswordWithAHashClearsTheGoodsForAnEmptyTypeAndTellsOfAFailedRequest()
+        {
+            LoginObject();
+            LuaState lua = Lua(@"
+                results = {}
+                function done(key, code, info) results[key] = code .. ':' .. info end
+                Exchange.instance:GoodsListRequest('1', done)
+                Exchange.instance:SendCaptcha('bind', '13900000000', done)");
+            RunUntil(() => { lua.DoString("n = results.goods_list and results.send_captcha"); return lua["n"] != null; });
+            lua.DoString(@"
+                results = {}
+                Exchange.instance:GoodsListRequest('3', done)
+                Exchange.instance:BindRegRequest('43', Exchange.GetTimeStamp(), '13900000000', 'fish#2026', Exchange.GetMD5('sign'), done)");
+            RunUntil(() => { lua.DoString("n = results.goods_list and results.bind_reg"); return lua["n"] != null; });
+            lua.DoString("bound, title = results.bind_reg, Exchange.instance:GetInfo(0, 'title')");
+            Assert.Equal("", lua["title"]);
+            Assert.StartsWith("1:", (string)lua["bound"]);
+
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", "");
+            lua.DoString("Exchange.instance:CheckMobileRequest('13900000000', done)");
+            RunUntil(() => { lua.DoString("n = results.check_mobile"); return lua["n"] != null; });
+            Assert.Equal("0:Cannot resolve destination host", lua["n"]);
         }
     }
 }
