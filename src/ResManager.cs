@@ -333,10 +333,13 @@ public class ResManager {
 		}else{
 		}
 		
-		GameObject o = NGUITools.AddChild(UIManager.instance.uiParent,rs);
-		PreLoading pre = o.GetComponent<PreLoading>();
+		// With bundle loading off there is no prefab to show the preloading screen with.
+		if(rs != null){
+			GameObject o = NGUITools.AddChild(UIManager.instance.uiParent,rs);
+			PreLoading pre = o.GetComponent<PreLoading>();
 
-		pre.showObj(0);
+			pre.showObj(0);
+		}
 
 
 		if(ab != null){
@@ -700,8 +703,10 @@ public class ResManager {
 			ri.lastCallTime = Time.realtimeSinceStartup;
 			return ri.res;
 		}
-		// Assumes the config has bundle info; a resource whose bInfo is null and is not cached
-		// fails here.
+		// A resource with no bundle info is a loose file, which load reads by its path.
+		if(rConfig.bInfo == null) {
+			return null;
+		}
 		_bundles.TryGetValue(rConfig.bInfo.name,out bln);
 		if(bln != null) {
 			AssetBundle ab = bln.res as AssetBundle;

@@ -207,6 +207,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ConfigChainWithBundleLoadingOffRunsToItsEnd()
+        {
+            foreach (string file in new[] { "gameInfo.json", "bundle.txt", "res.txt", "dp1.assetbundle" })
+            {
+                File.Copy(Path.Combine(shipped, file), Path.Combine(streaming, file));
+            }
+            new GameObject("UI", typeof(UIRoot));
+            ResManager.instance.initConfig();
+            Assert.True(Until(() => ResManager.instance.getBoundle("dp1") != null));
+        }
+
+        [Fact]
+        public void ResourceWithNoBundleLoadsAsALooseFile()
+        {
+            StartGame(true);
+            File.WriteAllText(Application.persistentDataPath + "/notes.txt", "N");
+            ResConfig notes = ResManager.instance.getResConfig("res_b");
+            notes.bInfo = null;
+            notes.rInfo.path = Application.persistentDataPath + "/notes.txt";
+            object got = null;
+            ResManager.instance.load("res_b", (o, p) => got = o);
+            Assert.Equal("N", got);
+        }
+
+        [Fact]
         public void TransformUtilFindsChildrenAndReplayedTweensCallBackAndPageSnapsBack()
         {
             GameObject top = new GameObject("top");
