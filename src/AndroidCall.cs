@@ -74,7 +74,11 @@ public class AndroidCall
     /// </summary>
     public static void copyAndroidFile(string sourcePath, string filePath)
     {
-        myClass.CallStatic("copyFile", sourcePath, filePath);
+        init();
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            myClass.CallStatic("copyFile", sourcePath, filePath);
+        }
     }
     static AndroidJavaClass shake;
 

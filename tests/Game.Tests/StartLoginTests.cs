@@ -429,6 +429,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AndroidFileCopyAsTheFirstDeviceCallCopiesTheFile()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+            typeof(AndroidCall).GetField("androidCall", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            AndroidCall.myClass = null;
+            string copy = Application.persistentDataPath + "/first/version.txt";
+            AndroidCall.copyAndroidFile("WindowsPlayer/versionNo/version.txt", copy);
+            Assert.True(File.Exists(copy));
+        }
+
+        [Fact]
         public void IosCallsOrderCacheRechargesUntilDeletedGetuiCallbacksReadTheirMessagesAndLuaCallCsFindsTheEffect()
         {
             StartToLua();
