@@ -212,9 +212,9 @@ public class SceneLoader
 			bool find = false;
 			for (int j = 0; j < bundle.scene.Length; ++j)
 			{
-				// Substring match: "Map1" also matches an entry "Map10". The first bundle in
-				// bundleInfo order wins.
-				if (bundle.scene[j].Contains(name))
+				// An entry matches by its scene name, so "Map1" matches "Assets/Map1.unity" but not
+				// "Map10". The first bundle in bundleInfo order wins.
+				if (System.IO.Path.GetFileNameWithoutExtension(bundle.scene[j]) == name)
 				{
 					if (find)
 					{
@@ -296,7 +296,8 @@ public class SceneLoader
 		float t = (float)infoArr [1];
 		string forSceneName = (string)infoArr [2];
 		MyLog.Log("scene subbd "+name+" load time:"+(Time.time - t));
-		// The sub bundle is cached only while the owning scene's entry is still cached.
+		// The sub bundle is cached only while the owning scene's entry is still cached; else it
+		// is unloaded.
 		if (_cache.ContainsKey (forSceneName) && _cache [forSceneName] != null)
 		{
 			if (_cache [forSceneName] == null)
@@ -304,6 +305,10 @@ public class SceneLoader
 				_cache [forSceneName] = new Dictionary<string, AssetBundle> ();
 			}
 			_cache [forSceneName][name] = bd;
+		}
+		else if (bd != null)
+		{
+			bd.Unload (true);
 		}
 		// The sub-scene loads only if its owner is still the current scene.
 		if (_cache.ContainsKey (forSceneName) && _cache [forSceneName] != null && forSceneName == _bdName)

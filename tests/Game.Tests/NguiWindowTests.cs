@@ -207,6 +207,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SceneLoadsFromTheBundleThatListsItsNameNotOneWithALongerName()
+        {
+            StartGame(true);
+            Array.Find(ResManager.instance.bundleInfo, b => b.name == "win").scene = new[] { "Assets/Scenes/LakeShore.unity" };
+            scenes = new SceneLoader();
+            bool loaded = false;
+            scenes.loadScene("Lake", () => loaded = true);
+            Assert.True(Until(() => loaded));
+            Assert.Null(ResManager.instance.getBoundle("win"));
+        }
+
+        [Fact]
+        public void SubSceneBundleIsUnloadedWhenItsSceneWasEvictedMeanwhile()
+        {
+            StartGame(true);
+            ResManager res = ResManager.instance;
+            Array.Find(res.bundleInfo, b => b.name == "win").scene = new[] { "Assets/Scenes/Shop.unity" };
+            Array.Find(res.bundleInfo, b => b.name == "ui").scene = new[] { "Assets/Scenes/Pier.unity" };
+            scenes = new SceneLoader();
+            // Two more scenes start while Lake's sub-scene bundle loads; the second evicts Lake's bundle.
+            scenes.loadScene("Lake", () => { new SceneLoader().loadScene("Shop", null); new SceneLoader().loadScene("Pier", null); });
+            Assert.True(Until(() => res.getBoundle("Lake_1") != null));
+            Assert.False(res.getBoundle("Lake_1").Contains("Lake_1.unity"));
+        }
+
+        [Fact]
         public void ConfigChainWithBundleLoadingOffRunsToItsEnd()
         {
             foreach (string file in new[] { "gameInfo.json", "bundle.txt", "res.txt", "dp1.assetbundle" })
