@@ -141,9 +141,9 @@ public class IOSCall
             return null;
         }
         StreamReader sr = new StreamReader(filePath, System.Text.Encoding.Default);
-        string[] set = sr.ReadLine().Split('|');
+        string line = sr.ReadLine();
         sr.Close();
-        return set;
+        return line == null ? null : line.Split('|');
     }
 
     public static void WriteOrder(string cacheStr, string OrderId)

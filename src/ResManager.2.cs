@@ -788,6 +788,10 @@ public class ResQueueLoader
 	public void addResData(ResConfig rData)
 	{
 		_resData.Add (rData);
+		if(_isLoading)
+		{
+			_totalRes++;
+		}
 	}
 	
 	// 开始下载
@@ -796,7 +800,7 @@ public class ResQueueLoader
 		if(_isLoading){
 			return;
 		}
-		_totalRes = _loadUrl.Count;
+		_totalRes = _loadUrl.Count + _resData.Count;
 		if (_totalRes <= 0) {
 			_totalRes = _resData.Count;
 		}
@@ -829,8 +833,7 @@ public class ResQueueLoader
 			string resPath = _loadUrl[0];
 			_loadUrl.RemoveAt(0);
 			_curRes = resPath;
-			// _curConfig is not reset here. That only holds up because configs are loaded after
-			// all names.
+			_curConfig = null;
 			_resMan.load(resPath, loadOneFinish, null, loadOneError, loadOneProcess);
 		} else {
 			ResConfig resCfg = _resData[0];

@@ -1166,6 +1166,9 @@ public class ResManager {
 
 	void loadedStr(WWW www,object info){
 		StrDelegate del = info as StrDelegate;
+		if(del == null){
+			return;
+		}
 		if(www != null && string.IsNullOrEmpty( www.error)){
 			del(www.text);
 		}else{
