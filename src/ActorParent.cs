@@ -107,7 +107,8 @@ public class ActorParent
     {
         ResourceRequest request = Resources.LoadAsync(location);
         yield return request;
-        if (request.isDone)
+        // Nothing is instantiated for an actor that Destroy removed while its prefab loaded.
+        if (request.isDone && obj != null)
         {
             OnLoadResComplete(request.asset);
         }

@@ -198,7 +198,7 @@ public class ActorPhoto : Singleton<ActorPhoto>
         // Depth 1 renders after cameras at the default depth 0.
         camera.depth = 1;
         camera.aspect = cameraParam.aspect;
-        camera.clearFlags = CameraClearFlags.Skybox;
+        camera.clearFlags = CameraClearFlags.SolidColor;
 
         camera.nearClipPlane = 0.05f;
         camera.farClipPlane = 500.0f;

@@ -343,10 +343,10 @@ public class EffectBase
             // object.
             if (SingletonBehaviour<ResMgr>.GetInstance().effectLoadType == ResLoadType.FromResources)
             {
-                // The callback is kept in a field so OnLifeTimeEnd can replace it if the load has
-                // not finished when the lifetime runs out.
+                // The callback is kept in a field, read when the load finishes, so OnLifeTimeEnd can
+                // replace it if the load has not finished when the lifetime runs out.
                 resourcesLoadCallback = OnResourceLoadcomplete;
-                SingletonBehaviour<ResMgr>.GetInstance().LoadAsync<GameObject>(location, resourcesLoadCallback);
+                SingletonBehaviour<ResMgr>.GetInstance().LoadAsync<GameObject>(location, (res, loc) => resourcesLoadCallback(res, loc));
             }
         }
     }

@@ -21,7 +21,11 @@ public class FishTapComponent : MonoBehaviour
 
 	public void UnInitialize()
 	{
-		Destroy(fishTap);
+		if (fishTap != null)
+		{
+			Destroy(fishTap.gameObject);
+		}
+		GameObjSys.instance.RemoveActor(floating);
 	}
 
 
@@ -41,8 +45,8 @@ public class FishTapComponent : MonoBehaviour
 		ResourceRequest request = Resources.LoadAsync(location);
 		yield return request;
 		// If the asset fails to load, OnLoadComplete returns early and fishTap and floating stay
-		// null.
-		if (request.isDone)
+		// null. Nothing is created for a component destroyed while the asset loaded.
+		if (request.isDone && this != null)
 		{
 			OnLoadComplete(request.asset);
 		}

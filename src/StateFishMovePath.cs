@@ -77,7 +77,8 @@ public class StateFishMovePath : StateBase
         }
         // The first point is consumed only after its move has started. The remaining points are
         // followed one by one in Update.
-        pathLst.RemoveAt(0);
+        if (pathLst.Count > 0)
+            pathLst.RemoveAt(0);
         // The object is snapped to height 0 after the move has already started toward dest.
         owner.obj.transform.position = new Vector3(owner.obj.transform.position.x, 0, owner.obj.transform.position.z);
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
@@ -200,6 +201,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EffectWhoseLifetimeEndsBeforeItsLoadGoesIntoThePool()
+        {
+            BuildLevel();
+            Singleton<EffectManager>.Instance.PlayEffect(Spark, 0, level.localPlayer.id, Vector3.zero);
+            // A long frame ends the delay and the lifetime, the next removes the effect; only then does the load come in.
+            Singleton<EffectManager>.Instance.Update(2f);
+            Singleton<EffectManager>.Instance.Update(0f);
+            Frames(1);
+            Transform pool = SingletonBehaviour<ResMgr>.GetInstance().EffectPool.transform;
+            Assert.Equal(1, pool.childCount);
+            Assert.False(pool.GetChild(0).gameObject.activeSelf);
+        }
+
+        [Fact]
         public void ActorMovesToTargetWithoutOvershootTurnsIdlesAndIsPhotographed()
         {
             new GameObject("ResMgr", typeof(ResMgr));
@@ -223,14 +238,41 @@ namespace Game.Tests
             Assert.True(furthest <= target.x + 1e-4f);
             Assert.True(Vector3.Angle(fish.transform.forward, Vector3.right) < 1f);
 
+            // Straight up, with height counted: the last step stops at the target as well.
+            Assert.True(fish.move.StartTargetMove(target + new Vector3(0, 0.5f, 0), false, 2f));
+            for (int i = 0; i < 10 && !fish.move.IsArrived(); i++)
+            {
+                Frames(1);
+                fish.move.UpdateTargetMove();
+            }
+            Assert.True(fish.move.IsArrived());
+
             UITexture tex = new GameObject("Photo").AddComponent<UITexture>();
             Singleton<ActorPhoto>.Instance.CreateActorRTT(fish.transform, 3f, fish, tex);
             Camera cam = Singleton<ActorPhoto>.Instance.renderCamera[fish.id];
             Assert.Same(cam.targetTexture, tex.mainTexture);
             Assert.Equal(~(1 << LayerMask.NameToLayer("UI")), cam.cullingMask);
+            Assert.Equal(CameraClearFlags.SolidColor, cam.clearFlags);
             Singleton<ActorPhoto>.Instance.ClearActorRTT(fish.id, tex);
             Frames(1);
             Assert.True(tex.mainTexture == null && cam == null);
+
+            // An empty path heads for the origin and then gets up.
+            fish.fsm.ChangeToState(State.FishMovePath, new List<Vector3>(), 2f, true);
+            Assert.True(fish.move.IsMoving);
+        }
+
+        [Fact]
+        public void PlayerWithoutItsTapKeepsNoLineOrFloat()
+        {
+            BuildLevel();
+            ActorLocalPlayer player = level.localPlayer;
+            GameObject line = player.tap.fishTap.gameObject;
+            ActorFishingFloat floating = player.tap.floating;
+            UnityEngine.Object.Destroy(player.tap);
+            Frames(2);
+            Assert.True(line == null && floating.obj == null);
+            Assert.Null(GameObjSys.instance.GetSceneActor(floating.id));
         }
     }
 }
