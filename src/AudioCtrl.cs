@@ -44,6 +44,10 @@ public class AudioCtrl
     private static AudioCtrl _inst = null;
     public void SetAttachTo(GameObject obj = null)
     {
+        if (obj == null)
+        {
+            obj = Stage.inst.gameObject;
+        }
         attachTo = obj;
         audio = obj.GetComponent<AudioSource>();
         if (audio == null)
@@ -92,9 +96,13 @@ public class AudioCtrl
             {
                 if (audioList[i].type == AudioType.Sound)
                 {
+                    // Only looping sources start again; a one-time sound that has played stays done.
                     if (_soundFlag)
                     {
-                        audioList[i].audio.Play();
+                        if (audioList[i].loop)
+                        {
+                            audioList[i].audio.Play();
+                        }
                     }
                     else
                     {
@@ -118,9 +126,13 @@ public class AudioCtrl
             {
                 if (audioList[i].type == AudioType.Music)
                 {
+                    // Only looping sources start again; a one-time sound that has played stays done.
                     if (_musicFlag)
                     {
-                        audioList[i].audio.Play();
+                        if (audioList[i].loop)
+                        {
+                            audioList[i].audio.Play();
+                        }
                     }
                     else
                     {

@@ -18,8 +18,10 @@ namespace Game.Tests
             LuaState lua = Lua("ctrl = AudioCtrl.Instance ctrl.volumeScale = 1");
             lua.DoString(@"
                 ctrl:Play(AudioType.Music, 'ui://Sound/bgm', true, 0.8)
-                ctrl:PlayOneShotSound('ui://Sound/level_bait1', 0.5)");
+                ctrl:PlayOneShotSound('ui://Sound/level_bait1', 0.5)
+                ctrl:Play(AudioType.Sound, 'ui://Sound/click')");
             AudioSource music = go.GetComponents<AudioSource>()[1];
+            AudioSource click = go.GetComponents<AudioSource>()[2];
             List<KeyValuePair<AudioClip, float>> shots = go.GetComponent<AudioSource>().oneShots;
             Assert.Equal("bgm", music.clip.name);
             Assert.True(music.isPlaying && music.loop);
@@ -31,11 +33,18 @@ namespace Game.Tests
             Assert.Single(shots);
             lua.DoString("ctrl.musicFlag = true ctrl.soundFlag = true");
             Assert.True(music.isPlaying);
+            // A one-time sound played before the switch went off does not start again.
+            Assert.False(click.isPlaying);
 
             lua.DoString("ctrl.volumeScale = 0.5");
             Assert.Equal(0.4f, music.volume, 4);
             lua.DoString("ctrl:Stop('ui://Sound/bgm') ctrl.volumeScale = 1");
             Assert.False(music.isPlaying);
+
+            // Attached by default, the sounds play on the stage's object.
+            AudioCtrl.Instance.SetAttachTo();
+            lua.DoString("ctrl:PlayOneShotSound('ui://Sound/click')");
+            Assert.Equal("click", Assert.Single(Stage.inst.gameObject.GetComponent<AudioSource>().oneShots).Key.name);
         }
 
         [Fact]
