@@ -38,6 +38,8 @@ public class VCamera : LSingleton<VCamera>
         // cannot fire straight away.
         ResetTrigger();
 
+        // SetCameraRota may have turned the animator off in the last round.
+        _Animator.enabled = true;
         _Animator.Play("Idle", -1, 0f);
         // Update(0) applies the forced Idle pose in this same frame.
         _Animator.Update(0f);
@@ -98,7 +100,8 @@ public class VCamera : LSingleton<VCamera>
     public void SetCameraRota(GameObject tager)
     {
         // Takes over the camera only when it is settled in Idle and not blending. The animator is
-        // turned off so LookAt is not overwritten, and nothing here turns it back on.
+        // turned off so LookAt is not overwritten, until InitData turns it back on for the next
+        // round.
         if (_Animator.GetCurrentAnimatorStateInfo(0).fullPathHash == Animator.StringToHash("Base Layer.Idle") && !_Animator.IsInTransition(0))
         {
             _Animator.enabled = false;

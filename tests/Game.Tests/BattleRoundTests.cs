@@ -116,6 +116,10 @@ namespace Game.Tests
         {
             StartScene();
             CastAndWaitForBite();
+            // The camera looks at the float in the water, its animator off for the rest of the round.
+            Animator camera = GameObject.Find("Main Camera").GetComponent<Animator>();
+            LSingleton<VCamera>.Instance.SetCameraRota(LSingleton<VFishRod>.Instance.FishFloatObj);
+            Assert.False(camera.enabled);
             lua.DoString("btn[2](ui)");
             rod.Play("Base Layer.Fishing.Pull");
             Frames(9);
@@ -132,6 +136,7 @@ namespace Game.Tests
             Assert.True(fish == null);
             Assert.Equal(EBattle.BattleResult.None, LSingleton<EBattle>.Instance._BattleResult);
             Assert.Equal(Animator.StringToHash("Base Layer.Idle"), rod.GetCurrentAnimatorStateInfo(0).fullPathHash);
+            Assert.True(camera.enabled);
         }
 
         [Fact]
