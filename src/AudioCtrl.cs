@@ -126,7 +126,7 @@ public class AudioCtrl
             {
                 if (audioList[i].type == AudioType.Music)
                 {
-                    // Only looping sources start again; a one-time sound that has played stays done.
+                    // Only looping sources start again; a one-time track that has played stays done.
                     if (_musicFlag)
                     {
                         if (audioList[i].loop)
