@@ -493,7 +493,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ExchangesFourCallsReachTheLuaCallbackAndItsFields()
+        public void ExchangesFourCallsReachTheLuaCallbackAndItsFieldsAndAFailedRequestIsTold()
         {
             LoginObject();
             LuaState lua = Lua(@"
@@ -504,7 +504,7 @@ namespace Game.Tests
                 Exchange.instance:SendCaptcha('bind', '13800000000', done)");
             RunUntil(() => { lua.DoString("n = results.goods_list and results.check_mobile and results.send_captcha"); return lua["n"] != null; });
             lua.DoString(@"
-                Exchange.instance:BindRegRequest('42', Exchange.GetTimeStamp(), '13800000000', Exchange.GetMD5('secret'), Exchange.GetMD5('sign'), done)
+                Exchange.instance:BindRegRequest('42', Exchange.GetTimeStamp(), '13800000000', 'fish#2026', Exchange.GetMD5('sign'), done)
                 goods, check, captcha = results.goods_list, results.check_mobile, results.send_captcha
                 first, last = Exchange.instance:GetInfo(0, 'title'), Exchange.instance:GetInfo(2, 'title')");
             RunUntil(() => { lua.DoString("bound = results.bind_reg token = Exchange.instance.mallToken"); return lua["bound"] != null; });
@@ -515,29 +515,14 @@ namespace Game.Tests
             Assert.Matches("^1:[0-9]{6}$", (string)lua["captcha"]);
             Assert.Equal("1:" + lua["token"], lua["bound"]);
             Assert.Matches("^[0-9a-f]{32}$", (string)lua["token"]);
-        }
 
-        [Fact]
-        public void ExchangeSendsAPasswordWithAHashClearsTheGoodsForAnEmptyTypeAndTellsOfAFailedRequest()
-        {
-            LoginObject();
-            LuaState lua = Lua(@"
-                results = {}
-                function done(key, code, info) results[key] = code .. ':' .. info end
-                Exchange.instance:GoodsListRequest('1', done)
-                Exchange.instance:SendCaptcha('bind', '13900000000', done)");
-            RunUntil(() => { lua.DoString("n = results.goods_list and results.send_captcha"); return lua["n"] != null; });
-            lua.DoString(@"
-                results = {}
-                Exchange.instance:GoodsListRequest('3', done)
-                Exchange.instance:BindRegRequest('43', Exchange.GetTimeStamp(), '13900000000', 'fish#2026', Exchange.GetMD5('sign'), done)");
-            RunUntil(() => { lua.DoString("n = results.goods_list and results.bind_reg"); return lua["n"] != null; });
-            lua.DoString("bound, title = results.bind_reg, Exchange.instance:GetInfo(0, 'title')");
+            // An empty goods type clears the old list; a request that fails tells the callback.
+            lua.DoString("results = {} Exchange.instance:GoodsListRequest('3', done)");
+            RunUntil(() => { lua.DoString("n = results.goods_list"); return lua["n"] != null; });
+            lua.DoString("title = Exchange.instance:GetInfo(0, 'title')");
             Assert.Equal("", lua["title"]);
-            Assert.StartsWith("1:", (string)lua["bound"]);
-
             Environment.SetEnvironmentVariable("UNITY_HOSTS", "");
-            lua.DoString("Exchange.instance:CheckMobileRequest('13900000000', done)");
+            lua.DoString("Exchange.instance:CheckMobileRequest('13800000000', done)");
             RunUntil(() => { lua.DoString("n = results.check_mobile"); return lua["n"] != null; });
             Assert.Equal("0:Cannot resolve destination host", lua["n"]);
         }
