@@ -16,7 +16,7 @@ internal class FpsTool : MonoBehaviour
         if ((Time.realtimeSinceStartup - _lastCheckTime) >= checkTime)
         {
            
-            _curFrame = (float)_fpsFrame / (Time.realtimeSinceStartup - _lastCheckTime);
+            _curFrame = _fpsFrame / (Time.realtimeSinceStartup - _lastCheckTime);
             _lastCheckTime = Time.realtimeSinceStartup;
             _fpsFrame = 0;
         }
