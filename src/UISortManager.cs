@@ -54,7 +54,6 @@ public class UISortManager{
         int panelCnt = 0;
 
         PanelMes mes;
-        UIPanel subP;
         for (int i = 0; i < layerCnt; i++){
             List<PanelMes> layer = _sortList[i];
             if (layer == null){
@@ -67,8 +66,7 @@ public class UISortManager{
                 mes.mainPanel.depth = depth;
                 depth += 1;
                 if (mes.subPanels != null){
-                    foreach (UIPanel startPanel in mes.subPanels){
-                        subP = startPanel;
+                    foreach (UIPanel subP in mes.subPanels){
                         subP.depth = depth;
                         depth += 1;
                     }
