@@ -150,7 +150,7 @@ public class ActionMove : MonoBehaviour
     public bool UpdateMovePos(float dt)
     {
         Vector3 moveDir = GameUtils.GetDirection(this.transform.position, this.targetPos, this.ignoreVertical);
-        Vector3 expectDeltaPos = GameUtils.GetDeltaPos(this.owner.transform.position, moveDir, (float)movingSpeed, dt, this.ignoreVertical);
+        Vector3 expectDeltaPos = GameUtils.GetDeltaPos(this.owner.transform.position, moveDir, movingSpeed, dt, this.ignoreVertical);
 
         float pendingDis = 0.0f;
         float arrivedDis = 0.0f;

@@ -115,7 +115,7 @@ public class EffectBase
     {
         // delayTime is converted from milliseconds to seconds and its sign is dropped, so a
         // configured -500 and 500 both give a 0.5 second delay.
-        delayTime = Mathf.Abs((float)config.delayTime) / 1000.0f;
+        delayTime = Mathf.Abs(config.delayTime) / 1000.0f;
         // A zero lifetime makes Play call End, so the effect is queued for removal before it is
         // ever spawned.
         if (config.lifeTime == 0)

@@ -292,7 +292,7 @@ public class GameObjSys
                     
         // The count is captured once. Actors added during this loop are first updated on the next
         // frame.
-        for (int i = 0, icnt = (int)actorslst.Count; i < icnt; i++)
+        for (int i = 0, icnt = actorslst.Count; i < icnt; i++)
         {
             ActorParent actor = actorslst[i];
             if (actor != null)

@@ -578,7 +578,7 @@ public class VFishRod : LSingleton<VFishRod>
 		} else {
 			AnimationEvent aEvent = new AnimationEvent ();
 			aEvent.functionName = "EventCalledFun";
-			aEvent.time = (float)robNum / 30f;
+			aEvent.time = robNum / 30f;
 			clip.AddEvent (aEvent);
 			AnimationEvent2.Get(model).eventFun = this.GoLook;
 		}
