@@ -55,9 +55,7 @@ public class UnderWaterCaustics : MonoBehaviour
         // null texture.
         curTextureIdx = 0;
         lastTextureIdx = 0;
-        Texture2D curCaustic2DTemp = null;
-        causticTextures.TryGetValue("CausticsRender_" + (curTextureIdx).ToString(), out curCaustic2DTemp);
-        curCaustic2DTex = curCaustic2DTemp as Texture2D;
+        causticTextures.TryGetValue("CausticsRender_" + (curTextureIdx).ToString(), out curCaustic2DTex);
         //set params
         Shader.SetGlobalTexture("_CausticTex2D", curCaustic2DTex);
         UpdatePerFrameParameter();
@@ -82,7 +80,7 @@ public class UnderWaterCaustics : MonoBehaviour
         for (int i = 0; i < assetArr.Length; i++)
         {
             // Add throws on duplicate asset names in the folder.
-            causticTextures.Add(assetArr[i].name.ToString(), assetArr[i] as Texture2D);
+            causticTextures.Add(assetArr[i].name, assetArr[i] as Texture2D);
         }
 
         return true;
@@ -104,9 +102,7 @@ public class UnderWaterCaustics : MonoBehaviour
         if (lastTextureIdx != curTextureIdx)
         {
 
-            Texture2D curCaustic2DTemp = null;
-            causticTextures.TryGetValue("CausticsRender_" + (curTextureIdx).ToString(), out curCaustic2DTemp);
-            curCaustic2DTex = curCaustic2DTemp as Texture2D;
+            causticTextures.TryGetValue("CausticsRender_" + (curTextureIdx).ToString(), out curCaustic2DTex);
             lastTextureIdx = curTextureIdx;
             Shader.SetGlobalTexture("_CausticTex2D", curCaustic2DTex);
         }
