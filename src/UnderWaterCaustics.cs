@@ -111,10 +111,10 @@ public class UnderWaterCaustics : MonoBehaviour
     void UpdatePerFrameParameter()
     {
         // causticCamera must be assigned or this throws every frame.
-        Matrix4x4 localWritoWorld = causticCamera.transform.localToWorldMatrix;
-        Matrix4x4 worldToClipMatrix = (causticCamera.worldToCameraMatrix);//	The matrix that transforms from world space to camera space.
+        Matrix4x4 localToWorldMatrix = causticCamera.transform.localToWorldMatrix;
+        Matrix4x4 worldToCameraMatrix = causticCamera.worldToCameraMatrix;//	The matrix that transforms from world space to camera space.
 
-        Matrix4x4 causticVPMatrix = localWritoWorld * worldToClipMatrix;
+        Matrix4x4 causticVPMatrix = localToWorldMatrix * worldToCameraMatrix;
         Shader.SetGlobalMatrix("_CausticMat", causticVPMatrix);
         Shader.SetGlobalFloat("_COS_0_15F", causticCos);
         Shader.SetGlobalFloat("_SIN_0_15F", causticSin);
