@@ -153,14 +153,10 @@ public class StateBase
 
             int ms = (int)(m_stateTime * 1000);
 
-            float s = m_stateTime;
-
-            OnUpdateFrame(ms, s, dt);
+            OnUpdateFrame(ms, m_stateTime, dt);
             // Frames are counted in 33 ms steps, about 30 per second. At m_stateTime 0.1 s this
             // gives frame 3.
-            int nowframe = ((int)(m_stateTime * 1000) / 33);
-
-            int frame = nowframe;
+            int frame = ((int)(m_stateTime * 1000) / 33);
 
             if (m_frame != frame)
             {
