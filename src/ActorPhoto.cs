@@ -88,8 +88,8 @@ public class ActorPhoto : Singleton<ActorPhoto>
         velue.euler = new Vector3(35f, 0f, 0f);
         velue.aspect = (float)uiTex.width / (float)uiTex.height;
 
-        RenderTexture texture2D = CreateRTT(actor.id, velue);
-        uiTex.mainTexture = texture2D;
+        RenderTexture texture = CreateRTT(actor.id, velue);
+        uiTex.mainTexture = texture;
     }
 
 
@@ -112,8 +112,8 @@ public class ActorPhoto : Singleton<ActorPhoto>
         velue.euler = euler;
         velue.aspect = (float)uiTex.width / (float)uiTex.height;
 
-        RenderTexture texture2D = CreateRTT(actor.id, velue);
-        uiTex.mainTexture = texture2D;
+        RenderTexture texture = CreateRTT(actor.id, velue);
+        uiTex.mainTexture = texture;
     }
 
     /// <summary>
