@@ -123,7 +123,7 @@ public class BattleMsgForLua
     /// </summary>
     public static string getFishModel(int fishType)
     {
-        Debugger.Log("showfish type : " + getFishType(fishType), new object[0]);
+        Debugger.Log("showfish type : " + getFishType(fishType));
         return LanguageTemplateMgr.GetText(0xf8a);
     }
 
