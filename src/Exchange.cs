@@ -172,11 +172,11 @@ public class Exchange
 
             case "goods_list":
 
-                int __cnt = jd["datas"]["goods_list"].Count;
-                goodsList = new Dictionary<string, string>[__cnt];
-                if (__cnt > 0)
+                int count = jd["datas"]["goods_list"].Count;
+                goodsList = new Dictionary<string, string>[count];
+                if (count > 0)
                 {
-                    for (int i = 0; i < __cnt; i++)
+                    for (int i = 0; i < count; i++)
                     {
                         Dictionary<string, string> list = new Dictionary<string, string>();
                         goodsList[i] = list;
@@ -191,15 +191,15 @@ public class Exchange
                         Debug.Log(list["title"]);
                     }
 
-                    for (int __i = 0; __i < __cnt - 1; __i++)
+                    for (int i = 0; i < count - 1; i++)
                     {
-                        for (int __j = 0; __j < __cnt - __i - 1; __j++)
+                        for (int j = 0; j < count - i - 1; j++)
                         {
-                            if (goodsList[__j]["issale"] != goodsList[__j + 1]["issale"] && goodsList[__j]["issale"] == "0")
+                            if (goodsList[j]["issale"] != goodsList[j + 1]["issale"] && goodsList[j]["issale"] == "0")
                             {
-                                Dictionary<string, string> __tmp = goodsList[__j];
-                                goodsList[__j] = goodsList[__j + 1];
-                                goodsList[__j + 1] = __tmp;
+                                Dictionary<string, string> tmp = goodsList[j];
+                                goodsList[j] = goodsList[j + 1];
+                                goodsList[j + 1] = tmp;
                             }
                         }
                     }
