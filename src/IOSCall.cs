@@ -116,7 +116,7 @@ public class IOSCall
 
     public static void WriteTime()
     {
-        string str = DateTime.Now.ToShortDateString().ToString();
+        string str = DateTime.Now.ToShortDateString();
         byte[] sysTime = System.Text.Encoding.UTF8.GetBytes(str);
         BELMEZA.ResManager.CreateAssetbundleFile(Application.persistentDataPath + "/" + BELMEZA.ResManager.GetPlatformFolder() + "/versionNo/", "noticeTime.txt", sysTime, sysTime.Length);
     }

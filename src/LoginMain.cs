@@ -857,7 +857,7 @@ public class LoginMain : MonoBehaviour
             AssetBundle b = AssetBundle.LoadFromFile(uiPath + "sound_res.unity3d");
             UIPackage.AddPackage(a, b);
         }
-        string noticeday = DateTime.Now.ToShortDateString().ToString();
+        string noticeday = DateTime.Now.ToShortDateString();
         if (noticeday == noticeTime)
         {
             noticeMsg = string.Empty;
