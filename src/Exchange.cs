@@ -242,7 +242,7 @@ public class Exchange
         {
             sTemp += bytHash[i].ToString("X").PadLeft(2, '0');
         }
-        return sTemp.ToLower(); ;
+        return sTemp.ToLower();
     }
 
     public static string GetTimeStamp()
