@@ -1,5 +1,5 @@
 /// <summary>
-/// Request codes the client sends are grouped by range: 1-10 account, 1000s table, 2000s room.
+/// Command codes by range: requests 1-10 account, 1000s table, 2000s room; server pushes 5001, 90000s.
 /// </summary>
 public class ProtoCMD {
 
