@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Area 7: the Lua-driven round on a scene built from the names the code looks up; the test plays the rod's animator states as its controller would.</summary>
+    /// <summary>The Lua-driven round on a scene built from the names the code looks up; the test plays the rod's animator states as its controller would.</summary>
     public class BattleRoundTests : EngineTest
     {
         // The Lua layer's fight UI with its bait's text: it answers the throw and hook requests and records what it is told.

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Area 8: the level's fishing round, its effects and the actors' moves, on a scene built from the names the code looks up.</summary>
+    /// <summary>The level's fishing round, its effects and the actors' moves, on a scene built from the names the code looks up.</summary>
     public class LevelRoundTests : EngineTest
     {
         const int SmallFish = 1, BigFish = 3, Spark = 7;

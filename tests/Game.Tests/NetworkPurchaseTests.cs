@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Areas 5 and 6: the game server's client, in-app purchase, and Lua delegates.</summary>
+    /// <summary>The game server's client, in-app purchase, and Lua delegates.</summary>
     [Collection("server")]
     public class NetworkPurchaseTests : EngineTest
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Area 9: NGUI windows, the bundle resource manager and TransformUtil, on the shipped config texts and bundles
+    /// <summary>NGUI windows, the bundle resource manager and TransformUtil, on the shipped config texts and bundles
     /// with the test's own resources added (zips of text assets, prefabs and scenes), in a temp folder.</summary>
     public class NguiWindowTests : EngineTest, IDisposable
     {

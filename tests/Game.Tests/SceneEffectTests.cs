@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Area 10: the scene's effect components.</summary>
+    /// <summary>The scene's effect components.</summary>
     public class SceneEffectTests : EngineTest
     {
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Area 4 and the shop (5.2): the program's start through LoginMain on the stand-ins.</summary>
+    /// <summary>The program's start through LoginMain on the stand-ins, and the shop.</summary>
     [Collection("server")]
     public class StartLoginTests : EngineTest, IDisposable
     {
