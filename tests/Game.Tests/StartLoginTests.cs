@@ -87,7 +87,7 @@ namespace Game.Tests
                 .Invoke(login, new object[] { message });
         }
 
-        static GProgressBar Bar(LoginMain login)
+        static GProgressBar Bar()
         {
             GComponent view = (GComponent)Called("LoginMain.InitUI")[0];
             return (GProgressBar)view.GetChild("scroll");
@@ -111,14 +111,14 @@ namespace Game.Tests
             Assert.Contains("/WindowsPlayer/myLua/data.unity3d|2", File.ReadAllText(Platform + "versionNo/resVerList.txt"));
             Assert.NotNull(Called("DeviceManager.initMusic"));
             Frames(30, 0.01f);
-            Assert.Equal(100, Bar(login).value);
+            Assert.Equal(100, Bar().value);
 
             LuaNow.DoString("IOSCall.SaveSetInfo(true, false, true, 80)");
             EngineLoop.Reset();
             login = StartToLua();
             Assert.Equal(new object[] { true, false, true, 80.0 }, Called("DeviceManager.SetInfo"));
             Frames(30, 0.01f);
-            Assert.Equal(100, Bar(login).value);
+            Assert.Equal(100, Bar().value);
         }
 
         [Fact]
