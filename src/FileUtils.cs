@@ -20,7 +20,7 @@ public class FileUtils
     {
     }
 
-    public static void creatBinaryFile(string path, byte[] info , int length = 0x7fffffff)
+    public static void creatBinaryFile(string path, byte[] info , int length = int.MaxValue)
     {
     }
 }

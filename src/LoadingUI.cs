@@ -10,7 +10,7 @@ public class LoadingUI : MonoBehaviour
 	void Awake()
 	{
 		_bar = TransformUtil.tryGetCompoent<UIProgressBar> (this.transform, "bar");
-		UISortManager.instance.addPanelToLayer (GetComponent<UIPanel> (), 7, 0);
+		UISortManager.instance.addPanelToLayer (GetComponent<UIPanel> (), UISortManager.LayerLoading, 0);
 	}
 
 	/// <summary>

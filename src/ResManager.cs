@@ -292,7 +292,7 @@ public class ResManager {
 
 	void editorResLoadedHandler3_2(AssetBundle ab,object info){
 
-		addResToCache("dp1",ab,1,_bundles);
+		addResToCache("dp1",ab,PRELOAD_LEVEL,_bundles);
 
 		GameObject ff = (ab.LoadAsset("ArialFont") as GameObject);
 		if (ff != null) {
