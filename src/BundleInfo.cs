@@ -1,5 +1,5 @@
 /// <summary>
-/// One bundle's description. scene lists the scenes it holds, matched by substring.
+/// One bundle's description. scene lists the scenes it holds, matched by scene name.
 /// </summary>
 [System.Reflection.Obfuscation(Exclude = true)]
 public class BundleInfo
