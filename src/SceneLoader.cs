@@ -294,24 +294,24 @@ public class SceneLoader
 		object[] infoArr = info as object[];
 		string name = (string)infoArr [0];
 		float t = (float)infoArr [1];
-		string forSceneName = (string)infoArr [2];
+		string sceneBundleName = (string)infoArr [2];
 		MyLog.Log("scene subbd "+name+" load time:"+(Time.time - t));
 		// The sub bundle is cached only while the owning scene's entry is still cached; else it
 		// is unloaded.
-		if (_cache.ContainsKey (forSceneName) && _cache [forSceneName] != null)
+		if (_cache.ContainsKey (sceneBundleName) && _cache [sceneBundleName] != null)
 		{
-			if (_cache [forSceneName] == null)
+			if (_cache [sceneBundleName] == null)
 			{
-				_cache [forSceneName] = new Dictionary<string, AssetBundle> ();
+				_cache [sceneBundleName] = new Dictionary<string, AssetBundle> ();
 			}
-			_cache [forSceneName][name] = bd;
+			_cache [sceneBundleName][name] = bd;
 		}
 		else if (bd != null)
 		{
 			bd.Unload (true);
 		}
 		// The sub-scene loads only if its owner is still the current scene.
-		if (_cache.ContainsKey (forSceneName) && _cache [forSceneName] != null && forSceneName == _bdName)
+		if (_cache.ContainsKey (sceneBundleName) && _cache [sceneBundleName] != null && sceneBundleName == _bdName)
 		{
 			MyLog.Log("begin scene subbd "+name);
 			Application.LoadLevelAdditiveAsync (name);
