@@ -10,10 +10,10 @@ public class ResConfig
 	public ResInfo rInfo;
 	public BundleInfo bInfo;
 	
-	public ResConfig(ResInfo p1, BundleInfo p2)
+	public ResConfig(ResInfo rInfo, BundleInfo bInfo)
 	{
-		this.rInfo = p1;
-		this.bInfo = p2;
+		this.rInfo = rInfo;
+		this.bInfo = bInfo;
 	}
 	
 	public static ResInfo createRInfo(string name, string path,string md5, string file, string type)
