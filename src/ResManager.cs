@@ -87,9 +87,9 @@ public class ResManager {
 
 	List<string> htcArr;
 
-	List<LoadFinish> loadDelayList1 = new List<LoadFinish>();
-	List<object> loadDelayList2 = new List<object>();
-	List<object> loadDelayList3 = new List<object>();
+	List<LoadFinish> loadDelayFinishes = new List<LoadFinish>();
+	List<object> loadDelayAssets = new List<object>();
+	List<object> loadDelayParams = new List<object>();
 
 	public ResManager () {
 		
@@ -809,14 +809,14 @@ public class ResManager {
 	}
 
 	void loadeDelayFinis(){
-		List<LoadFinish> d1 = new List<LoadFinish>(loadDelayList1);
-		List<object> d2 = new List<object>(loadDelayList2);
-		List<object> d3 = new List<object>(loadDelayList3);
-		loadDelayList1.Clear();
-		loadDelayList2.Clear();
+		List<LoadFinish> d1 = new List<LoadFinish>(loadDelayFinishes);
+		List<object> d2 = new List<object>(loadDelayAssets);
+		List<object> d3 = new List<object>(loadDelayParams);
+		loadDelayFinishes.Clear();
+		loadDelayAssets.Clear();
 		// The lists are copied and cleared before the callbacks run, so callbacks can queue new
 		// delayed calls for the next round.
-		loadDelayList3.Clear();
+		loadDelayParams.Clear();
 		for (int i = 0; i < d1.Count; i++) {
 			if(d1[i] != null)
 				d1[i](d2[i],d3[i]);
@@ -1127,10 +1127,10 @@ public class ResManager {
 		File.Delete(path+"//"+name);
 	}
 
-	bool fileCopy(string p1,string p2,bool overWrite){
+	bool fileCopy(string srcPath,string destPath,bool overWrite){
 		bool rs = false;
 		try{
-			File.Copy(p1,p2,overWrite);
+			File.Copy(srcPath,destPath,overWrite);
 			rs = true;
 		}catch( System.Exception e){
 			MyLog.LogWarning("file copy error:"+e.Message);
