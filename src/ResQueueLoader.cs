@@ -182,8 +182,8 @@ public class ResQueueLoader
 			return;
 		}
 
-        float totalProcess = (float)(_totalRes - (_loadUrl.Count + _resData.Count) - 1) / (float)_totalRes
-				+ process/(_totalRes * 1.0f);
+        float totalProcess = (float)(_totalRes - (_loadUrl.Count + _resData.Count) - 1) / _totalRes
+				+ process/_totalRes;
 		_processHandler(_curRes, process, totalProcess, _info);
 	}
 	//下载完成
