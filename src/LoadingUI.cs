@@ -29,8 +29,7 @@ public class LoadingUI : MonoBehaviour
 			if (_curTime >= _framTime)
 			{
 				_curTime -= _framTime;
-				float val = Mathf.Min (_bar.value+0.01f, 1);
-				_bar.value = val;
+				_bar.value = Mathf.Min (_bar.value+0.01f, 1);
 			}
 		}
 	}

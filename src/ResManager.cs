@@ -315,9 +315,7 @@ public class ResManager {
 			return ;
 		}
 		logcheckTime("pre loaded ");
-		AssetBundle ab = www.assetBundle;
-
-		editorResLoadedHandler4_2(ab,info);
+		editorResLoadedHandler4_2(www.assetBundle,info);
 		
 	}
 	void editorResLoadedHandler4_1(AssetBundleCreateRequest rq,object info){
@@ -461,15 +459,14 @@ public class ResManager {
 			return 0;
 		float st = Time.time;
 
-		string k = bdName;  
 		if(! _bundles.ContainsKey(bdName)) {
 			MyLog.LogWarning("can not find bd in cach:"+bdName);
 			return 0;
 		}
-		ResLoadInfo loadInfo = _bundles[k];
+		ResLoadInfo loadInfo = _bundles[bdName];
 		AssetBundle bundle = loadInfo.res as AssetBundle;
 		for (int j = 0; j < _resConfig2.Count; j++) {
-			if(_resConfig2[j].bInfo != null && _resConfig2[j].bInfo.name == k){
+			if(_resConfig2[j].bInfo != null && _resConfig2[j].bInfo.name == bdName){
 				try{
 					object rrs = bundle.LoadAsset(_resConfig2[j].rInfo.name,getTypeByTypeStr(_resConfig2[j].rInfo.type));
 					addResToCache(_resConfig2[j].rInfo.name,rrs,_resConfig2[j].bInfo.level, _caches);
@@ -481,7 +478,7 @@ public class ResManager {
 		}
 		// The bundle is removed from the bundle table before Unload, so getRes afterwards finds
 		// assets only in the cache.
-		_bundles.Remove(k);
+		_bundles.Remove(bdName);
 		bundle.Unload(false);
 		_releaseBds.Add(bdName);
 		MyLog.Log("release "+bdName+" time:"+(Time.time - st));
@@ -540,16 +537,15 @@ public class ResManager {
 	}
 
 	public void saveCache(string bdName,string resName){
-		string k = bdName;
 		if(! _bundles.ContainsKey(bdName)) {
 			MyLog.LogWarning("can not find bd in cach:"+bdName);
 			return;
 		}
 		
-		ResLoadInfo loadInfo = _bundles[k];
+		ResLoadInfo loadInfo = _bundles[bdName];
 		AssetBundle bundle = loadInfo.res as AssetBundle;
 		for (int j = 0; j < _resConfig2.Count; j++) {
-			if(_resConfig2[j].bInfo != null && _resConfig2[j].bInfo.name == k && _resConfig2[j].rInfo.name == resName){
+			if(_resConfig2[j].bInfo != null && _resConfig2[j].bInfo.name == bdName && _resConfig2[j].rInfo.name == resName){
 				try{
 					object rrs = bundle.LoadAsset(_resConfig2[j].rInfo.name,getTypeByTypeStr(_resConfig2[j].rInfo.type));
 					addResToCache(_resConfig2[j].rInfo.name,rrs,_resConfig2[j].bInfo.level, _caches);
@@ -563,12 +559,11 @@ public class ResManager {
 
 	//从缓存中移除的一个bundle cache中的对象
 	public void unLoadBoundle(string bdName,bool force = false){
-		string k = bdName; 
-		if(! _bundles.ContainsKey(k)) {
+		if(! _bundles.ContainsKey(bdName)) {
 			return;
 		}
-		ResLoadInfo loadInfo = _bundles[k];
-		_bundles.Remove(k);
+		ResLoadInfo loadInfo = _bundles[bdName];
+		_bundles.Remove(bdName);
 		AssetBundle bundle = loadInfo.res as AssetBundle;
 		bundle.Unload(force);
 	}
@@ -713,8 +708,7 @@ public class ResManager {
 			// A bundle hit loads the asset each call without caching it; only release paths put it
 			// into the asset cache.
 			if(ab.Contains(rConfig.rInfo.name)) {
-				object rs = ab.LoadAsset(rConfig.rInfo.name,getTypeByTypeStr(rConfig.rInfo.type));
-				return rs;
+				return ab.LoadAsset(rConfig.rInfo.name,getTypeByTypeStr(rConfig.rInfo.type));
 			}else if(!string.IsNullOrEmpty(rConfig.rInfo.name)){
 				MyLog.LogWarning(rConfig.bInfo.name+" bundle not contain "+rConfig.rInfo.name);
 			}
@@ -783,8 +777,7 @@ public class ResManager {
 				// Plain text configs are read as strings synchronously, so finish runs before
 				// loadByConfig returns.
 				if(config.rInfo.type == RES_TYPE_TXT && config.bInfo == null){
-					object rs = null;
-					rs = File.ReadAllText(fullPath);
+					object rs = File.ReadAllText(fullPath);
 					
 					if(finish != null){
 						finish(rs,param);
@@ -800,12 +793,11 @@ public class ResManager {
 		}
 		
 		string url= getFullPath(config);
-		string shouldLoad = url;
-		CallbackLoader ldr = getLoadingLoader(shouldLoad);
+		CallbackLoader ldr = getLoadingLoader(url);
 		// The callback arguments travel in a fixed order: config, finish, error, process, param.
 		// assetLoaded2 and assetProcess read them by position.
 		object[] ob = {config,finish,error,process,param};
-		ldr.load(shouldLoad, assetLoaded2,ob,assetProcess);
+		ldr.load(url, assetLoaded2,ob,assetProcess);
 	}
 
 	void loadeDelayFinis(){

@@ -194,8 +194,7 @@ public class ResMgr : SingletonBehaviour<ResMgr>
     /// </summary>
     public GameObject SpawnCommon(string loaction)
     {
-        GameObject go = SpawnGameObj(commonPool, loaction);
-        return go;
+        return SpawnGameObj(commonPool, loaction);
     }
 
     /// <summary>
@@ -217,8 +216,7 @@ public class ResMgr : SingletonBehaviour<ResMgr>
     /// </summary>
     public GameObject SpawnEffect(string location)
     {
-        GameObject go = SpawnGameObj(effectPool, location);
-        return go;
+        return SpawnGameObj(effectPool, location);
     }
 
     /// <summary>
