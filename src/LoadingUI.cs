@@ -10,7 +10,7 @@ public class LoadingUI : MonoBehaviour
 	void Awake()
 	{
 		_bar = TransformUtil.tryGetCompoent<UIProgressBar> (this.transform, "bar");
-		UISortManager.instance.addPanelToLayer (GetComponent<UIPanel> (), 7, 0);
+		UISortManager.instance.addPanelToLayer (GetComponent<UIPanel> (), UISortManager.LayerLoading, 0);
 	}
 
 	/// <summary>
@@ -29,8 +29,7 @@ public class LoadingUI : MonoBehaviour
 			if (_curTime >= _framTime)
 			{
 				_curTime -= _framTime;
-				float val = Mathf.Min (_bar.value+0.01f, 1);
-				_bar.value = val;
+				_bar.value = Mathf.Min (_bar.value+0.01f, 1);
 			}
 		}
 	}

@@ -87,9 +87,9 @@ public class ResManager {
 
 	List<string> htcArr;
 
-	List<LoadFinish> loadDelayList1 = new List<LoadFinish>();
-	List<object> loadDelayList2 = new List<object>();
-	List<object> loadDelayList3 = new List<object>();
+	List<LoadFinish> loadDelayFinishes = new List<LoadFinish>();
+	List<object> loadDelayAssets = new List<object>();
+	List<object> loadDelayParams = new List<object>();
 
 	public ResManager () {
 		
@@ -292,7 +292,7 @@ public class ResManager {
 
 	void editorResLoadedHandler3_2(AssetBundle ab,object info){
 
-		addResToCache("dp1",ab,1,_bundles);
+		addResToCache("dp1",ab,PRELOAD_LEVEL,_bundles);
 
 		GameObject ff = (ab.LoadAsset("ArialFont") as GameObject);
 		if (ff != null) {
@@ -315,9 +315,7 @@ public class ResManager {
 			return ;
 		}
 		logcheckTime("pre loaded ");
-		AssetBundle ab = www.assetBundle;
-
-		editorResLoadedHandler4_2(ab,info);
+		editorResLoadedHandler4_2(www.assetBundle,info);
 		
 	}
 	void editorResLoadedHandler4_1(AssetBundleCreateRequest rq,object info){
@@ -461,15 +459,14 @@ public class ResManager {
 			return 0;
 		float st = Time.time;
 
-		string k = bdName;  
 		if(! _bundles.ContainsKey(bdName)) {
 			MyLog.LogWarning("can not find bd in cach:"+bdName);
 			return 0;
 		}
-		ResLoadInfo loadInfo = _bundles[k];
+		ResLoadInfo loadInfo = _bundles[bdName];
 		AssetBundle bundle = loadInfo.res as AssetBundle;
 		for (int j = 0; j < _resConfig2.Count; j++) {
-			if(_resConfig2[j].bInfo != null && _resConfig2[j].bInfo.name == k){
+			if(_resConfig2[j].bInfo != null && _resConfig2[j].bInfo.name == bdName){
 				try{
 					object rrs = bundle.LoadAsset(_resConfig2[j].rInfo.name,getTypeByTypeStr(_resConfig2[j].rInfo.type));
 					addResToCache(_resConfig2[j].rInfo.name,rrs,_resConfig2[j].bInfo.level, _caches);
@@ -481,7 +478,7 @@ public class ResManager {
 		}
 		// The bundle is removed from the bundle table before Unload, so getRes afterwards finds
 		// assets only in the cache.
-		_bundles.Remove(k);
+		_bundles.Remove(bdName);
 		bundle.Unload(false);
 		_releaseBds.Add(bdName);
 		MyLog.Log("release "+bdName+" time:"+(Time.time - st));
@@ -540,16 +537,15 @@ public class ResManager {
 	}
 
 	public void saveCache(string bdName,string resName){
-		string k = bdName;
 		if(! _bundles.ContainsKey(bdName)) {
 			MyLog.LogWarning("can not find bd in cach:"+bdName);
 			return;
 		}
 		
-		ResLoadInfo loadInfo = _bundles[k];
+		ResLoadInfo loadInfo = _bundles[bdName];
 		AssetBundle bundle = loadInfo.res as AssetBundle;
 		for (int j = 0; j < _resConfig2.Count; j++) {
-			if(_resConfig2[j].bInfo != null && _resConfig2[j].bInfo.name == k && _resConfig2[j].rInfo.name == resName){
+			if(_resConfig2[j].bInfo != null && _resConfig2[j].bInfo.name == bdName && _resConfig2[j].rInfo.name == resName){
 				try{
 					object rrs = bundle.LoadAsset(_resConfig2[j].rInfo.name,getTypeByTypeStr(_resConfig2[j].rInfo.type));
 					addResToCache(_resConfig2[j].rInfo.name,rrs,_resConfig2[j].bInfo.level, _caches);
@@ -563,12 +559,11 @@ public class ResManager {
 
 	//从缓存中移除的一个bundle cache中的对象
 	public void unLoadBoundle(string bdName,bool force = false){
-		string k = bdName; 
-		if(! _bundles.ContainsKey(k)) {
+		if(! _bundles.ContainsKey(bdName)) {
 			return;
 		}
-		ResLoadInfo loadInfo = _bundles[k];
-		_bundles.Remove(k);
+		ResLoadInfo loadInfo = _bundles[bdName];
+		_bundles.Remove(bdName);
 		AssetBundle bundle = loadInfo.res as AssetBundle;
 		bundle.Unload(force);
 	}
@@ -713,8 +708,7 @@ public class ResManager {
 			// A bundle hit loads the asset each call without caching it; only release paths put it
 			// into the asset cache.
 			if(ab.Contains(rConfig.rInfo.name)) {
-				object rs = ab.LoadAsset(rConfig.rInfo.name,getTypeByTypeStr(rConfig.rInfo.type));
-				return rs;
+				return ab.LoadAsset(rConfig.rInfo.name,getTypeByTypeStr(rConfig.rInfo.type));
 			}else if(!string.IsNullOrEmpty(rConfig.rInfo.name)){
 				MyLog.LogWarning(rConfig.bInfo.name+" bundle not contain "+rConfig.rInfo.name);
 			}
@@ -783,8 +777,7 @@ public class ResManager {
 				// Plain text configs are read as strings synchronously, so finish runs before
 				// loadByConfig returns.
 				if(config.rInfo.type == RES_TYPE_TXT && config.bInfo == null){
-					object rs = null;
-					rs = File.ReadAllText(fullPath);
+					object rs = File.ReadAllText(fullPath);
 					
 					if(finish != null){
 						finish(rs,param);
@@ -800,23 +793,22 @@ public class ResManager {
 		}
 		
 		string url= getFullPath(config);
-		string shouldLoad = url;
-		CallbackLoader ldr = getLoadingLoader(shouldLoad);
+		CallbackLoader ldr = getLoadingLoader(url);
 		// The callback arguments travel in a fixed order: config, finish, error, process, param.
 		// assetLoaded2 and assetProcess read them by position.
 		object[] ob = {config,finish,error,process,param};
-		ldr.load(shouldLoad, assetLoaded2,ob,assetProcess);
+		ldr.load(url, assetLoaded2,ob,assetProcess);
 	}
 
 	void loadeDelayFinis(){
-		List<LoadFinish> d1 = new List<LoadFinish>(loadDelayList1);
-		List<object> d2 = new List<object>(loadDelayList2);
-		List<object> d3 = new List<object>(loadDelayList3);
-		loadDelayList1.Clear();
-		loadDelayList2.Clear();
+		List<LoadFinish> d1 = new List<LoadFinish>(loadDelayFinishes);
+		List<object> d2 = new List<object>(loadDelayAssets);
+		List<object> d3 = new List<object>(loadDelayParams);
+		loadDelayFinishes.Clear();
+		loadDelayAssets.Clear();
 		// The lists are copied and cleared before the callbacks run, so callbacks can queue new
 		// delayed calls for the next round.
-		loadDelayList3.Clear();
+		loadDelayParams.Clear();
 		for (int i = 0; i < d1.Count; i++) {
 			if(d1[i] != null)
 				d1[i](d2[i],d3[i]);
@@ -1127,10 +1119,10 @@ public class ResManager {
 		File.Delete(path+"//"+name);
 	}
 
-	bool fileCopy(string p1,string p2,bool overWrite){
+	bool fileCopy(string srcPath,string destPath,bool overWrite){
 		bool rs = false;
 		try{
-			File.Copy(p1,p2,overWrite);
+			File.Copy(srcPath,destPath,overWrite);
 			rs = true;
 		}catch( System.Exception e){
 			MyLog.LogWarning("file copy error:"+e.Message);
