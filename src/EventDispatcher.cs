@@ -112,35 +112,30 @@ public class EventDispatcher
             _isCallingDispatch = true;
         }
 
-        EventDelegate[] eventDels = null;
-        _callbacks.TryGetValue(e.type, out eventDels);
-        if (eventDels != null) {
-            // The loop runs over a snapshot because removal clears slots in the live array. Every
-            // handler registered at the start runs, even one removed by an earlier handler.
-            EventDelegate[] copy = new EventDelegate[eventDels.Length];
-            eventDels.CopyTo(copy, 0);
+        // A throwing handler still ends an outermost dispatch.
+        try {
+            EventDelegate[] eventDels = null;
+            _callbacks.TryGetValue(e.type, out eventDels);
+            if (eventDels != null) {
+                // The loop runs over a snapshot because removal clears slots in the live array. Every
+                // handler registered at the start runs, even one removed by an earlier handler.
+                EventDelegate[] copy = new EventDelegate[eventDels.Length];
+                eventDels.CopyTo(copy, 0);
 
-            for (int i = 0; i < copy.Length; i++) {
-                // A once handler is unregistered before it is called. A dispatch of the same type
-                // from inside it does not reach it again.
-                if (_onceCall.ContainsKey(e.type) && _onceCall[e.type].Contains(copy[i])) {
-                    removeEventListener(e.type, copy[i]);
-                }
-                try {
-                    copy[i](e);
-                } catch {
-                    // A throwing handler still ends an outermost dispatch.
-                    if (!fromOut) {
-                        _isCallingDispatch = false;
+                for (int i = 0; i < copy.Length; i++) {
+                    // A once handler is unregistered before it is called. A dispatch of the same type
+                    // from inside it does not reach it again.
+                    if (_onceCall.ContainsKey(e.type) && _onceCall[e.type].Contains(copy[i])) {
+                        removeEventListener(e.type, copy[i]);
                     }
-                    throw;
+                    copy[i](e);
                 }
             }
-        }
-
-        if (!fromOut) {
-            _isCallingDispatch = false;
-            _dispatchcount = 0;
+        } finally {
+            if (!fromOut) {
+                _isCallingDispatch = false;
+                _dispatchcount = 0;
+            }
         }
     }
 
